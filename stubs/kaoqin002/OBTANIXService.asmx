@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="SafeBodyguard.com.briviren.kaoqin002.OBTANIXService" %>

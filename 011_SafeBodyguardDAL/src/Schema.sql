@@ -1,0 +1,16 @@
+CREATE TABLE T_User (uid INTEGER, comid TEXT(50), classid INTEGER, username TEXT(50), birth TEXT(50), sex TEXT(10), usertype INTEGER, LastTime DATETIME);
+CREATE TABLE T_Class (n_ID INTEGER, n_ClassName TEXT(50), LastTime DATETIME);
+CREATE TABLE T_Company (ComID INTEGER, ComName TEXT(100), Comfaren TEXT(50), FrMobile TEXT(20), [password] TEXT(50), n_PowerTime DATETIME, UrlType TEXT(50));
+CREATE TABLE T_Facilities (n_ID INTEGER PRIMARY KEY AUTOINCREMENT, n_FacilitiesID INTEGER, n_FacilitiesName TEXT(50), n_FacilitiesIP TEXT(50), n_FacilitiesPort TEXT(20), n_FacilitiesType TEXT(2), n_Note TEXT(20), lasttime DATETIME);
+CREATE TABLE T_CreditCardRecords (n_ID INTEGER PRIMARY KEY AUTOINCREMENT, n_Time DATETIME, n_UserID INTEGER, n_PhotoID TEXT(50), n_CardType TEXT(20), s_Update TEXT(1), s_Speak TEXT(1));
+CREATE TABLE BakCreditCardRecords (n_ID INTEGER, n_Time DATETIME, n_UserID INTEGER, n_PhotoID TEXT(50), n_CardType TEXT(20), s_Update TEXT(1), s_Speak TEXT(1));
+CREATE TABLE FamilyMembers (id INTEGER, uid INTEGER, ComId INTEGER, Relationship TEXT(20), Username TEXT(50), Usertype INTEGER, Pname TEXT(50), CardID INTEGER, Mobile TEXT(20), lasttime DATETIME);
+CREATE TABLE T_Photo (n_ID INTEGER PRIMARY KEY AUTOINCREMENT, n_uid TEXT(20), n_BabyName TEXT(50), n_GuanXi TEXT(20), n_PhotoName TEXT(50), n_PhotoUrl TEXT(255));
+CREATE TABLE T_SpeakClass (n_ClassID INTEGER PRIMARY KEY, n_ClassName TEXT(50), n_ClassIP TEXT(50), n_Note TEXT(50));
+CREATE TABLE T_CheckWork (id INTEGER PRIMARY KEY AUTOINCREMENT, amFrist TEXT(20), amLast TEXT(20), pmFrist TEXT(20), pmLast TEXT(20), [type] TEXT(4));
+CREATE TABLE T_Mjgz (bh INTEGER PRIMARY KEY, mc TEXT(50), gz1 TEXT(255), gz2 TEXT(255), gz3 TEXT(255), gz4 TEXT(255), gz5 TEXT(255));
+CREATE TABLE T_Mj (id INTEGER PRIMARY KEY AUTOINCREMENT, uid INTEGER, sbid INTEGER, mjid INTEGER);
+CREATE TABLE T_FingerPrint (uid TEXT(20) PRIMARY KEY, zw1 TEXT, zw2 TEXT, zw3 TEXT, zw4 TEXT, zw5 TEXT, zw6 TEXT, zw7 TEXT, zw8 TEXT, zw9 TEXT, zw10 TEXT);
+CREATE TABLE UserCardCount (id INTEGER PRIMARY KEY, comid INTEGER, userid INTEGER, username TEXT(50), monthday TEXT(7), classid INTEGER, classname TEXT(50), allteachercount INTEGER, chuqincount INTEGER, chidaocount INTEGER, zaotuicount INTEGER, queqincount INTEGER, chuqinlv TEXT(10), usertype INTEGER);
+CREATE TABLE T_OperationLog (n_ID INTEGER PRIMARY KEY AUTOINCREMENT, n_Time DATETIME, n_Note TEXT(255));
+CREATE TABLE T_PassWord (n_PassWord TEXT);

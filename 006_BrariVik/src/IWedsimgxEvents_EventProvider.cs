@@ -567,7 +567,7 @@ namespace BrariVik
         public void Dispose ()
         {
             // Dispose runs the finalization teardown directly.
-            Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Keeps the runtime from running the finalizer again on an object already torn down
             // here.
             GC.SuppressFinalize ( this );

@@ -17,6 +17,11 @@ namespace garlezo
     [ComSourceInterfaces("garlezo.__SPKQJ2\0\0")]
     public class SPKQJ2Class : _SPKQJ2, SPKQJ2, __SPKQJ2_Event
     {
+        [DispId(1745027074)]
+        public virtual extern short CommPort { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        
+        [DispId(1745027072)]
+        public virtual extern bool OnlineKQ { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] set; }
         
         /// <summary>
         /// These members have no managed body. Each call is matched to the COM member by its
@@ -231,7 +236,7 @@ namespace garlezo
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809401)]
-        public virtual extern bool InitMachine([In()] short MCID, [In()] InitializeSort InitSort = InitializeSort.fSortA, [In()] [Optional()] [DefaultParameterValue(((short)(0)))] short EMode);
+        public virtual extern bool InitMachine([In()] short MCID, [In()] InitializeSort InitSort = InitializeSort.fSortA, [In()] short EMode = 0);
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809402)]

@@ -12,6 +12,10 @@ namespace garlezo
     [ComImport, Guid("0F6BE0F9-560B-4B32-A4E7-C15FC786C227"), TypeLibType((short)0x10d0)]
     public interface _SPKQJ2
     {
+        [DispId(0x68030002)]
+        short CommPort { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(0x68030000)]
+        bool OnlineKQ { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
         [DispId(0x6003000f), MethodImpl(MethodImplOptions.InternalCall)]
         bool MockKQ([In] short MCID);
         [DispId(0x60030010), MethodImpl(MethodImplOptions.InternalCall)]

@@ -145,6 +145,8 @@ namespace garlezo {
         fSortH = 1,
         
         fSortA = 2,
+        
+        InitAll = 1,
     }
 }
 #pragma warning restore 1591

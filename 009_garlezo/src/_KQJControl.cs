@@ -13,6 +13,23 @@ namespace garlezo
     [Guid("210EDE3B-C080-476F-827A-5854F59E1800")]
     public interface _KQJControl
     {
+        [DispId(1073938540)]
+        bool CancelWork { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027180)]
+        short CardLength { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027179)]
+        bool PassOK { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(1745027178)]
+        LanguageType Language { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027177)]
+        bool PortOpen { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027176)]
+        short CommPort { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027175)]
+        string CommSettings { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(1745027174)]
+        bool OnlineKQ { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In] [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
         [DispId(1610809458)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool MockKQ([In] short KQJID);

@@ -121,7 +121,7 @@ namespace garlezo {
         /// 1 and IncMode to Inc_Note when omitted.
         /// </summary>
         [DispId(0x6003002E)]
-        object InceptAnnal(InceptType IncMode = InceptType.Inc_Note, [Optional()] [DefaultParameterValue(1)] int Amount);
+        object InceptAnnal(InceptType IncMode = InceptType.Inc_Note, int Amount = 1);
         
         [DispId(0x6003002F)]
         bool InLineKQ(short MCID);

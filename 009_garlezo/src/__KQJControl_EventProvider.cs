@@ -89,7 +89,7 @@ namespace garlezo
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // The finalizer is suppressed so it does not repeat the work of the explicit call.
             GC.SuppressFinalize(this);
         }

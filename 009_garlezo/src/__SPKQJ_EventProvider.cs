@@ -98,7 +98,7 @@ namespace garlezo
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // This stops the runtime from running the finalizer again after the explicit call
             // above.
             GC.SuppressFinalize(this);

@@ -107,7 +107,7 @@ namespace SafeBodyguard
             string comid= Encryption.DecryptIt(ini.IniReadValue("用户登录", "comid"));
             string synnum= Encryption.DecryptIt(ini.IniReadValue("用户登录", "synnum"));
 
-            LBBService lss = new LBBService();
+            OBTANIXService lss = new OBTANIXService();
        
             string res="";
             try

@@ -4,13 +4,10 @@ using System.Windows.Forms.VisualStyles;
 using System.Threading;
 using WComm_UDP;
 
-using SafeBodyguard.Common;
 using SafeBodyguard.BLL;
-using SafeBodyguard.Common.Common;
 using SafeBodyguard.Models;
 using SafeBodyguard.Models.INI;
 using SafeBodyguard.Models.Data;
-using AxgarlezoLib;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Net.Sockets;
@@ -432,9 +429,9 @@ namespace SafeBodyguard
             // The facilities are read again so that the notes written in the first pass are used
             // here.
             T_FacilitiesData tfds1 = new FacilitiesManager().GetAllFacilities();
-            foreach (var tr in tfds1.T_Facilities.Rows)
+            foreach (var tr1 in tfds1.T_Facilities.Rows)
             {
-                var tempp = (T_FacilitiesData.T_FacilitiesRow)tr;
+                var tempp = (T_FacilitiesData.T_FacilitiesRow)tr1;
                 if (tempp.n_Note == "未连接") {
                     this.Invoke(showCountDelegate, new object[] { "************************************************************************" });
                     this.Invoke(showCountDelegate, new object[] { tempp.n_FacilitiesName + "无法连接，写入考勤数据失败！" });

@@ -6,7 +6,6 @@ using System.Media;
 using SafeBodyguard.Models.Data;
 using SafeBodyguard.BLL;
 using SafeBodyguard.Models;
-using SafeBodyguard.WebService;
 using Microsoft.Office;
 using Excel = Microsoft.Office.Interop.Excel;
 

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using SafeBodyguard.Models;
 using SafeBodyguard.Models.Data;
 using SafeBodyguard.BLL;
-using SafeBodyguard.Models.GPRS;
 using System.IO;
 using SafeBodyguard.Models.INI;
 using System.Threading;
-using WComm.WUdp;
-using SafeBodyguard.Models.SQLPager;
 using Microsoft.Office.Interop.Excel;
 
 

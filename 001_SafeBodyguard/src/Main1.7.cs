@@ -213,6 +213,15 @@ namespace SafeBodyguard
 
 
         /// <summary>
+        /// 查询班级宝宝
+        /// </summary>
+        private void btnQSFind_Click(object sender, EventArgs e)
+        {
+            T_UserData userdata = new UserManager().GetUserByClassID(cbQSClass.SelectedValue.ToString(), "10");
+            dgvQSShow.DataSource = userdata.T_User;
+        }
+
+        /// <summary>
         /// 展示查询亲属信息
         /// </summary>
         private void dgvQSShow_SelectionChanged(object sender, EventArgs e)

@@ -149,6 +149,16 @@ namespace SafeBodyguard
             this.DisPlayZdgz();
             tabControl1.SelectedIndex = 13;
         }
+
+        /// <summary>
+        /// 显示要指定规则的设备（智能设备除外）
+        /// </summary>
+        private void DisPlayZdgz()
+        {
+            string sql = "SELECT * FROM T_Facilities WHERE n_FacilitiesType <> '2'";
+            Data.T_FacilitiesData da = new BLL.FacilitiesManager().GetFacilitiesBySQL(sql);
+            this.dgvZdgz.DataSource = da.T_Facilities;
+        }
         #endregion
         #endregion
         #endregion

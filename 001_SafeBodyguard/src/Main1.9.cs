@@ -8,7 +8,6 @@ using System.Threading;
 using System.IO.Ports;
 using Microsoft.Win32;
 using WComm_UDP;
-using SafeBodyguard.Models.CardManager;
 
 namespace SafeBodyguard
 {

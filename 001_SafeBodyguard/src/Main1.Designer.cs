@@ -41,7 +41,6 @@ namespace SafeBodyguard
         private static string time5 = "19:00:01";
         private static string time6 = "23:59:59";
         public static string writetype = "0";
-        private delegate void ConnectMJDelegate(string ip);
         private static string classid = "0";
         private static string kqjid = "0";
         private static string mjgzid = "0";
@@ -54,14 +53,11 @@ namespace SafeBodyguard
         private delegate void DisPlayMainDelegate();
         private delegate void RunTaskDelegate1(int seconds);
         private delegate void ShowTxtDelegate(string text);
-        private delegate void ShowMJTextDelegate(string text);
-        private delegate void ShowTDTextDelegate(string text);
         private delegate void ShowCZTextDelegate(string text);
         private delegate void DelegateReadCardRecords();
         private delegate void LoadFamilyMembersDelegate();
         private delegate void RunKJCZDelegate(int seconds);
         private delegate void ShowKJCZProgressDelegate(int totalStep, int currentStep);
-        private delegate void DelegateCloseZd();
 
         void timer11_Tick(object sender, EventArgs e)
         {

@@ -84,19 +84,102 @@ namespace SafeBodyguard
         private int upCount;
         private int ljtype = 0;
         private int ljcount = 0;
-        public static string islogin;
-        public static int isfrist;
-        public static string sbtype;
-        public static string synnum;
-        private static string comid;
-        private static string news;
-        private static int length;
-        private static int num;
-        private static int addtype;
-        public static int mjxzid;
-        public static int czxzid;
-        public static int tdxzid;
-        private static WComm_Operate wpo;
+        private string errorpath;
+        private string writepath;
+        private string writemjgz;
+        private string UploadPath;
+        private string saveurl;
+        private string AddTextsbid;
+        private string amsj;
+        private string pmsj;
+        private string bakday;
+        private string baktime;
+        private string isspeak;
+        private string findjssk;
+        private string findjssql;
+        private string findxssk;
+        private string findxssql;
+        private string showip;
+        private string zqip;
+        private string zquid;
+        private string zqurl;
+        private int m;
+        private int count;
+        private int czok;
+        private int dataupisstart;
+        private int isall;
+        private int isclose;
+        private int islt;
+        private int ispz;
+        private int ljnum;
+        private int message;
+        private int message2;
+        private int messages;
+        private int numcount;
+        private int numcount1;
+        private int readcount;
+        private int readCZ;
+        private int readMJ;
+        private int readTD;
+        private int zq1;
+        private int zq2;
+        private int zq3;
+        private DateTime startdatetime;
+        private T_CreditCardRecordsData ccd;
+        private T_FacilitiesData countfd;
+        private UserCardCountManager uccm;
+        private ShowUser su;
+        private TShowJpg tjpg;
+        private System.Net.Sockets.TcpClient tcpclnt;
+        private System.Net.Sockets.NetworkStream stm;
+        /// <summary>
+        /// 窗体加载
+        /// </summary>
+        private void Main1_Load(object sender, EventArgs e)
+        {
+            ini = new INIClass(Application.StartupPath + "\\Config.ini");
+            lbbservice = new OBTANIXService();
+            comid = Encryption.DecryptIt(ini.IniReadValue("用户登录", "comid"));
+            synnum = Encryption.DecryptIt(ini.IniReadValue("用户登录", "synnum"));
+            lasttime = ini.IniReadValue("parameter", "lasttime");
+            amsj = " " + ini.IniReadValue("用户登录", "amsj");
+            pmsj = " " + ini.IniReadValue("用户登录", "pmsj");
+            bakday = ini.IniReadValue("parameter", "day");
+            baktime = " " + ini.IniReadValue("parameter", "time");
+            isspeak = ini.IniReadValue("parameter", "isspeak");
+            cbIsOpen.Checked = isspeak == "1";
+            if (ini.IniReadValue("parameter", "doortype") == "2")
+            {
+                rbSM.Checked = true;
+            }
+            else
+            {
+                rbDM.Checked = true;
+            }
+            // ReadAndWrite.WriteByPath cuts 8 characters off writepath and writemjgz to get their
+            // folder, so both file names are 8 characters long.
+            errorpath = Application.StartupPath + "\\error.txt";
+            writepath = Application.StartupPath + "\\wdda.txt";
+            writemjgz = Application.StartupPath + "\\mjgz.txt";
+            UploadPath = Application.StartupPath + "\\wdjl.wds";
+            saveurl = Application.StartupPath;
+            datadowmisstart = "0";
+            countfd = new FacilitiesManager().GetFacilitiesByType("1");
+            uccm = new UserCardCountManager();
+            tjpg.Sjpg = new int[1025];
+            startdatetime = DateTime.Now;
+            // The banner (timer1) runs from the start, so news must not be empty.
+            news = "欢迎使用quanevio！如有问题请及时联系我们电话：010-55550123 ，QQ：10000001";
+            length = news.Length;
+            DisPlayMain();
+            // Login sets isfrist to 1 however it is closed, which lets the menu buttons work.
+            if (isfrist == 0)
+            {
+                Login frm_Login = new Login();
+                frm_Login.ShowDialog();
+            }
+        }
+
         /// <summary>
         /// 初始化相关数据
         /// </summary>

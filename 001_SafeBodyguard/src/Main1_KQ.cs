@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using SafeBodyguard.BLL;
 using SafeBodyguard.Models.Data;
-using UserMesmanger;
 using System.Runtime.InteropServices;
 using System.Drawing.Printing;
 using System.Web.Services.Protocols;
@@ -465,6 +464,15 @@ namespace SafeBodyguard
         #endregion
 
         #region 考勤规则
+
+        /// <summary>
+        /// 显示门禁规则
+        /// </summary>
+        private void DisPlayMj()
+        {
+            T_MjgzData t = new MjgzManager().GetAllMjgz();
+            this.dgvMj.DataSource = t.T_Mjgz;
+        }
 
         private void btnAddGz_Click(object sender, EventArgs e)
         {

@@ -26,7 +26,7 @@ namespace SafeBodyguard
                   string synnum = Encryption.DecryptIt(ini.IniReadValue("用户登录", "synnum"));
 
                   //lbbservice服务
-                  LBBService lss = new LBBService();
+                  OBTANIXService lss = new OBTANIXService();
 
                   try
                   {

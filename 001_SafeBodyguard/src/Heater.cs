@@ -1,0 +1,11 @@
+using System;
+
+namespace SafeBodyguard
+{
+    public class Heater
+    {
+        public class BoiledEventArgs : EventArgs
+        {
+        }
+    }
+}

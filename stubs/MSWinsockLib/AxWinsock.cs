@@ -92,7 +92,17 @@ namespace AxMSWinsockLib
             {
                 return;
             }
-            UdpClient s = new UdpClient(new IPEndPoint(IPAddress.Any, localPort));
+            UdpClient s;
+            try
+            {
+                s = new UdpClient(new IPEndPoint(IPAddress.Any, localPort));
+            }
+            catch (SocketException)
+            {
+                // The port is taken: Winsock reports that through its Error event, which the
+                // program does not handle; the control stays unbound.
+                return;
+            }
             socket = s;
             Thread receiver = new Thread(() => Receive(s));
             receiver.IsBackground = true;

@@ -215,3 +215,44 @@ namespace SafeBodyguard.Tests
         }
     }
 }
+
+namespace SafeBodyguard.Tests
+{
+    /// <summary>
+    /// The gate-controller stand-in (stubs/GateController) on a free 127.0.0.1 port with the
+    /// given device numbers and swipes ("card door yyyy-MM-dd HH:mm:ss" a line), and WComm_UDP
+    /// pointed at it. Output() is what it printed: one line a command received.
+    /// </summary>
+    public sealed class Gate : IDisposable
+    {
+        private readonly Process process;
+        private readonly System.Text.StringBuilder output = new System.Text.StringBuilder();
+
+        public Gate(string devices, params string[] swipes)
+        {
+            string file = Path.Combine(Gui.Dir, Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(file, swipes);
+            int port = Gui.FreePort();
+            Environment.SetEnvironmentVariable("WCOMM_UDP_HOST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("WCOMM_UDP_PORT", port.ToString());
+            process = Process.Start(new ProcessStartInfo("mono", Path.Combine(Gui.Root, "stubs", "GateController", "bin", "Debug", "net48", "GateController.exe") + " " + port + " " + file + " " + devices) { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.BeginOutputReadLine();
+            Assert.True(SpinWait.SpinUntil(() => Output().Contains("listening"), 30000), "the gate stand-in did not start");
+        }
+
+        public string Output()
+        {
+            lock (output)
+            {
+                return output.ToString();
+            }
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+}

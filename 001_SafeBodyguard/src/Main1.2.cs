@@ -203,7 +203,11 @@ namespace SafeBodyguard
                 }
             }
             //更新最后抓取数据时间
-            ini.IniWriteValue("parameter", "lasttime", System.DateTime.Now.ToString("yyyy-MM-dd"));
+            lasttime = System.DateTime.Now.ToString("yyyy-MM-dd");
+            ini.IniWriteValue("parameter", "lasttime", lasttime);
+            // Then the downloaded cards (fmd) are written to every device.
+            LoadFamilyMembersDelegate loadFamilyMembers = new LoadFamilyMembersDelegate(LoadFamilyMembers);
+            loadFamilyMembers.Invoke();
         }
 
 
@@ -246,11 +250,11 @@ namespace SafeBodyguard
                 if (j == 40)
                 {
                     i = 0;
-                    // The loop exits at once when the count is zero. Otherwise it sleeps one
-                    // second per pass and stops after 301 passes.
+                    // The loop waits while the count is still zero, that is while the download has
+                    // not got that far, one second per pass and for at most 301 passes.
                     while (true)
                     {
-                        if (babycount != 0)
+                        if (babycount == 0)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载宝宝信息，请稍等。。。" });
@@ -270,7 +274,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (teachercount != 0)
+                        if (teachercount == 0)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载教师信息，请稍等。。。" });
@@ -290,7 +294,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (userclasscount != 0)
+                        if (userclasscount == 0)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载班级信息，请稍等。。。" });
@@ -310,7 +314,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (companycount != 0)
+                        if (companycount == 0)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载校园信息，请稍等。。。" });
@@ -329,7 +333,7 @@ namespace SafeBodyguard
                 {
                     while (true)
                     {
-                        if (familycount != 0)
+                        if (familycount == 0)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载考勤卡信息，请稍等。。。" });

@@ -379,7 +379,8 @@ namespace SafeBodyguard
 
             //得到时间
 
-            ini.IniWriteValue("parameter", "lasttime", DateTime.Now.ToString("yyyy-MM-dd"));
+            lasttime = DateTime.Now.ToString("yyyy-MM-dd");
+            ini.IniWriteValue("parameter", "lasttime", lasttime);
 
             #region 考勤机数据
             //考勤写卡

@@ -172,6 +172,13 @@ namespace SafeBodyguard
             news = "欢迎使用quanevio！如有问题请及时联系我们电话：010-55550123 ，QQ：10000001";
             length = news.Length;
             DisPlayMain();
+            // The devices are followed from the start: the gates are polled while isstart is 1,
+            // the bus readers are put online and the door terminals' link is set up.
+            Thread tdThread = new Thread(GetTDMessage);
+            tdThread.IsBackground = true;
+            tdThread.Start();
+            new Thread(GetCZMessage).Start();
+            new Thread(GetMJMessage).Start();
             // Login sets isfrist to 1 however it is closed, which lets the menu buttons work.
             if (isfrist == 0)
             {

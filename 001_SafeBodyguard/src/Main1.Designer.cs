@@ -168,9 +168,16 @@ namespace SafeBodyguard
                     new SafeBodyguard.BLL.FacilitiesManager().UpdateFacilitiesNote(1,id, "未连接");
                     ConnectMJDelegate connectmj = new ConnectMJDelegate(ConnectMJ);
                     m = 888;
-                    this.Invoke(connectmj, new object[]{
-                       ccd.T_Facilities[ljnum].n_FacilitiesIP
-                    });
+                    try
+                    {
+                        this.Invoke(connectmj, new object[]{
+                           ccd.T_Facilities[ljnum].n_FacilitiesIP
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        SafeBodyguard.Models.ReadAndWrite.WriteError(errorpath, "timer12_Tick:" + ex.Message);
+                    }
                     ljnum++;
                 }
                 else

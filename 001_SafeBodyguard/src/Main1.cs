@@ -589,9 +589,9 @@ namespace SafeBodyguard
 
                         string str;
                         this.id = row.n_FacilitiesID.ToString();
-                        this.axSPKQJ21.CommPort = Convert.ToInt16(row.n_FacilitiesPort.Substring(3));
                         try
                         {
+                            this.axSPKQJ21.CommPort = Convert.ToInt16(row.n_FacilitiesPort.Substring(3));
                             // A null serial number from the reader means it did not answer. The
                             // status is written to the database and the grid is then reloaded from
                             // the database so it shows the new status.

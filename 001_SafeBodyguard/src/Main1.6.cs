@@ -98,15 +98,13 @@ namespace SafeBodyguard
                 }
 
                 // WriteTD runs on its own thread while ShowDialog below blocks this handler;
-                // WriteTD sets ShowRate.message1 to 1 when it finishes, so the dialog must be
-                // shown after the thread starts or that signal could be missed.
+                // WriteTD sets ShowRate.message1 to 1 when it finishes. The flag is reset to 0
+                // before the thread starts: a value left at 1 from an earlier run would close the
+                // dialog at once, and a reset after the start could overwrite WriteTD's 1.
+                ShowRate.message1 = 0;
                 Thread c = new Thread(new ThreadStart(WriteTD));
                 c.Start();
                 ShowRate f = new ShowRate();
-                // The flag is reset to 0 before the dialog opens; any value left at 1 from an
-                // earlier run could make the progress dialog treat the new write as already
-                // finished.
-                ShowRate.message1 = 0;
                 f.ShowDialog();
 
                 addtdcard = 0;

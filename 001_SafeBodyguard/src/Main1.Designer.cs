@@ -260,10 +260,10 @@ namespace SafeBodyguard
 
             if (isreadall == "0" || readtime != System.DateTime.Now.ToString("yyyy-MM-dd"))
             {
+                ShowRate.message1 = 0;
                 System.Threading.Thread th = new System.Threading.Thread(DownLoadALLCount);
                 th.Start(); 
                 ShowRate sr = new ShowRate();
-                ShowRate.message1 = 0;
                 sr.ShowDialog();
             }
 
@@ -368,10 +368,10 @@ namespace SafeBodyguard
             SafeBodyguard.BLL.UserCardCountManager ccm = new SafeBodyguard.BLL.UserCardCountManager();
             if (isreadall == "0" || readtime != System.DateTime.Now.ToString("yyyy-MM-dd"))
             {
+                ShowRate.message1 = 0;
                 System.Threading.Thread th = new System.Threading.Thread(DownLoadALLCount);
                 th.Start();
                 ShowRate sr = new ShowRate();
-                ShowRate.message1 = 0;
                 sr.ShowDialog();
             }
             string className = "";

@@ -728,6 +728,17 @@ namespace SafeBodyguard
                                             tempt.s_Speak = "0";
                                             t_CreditCardRecordsData.T_CreditCardRecords.Rows.Add(tempt);
                                             j = j + 1;
+                                            // 实时监控：列表加一行，并让送来记录的设备的画面抓拍到照片文件
+                                            ShowPb(showip, tempt.n_UserID.ToString(), tempt.n_PhotoID);
+                                            zqurl = saveurl + "\\images\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\" + tempt.n_PhotoID + ".jpg";
+                                            for (int k = 0; k < countfd.T_Facilities.Rows.Count && k < 3; k++)
+                                            {
+                                                if (countfd.T_Facilities[k].n_FacilitiesIP == showip)
+                                                {
+                                                    ispz = k + 1;
+                                                }
+                                            }
+                                            timer10.Start();
 
                                         }
                                     }

@@ -411,6 +411,43 @@ namespace SafeBodyguard
             m = 6;
         }
 
+        /// <summary>
+        /// 门禁机已连接：id 与 m 是发起连接时记下的设备和操作
+        /// </summary>
+        private void w4commsv_LineZdEvent(object sender, EventArgs e)
+        {
+            islt = 1;
+            if (m == 0 || m == 888)
+            {
+                new FacilitiesManager().UpdateFacilitiesNote(1, id, "已连接");
+            }
+            if (m == 1 || m == 4)
+            {
+                timer5.Start();
+            }
+        }
+
+        /// <summary>
+        /// 门禁机操作完成：取回记录后解析，然后断开
+        /// </summary>
+        private void w4commsv_OnEvent(object sender, EventArgs e)
+        {
+            if (m == 5)
+            {
+                timer6.Start();
+            }
+            timer2.Start();
+        }
+
+        /// <summary>
+        /// 门禁机实时送来刷卡记录
+        /// </summary>
+        private void w4commsv_InfoZdEvent(object sender, AxWEDS4_CommSV.__W4commsv_InfoZdEvent e)
+        {
+            showip = e.zdadd;
+            timer3.Start();
+        }
+
         private void timer5_Tick(object sender, EventArgs e)
         {
             timer5.Stop();

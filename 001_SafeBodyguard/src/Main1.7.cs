@@ -600,7 +600,7 @@ namespace SafeBodyguard
                 // The folder name uses today's date, not the row's swipe time.
                 string zpurl = saveurl + "\\images\\" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\\" + dgvSSJK.SelectedRows[0].Cells["zp"].Value.ToString() + ".jpg";
                 string uid = dgvSSJK.SelectedRows[0].Cells["uid"].Value.ToString();
-                Image im = System.Drawing.Image.FromFile(zpurl);
+                Image im = System.Drawing.Image.FromFile(Path.GetFullPath(zpurl));
                 pbShow.BackgroundImage = im;
                 //显示上传的亲属照片
                 int i = 1;
@@ -615,7 +615,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pbs1.BackgroundImage = im1;
                         }
                         catch (Exception ex)
@@ -626,7 +626,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pbs2.BackgroundImage = im1;
                         }
                         catch (Exception ex)
@@ -637,7 +637,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pbs3.BackgroundImage = im1;
                         }
                         catch (Exception ex)
@@ -649,7 +649,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pbs4.BackgroundImage = im1;
                         }
                         catch (Exception ex)

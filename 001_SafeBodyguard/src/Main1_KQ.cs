@@ -60,12 +60,10 @@ namespace SafeBodyguard
             }
             // FindJS reads findjssql, findjssk and the date pickers from this background thread.
             // Those fields must be assigned before Start, which is why they are built above.
+            ShowRate.message1 = 0;
             Thread thread = new Thread(new ThreadStart(FindJS));
             thread.Start();
             ShowRate showrate = new ShowRate();
-            // The flag is reset only after the worker thread has started. A very fast FindJS could
-            // set it to 1 first and then have it overwritten with 0 here.
-            ShowRate.message1 = 0;
             // ShowDialog blocks this handler until the progress dialog closes. The lines below
             // therefore run only after the dialog ends, not when the worker ends.
             showrate.ShowDialog();
@@ -180,10 +178,10 @@ namespace SafeBodyguard
             {
                 findxssql = "select T_User.uid, T_User.comid, T_User.classid, T_User.username, T_User.birth, T_User.sex, T_User.usertype,T_Class.n_ClassName as classname FROM T_User left join T_Class on T_User.classid = T_Class.n_ID where  username like '%" + this.tbXSname.Text.Replace("'", "''") + "%' and classid =" + this.cbXSBJ.SelectedValue + " and usertype=10 order by uid asc";
             }
+            ShowRate.message1 = 0;
             Thread thread = new Thread(new ThreadStart(FindXS));
             thread.Start();
             ShowRate showrate = new ShowRate();
-            ShowRate.message1 = 0;
             showrate.ShowDialog();
             message2 = 1;
             timer9.Start();
@@ -384,7 +382,8 @@ namespace SafeBodyguard
             {
                 // Only the Application object is released here. The workbook and sheet references
                 // taken above are not released here.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
                 xlApp = null;
             }
             return true;
@@ -472,6 +471,16 @@ namespace SafeBodyguard
         {
             T_MjgzData t = new MjgzManager().GetAllMjgz();
             this.dgvMj.DataSource = t.T_Mjgz;
+        }
+
+        /// <summary>
+        /// 选择时段（被点击的时段按钮标记为 1）
+        /// </summary>
+        private void btnSD_Click(object sender, EventArgs e)
+        {
+            this.btnSD1.Tag = sender == this.btnSD1 ? 1 : 0;
+            this.btnSD2.Tag = sender == this.btnSD2 ? 1 : 0;
+            this.btnSD3.Tag = sender == this.btnSD3 ? 1 : 0;
         }
 
         private void btnAddGz_Click(object sender, EventArgs e)

@@ -193,7 +193,7 @@ namespace SafeBodyguard
                 {
                     Directory.CreateDirectory(thumbnailPath);
                 }
-                bitmap.Save(thumbnailPath + name, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bitmap.Save(Path.GetFullPath(thumbnailPath + name), System.Drawing.Imaging.ImageFormat.Jpeg);
 
             }
             catch (System.Exception ex)
@@ -245,7 +245,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pb1.BackgroundImage = im;
                         }
                         catch (Exception ex)
@@ -256,7 +256,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pb2.BackgroundImage = im;
                         }
                         catch (Exception ex)
@@ -267,7 +267,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pb3.BackgroundImage = im;
                         }
                         catch (Exception ex)
@@ -279,7 +279,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(dr.n_PhotoUrl);
+                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
                             pb4.BackgroundImage = im;
                         }
                         catch (Exception ex)

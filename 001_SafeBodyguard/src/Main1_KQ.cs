@@ -475,6 +475,16 @@ namespace SafeBodyguard
             this.dgvMj.DataSource = t.T_Mjgz;
         }
 
+        /// <summary>
+        /// 选择时段（被点击的时段按钮标记为 1）
+        /// </summary>
+        private void btnSD_Click(object sender, EventArgs e)
+        {
+            this.btnSD1.Tag = sender == this.btnSD1 ? 1 : 0;
+            this.btnSD2.Tag = sender == this.btnSD2 ? 1 : 0;
+            this.btnSD3.Tag = sender == this.btnSD3 ? 1 : 0;
+        }
+
         private void btnAddGz_Click(object sender, EventArgs e)
         {
             if (this.tbGzName.Text.Trim() == "")

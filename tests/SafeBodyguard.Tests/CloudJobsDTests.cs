@@ -68,13 +68,15 @@ namespace SafeBodyguard.Tests
         {
             Gui.Reset();
             Pupil();
+            // The gate is added after the window opens, so the background polling that Load
+            // starts for stored gates does not read its record first.
+            Main1 main = Gui.Open();
             Facility(7, "东门通道", "", "3");
             T_MjgzData rules = new T_MjgzData();
             Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 3; r.mc = "上学"; r.gz1 = "2024-01-01,2024-12-31,1,12,1,31,1,5,07:00:00,08:30:00,1"; r.gz2 = ""; r.gz3 = ""; r.gz4 = ""; r.gz5 = ""; });
             new MjgzManager().SaveMjgz(rules);
             using (Gate gate = new Gate("7", CardPassWord.GetWG34CardID(Card) + " 1 2024-05-06 07:45:10"))
             {
-                Main1 main = Gui.Open();
                 Gui.Click(main, "rbTDSB");
                 Assert.Equal("已连接", Cell(main, "dgvTDSB", 0, "n_Note2"));
                 Gui.Click(main, "btnTDZY");

@@ -80,12 +80,18 @@ namespace SafeBodyguard.Tests
         /// </summary>
         public static Main1 Open()
         {
+            if (main != null)
+            {
+                // The previous window's gate polling (GetTDMessage) runs until isstart leaves 1.
+                Set(main, "isstart", 0);
+                Set(main, "isstart1", 0);
+                Thread.Sleep(1500);
+                Set(main, "isstart", 1);
+                Set(main, "isstart1", 1);
+                Do(() => main.Dispose());
+            }
             Do(() =>
             {
-                if (main != null)
-                {
-                    main.Dispose();
-                }
                 Main1.islogin = "1";
                 Main1.isfrist = 1;
                 main = new Main1();

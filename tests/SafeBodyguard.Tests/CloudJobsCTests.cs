@@ -59,11 +59,6 @@ namespace SafeBodyguard.Tests
             return new CreditCardManager().GetCardRecordsByCount("1001", "2024-05-01", "2024-06-01");
         }
 
-        private static string Text(Main1 main, string box)
-        {
-            return Gui.Do(() => Gui.Get<TextBox>(main, box).Text);
-        }
-
         private static int Count(string text, string part)
         {
             return Regex.Matches(text, Regex.Escape(part)).Count;
@@ -97,8 +92,8 @@ namespace SafeBodyguard.Tests
                 Gui.Click(main, "btnUpLoad");
                 Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0" && Gui.Get<TextBox>(main, "tbSJXZShow").Text.Contains("西门无法连接"), 60000));
 
-                Assert.Contains("共下载宝宝信息4条！", Text(main, "tbSJXZShow"));
-                Assert.Contains("下载完毕!", Text(main, "tbSJXZShow"));
+                Assert.Contains("共下载宝宝信息4条！", Gui.Text(main, "tbSJXZShow"));
+                Assert.Contains("下载完毕!", Gui.Text(main, "tbSJXZShow"));
                 T_ClassData classes = new ClassManager().GetAllClass();
                 Assert.Equal(new[] { "未分配", "小一班", "中一班" }, new[] { classes.T_Class[0].n_ClassName, classes.T_Class[1].n_ClassName, classes.T_Class[2].n_ClassName });
                 Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
@@ -140,8 +135,8 @@ namespace SafeBodyguard.Tests
                     Gui.Click(main, "btnDownAllData");
                     Assert.True(Gui.Wait(done, 60000));
 
-                    Assert.Contains("宝宝信息下载成功，共下载4条数据。", Text(main, "tbKJCZ"));
-                    Assert.Contains("东门信息导入成功，共导入7条信息！", Text(main, "tbKJCZ"));
+                    Assert.Contains("宝宝信息下载成功，共下载4条数据。", Gui.Text(main, "tbKJCZ"));
+                    Assert.Contains("东门信息导入成功，共导入7条信息！", Gui.Text(main, "tbKJCZ"));
                     string output = gate.Output();
                     Assert.Contains("7 8F10 0103", output);
                     Assert.Contains("7 8F10 0203", output);
@@ -163,9 +158,9 @@ namespace SafeBodyguard.Tests
                     Gui.Click(main, "btnDownNewData");
                     Assert.True(Gui.Wait(done, 60000));
 
-                    Assert.Contains("宝宝信息下载成功，共下载1条数据。", Text(main, "tbKJCZ"));
-                    Assert.Contains("教师信息下载成功，共下载0条数据。", Text(main, "tbKJCZ"));
-                    Assert.Contains("考勤卡下载成功，共下载1条数据。", Text(main, "tbKJCZ"));
+                    Assert.Contains("宝宝信息下载成功，共下载1条数据。", Gui.Text(main, "tbKJCZ"));
+                    Assert.Contains("教师信息下载成功，共下载0条数据。", Gui.Text(main, "tbKJCZ"));
+                    Assert.Contains("考勤卡下载成功，共下载1条数据。", Gui.Text(main, "tbKJCZ"));
                     Assert.Equal(5, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
                     Assert.Equal("周红", new FamilyMembersManager().GetFamilyMembersByCardID("10203009").FamilyMembers[0].Pname);
                     Assert.Equal(7, new FamilyMembersManager().GetAllFamilyMembers().FamilyMembers.Rows.Count);
@@ -205,7 +200,7 @@ namespace SafeBodyguard.Tests
                 Assert.Equal("3", swipe.n_CardType);
                 Assert.Equal(new DateTime(2024, 5, 6, 7, 45, 10), swipe.n_Time);
                 Assert.Equal(1, new CreditCardManager().GetCardRecordsNoPhoto("3").T_CreditCardRecords.Rows.Count);
-                Assert.Contains("已读取通道信息2条信息!", Text(main, "tbXXSCShow"));
+                Assert.Contains("已读取通道信息2条信息!", Gui.Text(main, "tbXXSCShow"));
                 // Records 1 and 2 read, record 3 is empty, then both are cleared.
                 Assert.Contains("7 8D10 03000000", gate.Output());
                 Assert.Contains("7 8E10 02000000", gate.Output());

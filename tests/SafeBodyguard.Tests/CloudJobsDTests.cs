@@ -18,18 +18,10 @@ namespace SafeBodyguard.Tests
     {
         private const long Card = 123456789;
 
-        private static TRow Add<TRow>(DataTable table, Action<TRow> set) where TRow : DataRow
-        {
-            TRow row = (TRow)table.NewRow();
-            set(row);
-            table.Rows.Add(row);
-            return row;
-        }
-
         private static void Facility(int no, string name, string ip, string type)
         {
             T_FacilitiesData data = new T_FacilitiesData();
-            Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = no; r.n_FacilitiesName = name; r.n_FacilitiesIP = ip; r.n_FacilitiesPort = "COM3"; r.n_FacilitiesType = type; r.n_Note = "未连接"; r.lasttime = DateTime.Now; });
+            Gui.Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = no; r.n_FacilitiesName = name; r.n_FacilitiesIP = ip; r.n_FacilitiesPort = "COM3"; r.n_FacilitiesType = type; r.n_Note = "未连接"; r.lasttime = DateTime.Now; });
             new FacilitiesManager().SaveFacilities(data);
         }
 
@@ -37,19 +29,14 @@ namespace SafeBodyguard.Tests
         private static void Pupil()
         {
             T_ClassData classes = new T_ClassData();
-            Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 1; r.n_ClassName = "小一班"; r.LastTime = DateTime.Now; });
+            Gui.Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 1; r.n_ClassName = "小一班"; r.LastTime = DateTime.Now; });
             new ClassManager().SaveAllClass(classes);
             T_UserData users = new T_UserData();
-            Add<T_UserData.T_UserRow>(users.T_User, r => { r.uid = 1001; r.comid = "5"; r.classid = 1; r.username = "张小明"; r.usertype = 10; r.LastTime = DateTime.Now; });
+            Gui.Add<T_UserData.T_UserRow>(users.T_User, r => { r.uid = 1001; r.comid = "5"; r.classid = 1; r.username = "张小明"; r.usertype = 10; r.LastTime = DateTime.Now; });
             new UserManager().SaveAllUser(users);
             FamilyMembersData family = new FamilyMembersData();
-            Add<FamilyMembersData.FamilyMembersRow>(family.FamilyMembers, r => { r.id = 1; r.uid = 1001; r.ComId = 5; r.Relationship = "妈妈"; r.Username = "张小明"; r.Usertype = 10; r.Pname = "李丽"; r.CardID = CardPassWord.GetObtanixEncryptionCard(Card); r.Mobile = ""; r.LastTime = DateTime.Now; });
+            Gui.Add<FamilyMembersData.FamilyMembersRow>(family.FamilyMembers, r => { r.id = 1; r.uid = 1001; r.ComId = 5; r.Relationship = "妈妈"; r.Username = "张小明"; r.Usertype = 10; r.Pname = "李丽"; r.CardID = CardPassWord.GetObtanixEncryptionCard(Card); r.Mobile = ""; r.LastTime = DateTime.Now; });
             new FamilyMembersManager().SaveAllFamilyMembers(family);
-        }
-
-        private static string Text(Form main, string name)
-        {
-            return Gui.Do(() => Gui.Get<Control>(main, name).Text);
         }
 
         private static string Cell(Form main, string grid, int row, string column)
@@ -73,14 +60,14 @@ namespace SafeBodyguard.Tests
             Main1 main = Gui.Open();
             Facility(7, "东门通道", "", "3");
             T_MjgzData rules = new T_MjgzData();
-            Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 3; r.mc = "上学"; r.gz1 = "2024-01-01,2024-12-31,1,12,1,31,1,5,07:00:00,08:30:00,1"; r.gz2 = ""; r.gz3 = ""; r.gz4 = ""; r.gz5 = ""; });
+            Gui.Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 3; r.mc = "上学"; r.gz1 = "2024-01-01,2024-12-31,1,12,1,31,1,5,07:00:00,08:30:00,1"; r.gz2 = ""; r.gz3 = ""; r.gz4 = ""; r.gz5 = ""; });
             new MjgzManager().SaveMjgz(rules);
             using (Gate gate = new Gate("7", CardPassWord.GetWG34CardID(Card) + " 1 2024-05-06 07:45:10"))
             {
                 Gui.Click(main, "rbTDSB");
                 Assert.Equal("已连接", Cell(main, "dgvTDSB", 0, "n_Note2"));
                 Gui.Click(main, "btnTDZY");
-                string log = Text(main, "tbTDText");
+                string log = Gui.Text(main, "tbTDText");
                 foreach (string said in new[] { "东门通道设备连接成功！", "东门通道信息导入成功，共导入1条信息！", "数据写入完毕，门禁信息写入成功！", "东门通道信息读取完毕共1条记录！", "东门通道设置成功！" })
                 {
                     Assert.Contains(said, log);
@@ -102,7 +89,7 @@ namespace SafeBodyguard.Tests
             Pupil();
             Facility(9, "西门通道", "", "3");
             T_MjgzData rules = new T_MjgzData();
-            Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 3; r.mc = "上学"; r.gz1 = ""; r.gz2 = ""; r.gz3 = ""; r.gz4 = ""; r.gz5 = ""; });
+            Gui.Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 3; r.mc = "上学"; r.gz1 = ""; r.gz2 = ""; r.gz3 = ""; r.gz4 = ""; r.gz5 = ""; });
             new MjgzManager().SaveMjgz(rules);
             using (Gate gate = new Gate("7"))
             {
@@ -112,7 +99,7 @@ namespace SafeBodyguard.Tests
                 Gui.Click(main, "btnTDSBLJ");
                 Gui.Click(main, "btnTDSBXR");
                 Gui.Click(main, "btnTDMJGZ");
-                string log = Text(main, "tbTDText");
+                string log = Gui.Text(main, "tbTDText");
                 Assert.Contains("西门通道设备连接失败！", log);
                 Assert.Contains("西门通道设备连接失败，数据写入失败！", log);
                 Assert.Contains("连接设备失败，门禁信息写入失败！", log);
@@ -129,8 +116,8 @@ namespace SafeBodyguard.Tests
         {
             Gui.Reset();
             T_ClassData classes = new T_ClassData();
-            Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 1; r.n_ClassName = "小一班"; r.LastTime = DateTime.Now; });
-            Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 2; r.n_ClassName = "中一班"; r.LastTime = DateTime.Now; });
+            Gui.Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 1; r.n_ClassName = "小一班"; r.LastTime = DateTime.Now; });
+            Gui.Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = 2; r.n_ClassName = "中一班"; r.LastTime = DateTime.Now; });
             new ClassManager().SaveAllClass(classes);
             Main1.isreadall = "0";
             // Under MONO_IOMAP=all the code's "E:\\..." is the file in ./E:, the drive it needs.
@@ -165,7 +152,7 @@ namespace SafeBodyguard.Tests
 
                 Raise(main, "dgvAllXSKaoqin", "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 Assert.Equal(7, Gui.Do(() => Gui.Get<TabControl>(main, "tabControl1").SelectedIndex));
-                Assert.Equal("张小明", Text(main, "tbXSname"));
+                Assert.Equal("张小明", Gui.Text(main, "tbXSname"));
             }
         }
 
@@ -175,10 +162,10 @@ namespace SafeBodyguard.Tests
             Gui.Reset();
             Pupil();
             T_SpeakClassData speakers = new T_SpeakClassData();
-            Add<T_SpeakClassData.T_SpeakClassRow>(speakers.T_SpeakClass, r => { r.n_ClassID = 1; r.n_ClassName = "小一班"; r.n_ClassIP = "127.0.0.1"; r.n_Note = ""; });
+            Gui.Add<T_SpeakClassData.T_SpeakClassRow>(speakers.T_SpeakClass, r => { r.n_ClassID = 1; r.n_ClassName = "小一班"; r.n_ClassIP = "127.0.0.1"; r.n_Note = ""; });
             new SpeakClassManager().SaveSpeakClass(speakers);
             T_CreditCardRecordsData records = new T_CreditCardRecordsData();
-            Add<T_CreditCardRecordsData.T_CreditCardRecordsRow>(records.T_CreditCardRecords, r => { r.n_Time = new DateTime(2024, 5, 6, 7, 45, 10); r.n_UserID = 1001; r.n_PhotoID = ""; r.n_CardType = "3"; r.s_Update = "0"; r.s_Speak = "0"; });
+            Gui.Add<T_CreditCardRecordsData.T_CreditCardRecordsRow>(records.T_CreditCardRecords, r => { r.n_Time = new DateTime(2024, 5, 6, 7, 45, 10); r.n_UserID = 1001; r.n_PhotoID = ""; r.n_CardType = "3"; r.s_Update = "0"; r.s_Speak = "0"; });
             new CreditCardManager().SaveCardRecords(records);
             // The speaker's port is fixed in the code.
             TcpListener speaker = new TcpListener(IPAddress.Loopback, 8888);
@@ -220,7 +207,7 @@ namespace SafeBodyguard.Tests
                 b.Save(mother, System.Drawing.Imaging.ImageFormat.Png);
             }
             PhotoData photo = new PhotoData();
-            Add<PhotoData.T_PhotoRow>(photo.T_Photo, r => { r.n_uid = "1001"; r.n_BabyName = "张小明"; r.n_GuanXi = "妈妈"; r.n_PhotoName = "李丽"; r.n_PhotoUrl = mother; });
+            Gui.Add<PhotoData.T_PhotoRow>(photo.T_Photo, r => { r.n_uid = "1001"; r.n_BabyName = "张小明"; r.n_GuanXi = "妈妈"; r.n_PhotoName = "李丽"; r.n_PhotoUrl = mother; });
             new PhotoManager().SavePhoto(photo);
 
             Main1 main = Gui.Open();

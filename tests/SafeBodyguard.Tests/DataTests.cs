@@ -24,32 +24,24 @@ namespace SafeBodyguard.Tests
             Directory.Delete(dir, true);
         }
 
-        private static TRow Add<TRow>(DataTable table, Action<TRow> set) where TRow : DataRow
-        {
-            TRow row = (TRow)table.NewRow();
-            set(row);
-            table.Rows.Add(row);
-            return row;
-        }
-
         private static void SaveUser(long uid, int classid, string name, int usertype)
         {
             T_UserData users = new T_UserData();
-            Add<T_UserData.T_UserRow>(users.T_User, r => { r.uid = uid; r.comid = "1"; r.classid = classid; r.username = name; r.usertype = usertype; r.LastTime = DateTime.Now; });
+            Gui.Add<T_UserData.T_UserRow>(users.T_User, r => { r.uid = uid; r.comid = "1"; r.classid = classid; r.username = name; r.usertype = usertype; r.LastTime = DateTime.Now; });
             new UserManager().SaveAllUser(users);
         }
 
         private static void SaveClass(int id, string name)
         {
             T_ClassData classes = new T_ClassData();
-            Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = id; r.n_ClassName = name; r.LastTime = DateTime.Now; });
+            Gui.Add<T_ClassData.T_ClassRow>(classes.T_Class, r => { r.n_ID = id; r.n_ClassName = name; r.LastTime = DateTime.Now; });
             new ClassManager().SaveAllClass(classes);
         }
 
         private static void SaveRecord(long uid, DateTime time)
         {
             T_CreditCardRecordsData records = new T_CreditCardRecordsData();
-            Add<T_CreditCardRecordsData.T_CreditCardRecordsRow>(records.T_CreditCardRecords, r => { r.n_Time = time; r.n_UserID = uid; r.n_PhotoID = ""; r.n_CardType = "2"; r.s_Update = "0"; r.s_Speak = "0"; });
+            Gui.Add<T_CreditCardRecordsData.T_CreditCardRecordsRow>(records.T_CreditCardRecords, r => { r.n_Time = time; r.n_UserID = uid; r.n_PhotoID = ""; r.n_CardType = "2"; r.s_Update = "0"; r.s_Speak = "0"; });
             new CreditCardManager().SaveCardRecords(records);
         }
 
@@ -75,9 +67,9 @@ namespace SafeBodyguard.Tests
         public void FacilitiesByTypeNoteAndIP()
         {
             T_FacilitiesData data = new T_FacilitiesData();
-            Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 11; r.n_FacilitiesIP = "192.168.1.10"; r.n_FacilitiesType = "1"; r.n_Note = "未连接"; r.lasttime = DateTime.Now; });
-            Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 12; r.n_FacilitiesType = "4"; r.lasttime = DateTime.Now; });
-            Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 13; r.n_FacilitiesType = "2"; r.lasttime = DateTime.Now; });
+            Gui.Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 11; r.n_FacilitiesIP = "192.168.1.10"; r.n_FacilitiesType = "1"; r.n_Note = "未连接"; r.lasttime = DateTime.Now; });
+            Gui.Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 12; r.n_FacilitiesType = "4"; r.lasttime = DateTime.Now; });
+            Gui.Add<T_FacilitiesData.T_FacilitiesRow>(data.T_Facilities, r => { r.n_FacilitiesID = 13; r.n_FacilitiesType = "2"; r.lasttime = DateTime.Now; });
             FacilitiesManager manager = new FacilitiesManager();
             manager.SaveFacilities(data);
 
@@ -100,7 +92,7 @@ namespace SafeBodyguard.Tests
         public void FamilyMembersByCardUidAndTime()
         {
             FamilyMembersData data = new FamilyMembersData();
-            Add<FamilyMembersData.FamilyMembersRow>(data.FamilyMembers, r => { r.id = 5; r.uid = 1; r.ComId = 1; r.Username = "张三"; r.Pname = "张父"; r.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(3000000001)); r.Mobile = "13800138000"; r.LastTime = new DateTime(2024, 1, 5); });
+            Gui.Add<FamilyMembersData.FamilyMembersRow>(data.FamilyMembers, r => { r.id = 5; r.uid = 1; r.ComId = 1; r.Username = "张三"; r.Pname = "张父"; r.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(3000000001)); r.Mobile = "13800138000"; r.LastTime = new DateTime(2024, 1, 5); });
             FamilyMembersManager manager = new FamilyMembersManager();
             manager.SaveAllFamilyMembers(data);
 
@@ -155,7 +147,7 @@ namespace SafeBodyguard.Tests
         public void CompanyReadsBackWithItsPowerTime()
         {
             T_CompanyData data = new T_CompanyData();
-            Add<T_CompanyData.T_CompanyRow>(data.T_Company, r => { r.ComID = 1; r.ComName = "O'Neil幼儿园"; r.password = "p"; r.n_PowerTime = new DateTime(2030, 6, 1, 12, 0, 0); r.UrlType = "1"; });
+            Gui.Add<T_CompanyData.T_CompanyRow>(data.T_Company, r => { r.ComID = 1; r.ComName = "O'Neil幼儿园"; r.password = "p"; r.n_PowerTime = new DateTime(2030, 6, 1, 12, 0, 0); r.UrlType = "1"; });
             new CompanyManager().ClearAllCompany();
             new CompanyManager().SaveAllCompany(data);
 
@@ -168,7 +160,7 @@ namespace SafeBodyguard.Tests
         public void DoorRulesAssignmentsAndAttendanceWindows()
         {
             T_MjgzData rules = new T_MjgzData();
-            Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 1; r.mc = "规则1"; r.gz1 = "a"; r.gz2 = ""; });
+            Gui.Add<T_MjgzData.T_MjgzRow>(rules.T_Mjgz, r => { r.bh = 1; r.mc = "规则1"; r.gz1 = "a"; r.gz2 = ""; });
             MjgzManager mjgz = new MjgzManager();
             mjgz.SaveMjgz(rules);
             T_MjgzData rule = mjgz.GetMjgzByNo("1");
@@ -179,14 +171,14 @@ namespace SafeBodyguard.Tests
             Assert.Equal(0, mjgz.GetAllMjgz().T_Mjgz.Rows.Count);
 
             T_MjData mj = new T_MjData();
-            Add<T_MjData.T_MjRow>(mj.T_Mj, r => { r.uid = 5; r.sbid = 11; r.mjid = 1; });
+            Gui.Add<T_MjData.T_MjRow>(mj.T_Mj, r => { r.uid = 5; r.sbid = 11; r.mjid = 1; });
             new MjManager().SaveMj(mj);
             Assert.Equal(1, new MjManager().GetMjByUid("5", "11").T_Mj[0].mjid);
             new MjManager().DeleteMjBySbidAndUid("5", "11");
             Assert.Equal(0, new MjManager().GetMjByUid("5", "11").T_Mj.Rows.Count);
 
             T_CheckWorkData windows = new T_CheckWorkData();
-            Add<T_CheckWorkData.T_CheckWorkRow>(windows.T_CheckWork, r => { r.amFrist = "07:00"; r.amLast = "09:00"; r.pmFrist = "16:00"; r.pmLast = "18:00"; r.type = "0"; });
+            Gui.Add<T_CheckWorkData.T_CheckWorkRow>(windows.T_CheckWork, r => { r.amFrist = "07:00"; r.amLast = "09:00"; r.pmFrist = "16:00"; r.pmLast = "18:00"; r.type = "0"; });
             new CheckWorkManager().ClearCheckWord();
             new CheckWorkManager().SaveCheckWord(windows);
             Assert.Equal("0", new CheckWorkManager().GetAllCheckWordData().T_CheckWork[0].type);
@@ -198,7 +190,7 @@ namespace SafeBodyguard.Tests
         public void PhotosAndSpeakerClasses()
         {
             PhotoData photo = new PhotoData();
-            Add<PhotoData.T_PhotoRow>(photo.T_Photo, r => { r.n_uid = "7"; r.n_BabyName = "张三"; r.n_GuanXi = "父亲"; r.n_PhotoName = "p.jpg"; r.n_PhotoUrl = "a"; });
+            Gui.Add<PhotoData.T_PhotoRow>(photo.T_Photo, r => { r.n_uid = "7"; r.n_BabyName = "张三"; r.n_GuanXi = "父亲"; r.n_PhotoName = "p.jpg"; r.n_PhotoUrl = "a"; });
             PhotoManager photos = new PhotoManager();
             photos.SavePhoto(photo);
             PhotoData found = photos.GetPhotoByUid("7", "p.jpg", "父亲");
@@ -209,7 +201,7 @@ namespace SafeBodyguard.Tests
             Assert.Equal(0, photos.GetPhotoByUid("7").T_Photo.Rows.Count);
 
             T_SpeakClassData speak = new T_SpeakClassData();
-            Add<T_SpeakClassData.T_SpeakClassRow>(speak.T_SpeakClass, r => { r.n_ClassID = 3; r.n_ClassName = "大班"; r.n_ClassIP = "192.168.1.20"; r.n_Note = "备注"; });
+            Gui.Add<T_SpeakClassData.T_SpeakClassRow>(speak.T_SpeakClass, r => { r.n_ClassID = 3; r.n_ClassName = "大班"; r.n_ClassIP = "192.168.1.20"; r.n_Note = "备注"; });
             SpeakClassManager speakers = new SpeakClassManager();
             speakers.SaveSpeakClass(speak);
             T_SpeakClassData one = speakers.GetSpeakClassByID("3");
@@ -224,7 +216,7 @@ namespace SafeBodyguard.Tests
         public void MonthlyCardCountsByClassNameAndID()
         {
             UserCardCountData data = new UserCardCountData();
-            Add<UserCardCountData.UserCardCountRow>(data.UserCardCount, r => { r.id = 1; r.comid = 1; r.userid = 1; r.username = "O'Brien"; r.monthday = "2024-01"; r.classid = 3; r.usertype = 10; r.chuqinlv = "90%"; });
+            Gui.Add<UserCardCountData.UserCardCountRow>(data.UserCardCount, r => { r.id = 1; r.comid = 1; r.userid = 1; r.username = "O'Brien"; r.monthday = "2024-01"; r.classid = 3; r.usertype = 10; r.chuqinlv = "90%"; });
             UserCardCountManager manager = new UserCardCountManager();
             manager.SaveUserCardCount(data);
 

@@ -111,6 +111,21 @@ namespace SafeBodyguard.Tests
             target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).SetValue(target, value);
         }
 
+        /// <summary>Adds a typed row filled by set to its table.</summary>
+        public static TRow Add<TRow>(System.Data.DataTable table, Action<TRow> set) where TRow : System.Data.DataRow
+        {
+            TRow row = (TRow)table.NewRow();
+            set(row);
+            table.Rows.Add(row);
+            return row;
+        }
+
+        /// <summary>The text a control of the form shows.</summary>
+        public static string Text(Form form, string name)
+        {
+            return Do(() => Get<Control>(form, name).Text);
+        }
+
         /// <summary>Clicks a button or menu radio button of the form, as a user does.</summary>
         public static void Click(Form form, string name)
         {

@@ -205,6 +205,7 @@ namespace SafeBodyguard
             //更新最后抓取数据时间
             lasttime = System.DateTime.Now.ToString("yyyy-MM-dd");
             ini.IniWriteValue("parameter", "lasttime", lasttime);
+            this.Invoke(new DisPlayMainDelegate(DisPlayMain));
             // Then the downloaded cards (fmd) are written to every device.
             LoadFamilyMembersDelegate loadFamilyMembers = new LoadFamilyMembersDelegate(LoadFamilyMembers);
             loadFamilyMembers.Invoke();

@@ -94,9 +94,6 @@ namespace SafeBodyguard
                 myThread.Start();//启线程
 
                 ShowRate ps1 = new ShowRate();
-                // message1 is reset again before the dialog opens; if the thread has already
-                // finished and set it to 1, this reset overwrites that.
-                ShowRate.message1 = 0;
                 ps1.ShowDialog();
 
 

@@ -111,6 +111,19 @@ namespace SafeBodyguard
             wc.Stop();
         }
         /// <summary>
+        /// 为选中的宝宝上传亲属照片
+        /// </summary>
+        private void btnAddZP_Click(object sender, EventArgs e)
+        {
+            if (dgvQSShow.SelectedRows.Count == 0)
+            {
+                MessageBox.Show("请先选择宝宝！", "提示");
+                return;
+            }
+            tabControl1.SelectedIndex = 17;
+        }
+
+        /// <summary>
         /// 关闭摄像窗口
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
@@ -669,6 +682,17 @@ namespace SafeBodyguard
             // This is a one-shot timer: it stops itself and then re-enables the buttons.
             timer4.Stop();
             OpenButton();
+        }
+
+        private void Main1_SizeChanged(object sender, EventArgs e)
+        {
+            // A minimized window leaves the taskbar and is hidden; the tray icon brings it back.
+            if (this.WindowState == FormWindowState.Minimized)
+            {
+                this.ShowInTaskbar = false;
+                this.Visible = false;
+                this.notifyIcon1.Visible = true;
+            }
         }
 
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)

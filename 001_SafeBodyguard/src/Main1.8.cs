@@ -220,6 +220,12 @@ namespace SafeBodyguard
         #endregion
         #region *********************新增方法***********************
         #region 考勤卡
+        #region 进入考勤卡下载
+        private void btnDownCard_Click(object sender, EventArgs e)
+        {
+            tabControl1.SelectedIndex = 1;
+        }
+        #endregion
         #region 下载新增数据
         private void btnDownNewData_Click(object sender, EventArgs e)
         {

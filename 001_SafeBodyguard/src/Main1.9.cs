@@ -381,6 +381,7 @@ namespace SafeBodyguard
 
             lasttime = DateTime.Now.ToString("yyyy-MM-dd");
             ini.IniWriteValue("parameter", "lasttime", lasttime);
+            this.Invoke(new DisPlayMainDelegate(DisPlayMain));
 
             #region 考勤机数据
             //考勤写卡

@@ -153,6 +153,18 @@ namespace SafeBodyguard
                     numcount1 = 0;
                 }
             }
+
+            // amsj, pmsj and baktime keep a leading space, so each is appended to today's date.
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + amsj
+                || System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + pmsj)
+            {
+                btnDataUp_Click(sender, e);
+            }
+
+            if (bakday != "" && System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + baktime)
+            {
+                new SafeBodyguard.BLL.CreditCardManager().BakCardRecordsByTime(System.DateTime.Now.AddDays(-Convert.ToInt32(bakday)));
+            }
         }
 
         private void timer12_Tick(object sender, EventArgs e)

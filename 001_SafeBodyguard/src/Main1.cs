@@ -146,6 +146,17 @@ namespace SafeBodyguard
             pmsj = " " + ini.IniReadValue("用户登录", "pmsj");
             bakday = ini.IniReadValue("parameter", "day");
             baktime = " " + ini.IniReadValue("parameter", "time");
+            // The saved read and backup times are shown; the shipped Config.ini holds none.
+            if (amsj.Trim() != "")
+            {
+                dtAMSJ.Value = Convert.ToDateTime(amsj);
+                dtPMSJ.Value = Convert.ToDateTime(pmsj);
+            }
+            if (bakday != "")
+            {
+                tbDay.Text = bakday;
+                dpTime.Value = Convert.ToDateTime(baktime);
+            }
             isspeak = ini.IniReadValue("parameter", "isspeak");
             cbIsOpen.Checked = isspeak == "1";
             if (ini.IniReadValue("parameter", "doortype") == "2")

@@ -96,6 +96,7 @@ namespace SafeBodyguard.Tests
                 Assert.Contains("下载完毕!", Gui.Text(main, "tbSJXZShow"));
                 T_ClassData classes = new ClassManager().GetAllClass();
                 Assert.Equal(new[] { "未分配", "小一班", "中一班" }, new[] { classes.T_Class[0].n_ClassName, classes.T_Class[1].n_ClassName, classes.T_Class[2].n_ClassName });
+                Assert.True(Gui.Do(() => Gui.Get<ComboBox>(main, "cbQSClass").FindStringExact("中一班") >= 0));
                 Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
                 Assert.Equal("赵敏", new UserManager().GetUserBySQL("select * from T_User where usertype = 0 and uid = 2002").T_User[0].username);
                 Assert.Equal("阳光幼儿园", new CompanyManager().GetCompany().T_Company[0].ComName);
@@ -131,12 +132,15 @@ namespace SafeBodyguard.Tests
                     Main1 main = Gui.Open();
                     AddGate(7, "东门");
                     Func<bool> done = () => Gui.Get<TextBox>(main, "tbKJCZ").Text.Contains("所有操作执行完毕！") && Gui.Get<ProgressBar>(main, "progressBar3").Value == 0;
-                    Gui.Do(() => { Gui.Get<RadioButton>(main, "rbSM").Checked = true; Gui.Get<TabControl>(main, "tabControl1").SelectedIndex = 1; });
+                    Gui.Do(() => Gui.Get<RadioButton>(main, "rbSM").Checked = true);
+                    Gui.Click(main, "rbSJXZ");
+                    Gui.Click(main, "btnDownCard");
                     Gui.Click(main, "btnDownAllData");
                     Assert.True(Gui.Wait(done, 60000));
 
                     Assert.Contains("宝宝信息下载成功，共下载4条数据。", Gui.Text(main, "tbKJCZ"));
                     Assert.Contains("东门信息导入成功，共导入7条信息！", Gui.Text(main, "tbKJCZ"));
+                    Assert.True(Gui.Do(() => Gui.Get<ComboBox>(main, "cbSpeakClass").FindStringExact("中一班") >= 0));
                     string output = gate.Output();
                     Assert.Contains("7 8F10 0103", output);
                     Assert.Contains("7 8F10 0203", output);

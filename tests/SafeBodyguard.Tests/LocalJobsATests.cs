@@ -115,6 +115,9 @@ namespace SafeBodyguard.Tests
             Assert.Equal("设置成功", Gui.Message(() => C<Button>(main, "btnBCDQSZ").PerformClick()));
             Assert.Equal("11:00:00", Ini("用户登录", "amsj"));
             Assert.Equal("18:00:00", Ini("用户登录", "pmsj"));
+            Main1 again = Gui.Open();
+            Gui.Click(again, "rbCQSZ");
+            Assert.Equal("18:00:00", Gui.Text(again, "dtPMSJ"));
         }
 
         [Fact]
@@ -177,11 +180,12 @@ namespace SafeBodyguard.Tests
         }
 
         [Fact]
-        public void BackupMovesOldRecordsAndSavesTheAutomaticSettings()
+        public void BackupMovesOldRecordsAndRunsAtTheSavedTime()
         {
             Gui.Reset();
             Swipe(1, new DateTime(2024, 1, 10, 8, 0, 0));
             Swipe(1, new DateTime(2024, 3, 10, 8, 0, 0));
+            Swipe(1, DateTime.Now.AddDays(-6));
             Main1 main = Gui.Open();
             Gui.Click(main, "rbSJWH");
             Gui.Do(() => { C<TextBox>(main, "tbDay1").Text = "abc"; C<DateTimePicker>(main, "dateTimePicker1").Value = new DateTime(2024, 3, 1); });
@@ -191,12 +195,16 @@ namespace SafeBodyguard.Tests
             Assert.Equal("备份成功！", Gui.Message(() => C<Button>(main, "btnBak").PerformClick()));
             Assert.Equal(1, Count("BakCreditCardRecords"));
             Assert.Equal(new DateTime(2024, 3, 10, 8, 0, 0), new CreditCardManager().GetMonthCountByUid("1", "2024-03").T_CreditCardRecords[0].n_Time);
-            Assert.Equal(1, Count("T_CreditCardRecords"));
+            Assert.Equal(2, Count("T_CreditCardRecords"));
 
-            Gui.Do(() => { C<TextBox>(main, "tbDay").Text = "7"; C<DateTimePicker>(main, "dpTime").Value = DateTime.Today.AddHours(2.5); });
+            // The automatic backup a few seconds ahead moves the records older than 7 days.
+            DateTime at = DateTime.Now.AddSeconds(3);
+            Gui.Do(() => { C<TextBox>(main, "tbDay").Text = "7"; C<DateTimePicker>(main, "dpTime").Value = at; });
             Assert.Equal("保存成功！", Gui.Message(() => C<Button>(main, "btnSaveBak").PerformClick()));
-            Assert.Equal("7", Ini("parameter", "day"));
-            Assert.Equal("02:30:00", Ini("parameter", "time"));
+            Assert.Equal(at.ToString("HH:mm:ss"), Ini("parameter", "time"));
+            Assert.True(Gui.Wait(() => Count("BakCreditCardRecords") == 2, 8000));
+            Assert.Equal(1, Count("T_CreditCardRecords"));
+            Assert.Equal("7", Gui.Text(Gui.Open(), "tbDay"));
         }
 
         [Fact]
@@ -280,7 +288,7 @@ namespace SafeBodyguard.Tests
         }
 
         [Fact]
-        public void BannerTypesTheNewsTrayIconRestoresAndClearButtonsEmptyTheLogs()
+        public void BannerTypesTheNewsMinimizingHidesToTheTrayAndClearButtonsEmptyTheLogs()
         {
             Gui.Reset();
             Main1 main = Gui.Open();
@@ -291,22 +299,18 @@ namespace SafeBodyguard.Tests
             Assert.Equal(Gui.Do(() => (main.Width - banner.Width) / 2), Gui.Do(() => banner.Left));
 
             NotifyIcon tray = Gui.Get<NotifyIcon>(main, "notifyIcon1");
-            Gui.Do(() => { main.WindowState = FormWindowState.Minimized; main.ShowInTaskbar = false; main.Visible = false; tray.Visible = true; });
+            Gui.Do(() => main.WindowState = FormWindowState.Minimized);
+            Assert.True(Gui.Wait(() => !main.Visible && !main.ShowInTaskbar && tray.Visible && tray.Icon != null));
             Gui.Do(() => typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tray, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) }));
             Assert.Equal(new object[] { true, FormWindowState.Normal, false }, Gui.Do(() => new object[] { main.Visible, main.WindowState, tray.Visible }));
 
             string[,] logs = { { "rbSJXZ", "tbSJXZShow", "btnClearUpLoadShow" }, { "rbSJSC", "tbXXSCShow", "btnClearXXSC" }, { "rbMJSB", "tbMJText", "btnMJClear" },
-                { "rbCZSB", "tbCZText", "btnClear" }, { "rbTDSB", "tbTDText", "btnTDClear" }, { null, "tbKJCZ", "btnKJClear" } };
+                { "rbCZSB", "tbCZText", "btnClear" }, { "rbTDSB", "tbTDText", "btnTDClear" }, { "rbSJXZ btnDownCard", "tbKJCZ", "btnKJClear" } };
             for (int i = 0; i < logs.GetLength(0); i++)
             {
-                if (logs[i, 0] != null)
+                foreach (string entry in logs[i, 0].Split(' '))
                 {
-                    Gui.Click(main, logs[i, 0]);
-                }
-                else
-                {
-                    // No menu button leads to page 1.
-                    Gui.Do(() => C<TabControl>(main, "tabControl1").SelectedIndex = 1);
+                    Gui.Click(main, entry);
                 }
                 TextBox log = C<TextBox>(main, logs[i, 1]);
                 Gui.Do(() => log.Text = "设备已连接");

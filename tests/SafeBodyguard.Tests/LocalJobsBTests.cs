@@ -217,10 +217,10 @@ namespace SafeBodyguard.Tests
 
         private static void Upload(Main1 main, string name, string url)
         {
-            // Page 17 is the camera page; the code that opens it is not in the tree.
+            // Page 17 is opened for the pupil selected on page 10.
+            Gui.Click(main, "btnAddZP");
             Gui.Do(() =>
             {
-                C<TabControl>(main, "tabControl1").SelectedIndex = 17;
                 C<TextBox>(main, "tbName").Text = name;
                 C<TextBox>(main, "tbUrl").Text = url;
             });
@@ -233,6 +233,7 @@ namespace SafeBodyguard.Tests
             SaveClassAndUsers(1L, "张三", 10);
             Main1 main = Gui.Open();
             Gui.Click(main, "rbQSZP");
+            Assert.Equal("请先选择宝宝！", Click(main, "btnAddZP"));
             Gui.Click(main, "btnQSFind");
             Assert.Equal(new[] { "1 张三" }, Rows(C<DataGridView>(main, "dgvQSShow"), "Column9", "dataGridViewTextBoxColumn9"));
 
@@ -270,6 +271,7 @@ namespace SafeBodyguard.Tests
             Assert.True(Gui.Do(() => C<PictureBox>(main, "pb4").BackgroundImage != null));
             Upload(main, "王芳", Path.ChangeExtension(Jpg(40, 30), "png"));
             Assert.Equal("对不起上传照片格式不正确，格式必须为jpg格式！", Click(main, "btnZPSC"));
+            Assert.Null(Click(main, "btnClose"));
             Upload(main, "王芳", Jpg(40, 30));
             // The question is closed without a yes: nothing is replaced.
             Assert.Equal("您上传的信息已经超过四条，如果继续上传原信息将会被替换，您确定要上传吗？", Click(main, "btnZPSC"));

@@ -53,6 +53,13 @@ namespace SafeBodyguard.Properties {
             }
         }
         
+        internal static System.Drawing.Icon tray {
+            get {
+                object obj = ResourceManager.GetObject("tray", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap Messenger_02 {
             get {
                 object obj = ResourceManager.GetObject("Messenger_02", resourceCulture);

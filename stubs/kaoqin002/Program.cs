@@ -140,9 +140,18 @@ namespace SafeBodyguard.com.briviren.kaoqin002
 
         public override void EndOfRequest()
         {
-            context.Response.ContentLength64 = output.Length;
-            context.Response.OutputStream.Write(output.GetBuffer(), 0, (int)output.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.ContentLength64 = output.Length;
+                context.Response.OutputStream.Write(output.GetBuffer(), 0, (int)output.Length);
+                context.Response.Close();
+            }
+            catch (Exception e)
+            {
+                // The connection closed before the reply; the service goes on with the next one.
+                Console.Error.WriteLine(GetRawUrl() + ": " + e.Message);
+                context.Response.Abort();
+            }
             Done.Set();
         }
     }

@@ -155,15 +155,17 @@ namespace SafeBodyguard
             }
 
             // amsj, pmsj and baktime keep a leading space, so each is appended to today's date.
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + amsj
-                || System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + pmsj)
+            DateTime now = System.DateTime.Now;
+            string nowtext = now.ToString("yyyy-MM-dd HH:mm:ss");
+            string today = now.ToString("yyyy-MM-dd");
+            if (nowtext == today + amsj || nowtext == today + pmsj)
             {
                 btnDataUp_Click(sender, e);
             }
 
-            if (bakday != "" && System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") == System.DateTime.Now.ToString("yyyy-MM-dd") + baktime)
+            if (bakday != "" && nowtext == today + baktime)
             {
-                new SafeBodyguard.BLL.CreditCardManager().BakCardRecordsByTime(System.DateTime.Now.AddDays(-Convert.ToInt32(bakday)));
+                new SafeBodyguard.BLL.CreditCardManager().BakCardRecordsByTime(now.AddDays(-Convert.ToInt32(bakday)));
             }
         }
 

@@ -25,190 +25,198 @@ namespace SafeBodyguard
         /// 获取数据库数据到本地
         /// </summary>
         public void UpLoadData() {
-            // All five downloads finish before any local table is cleared. Each count below
-            // decides whether its table gets replaced, so an empty result from the service keeps
-            // the rows already stored.
-            DataSet userReport = lbbservice.GetBabyByComidTime(comid, "2008-8-8", synnum);
-            babycount = userReport.Tables[0].Rows.Count;
-
-            DataSet userReport1 = lbbservice.GetTeacherByComidTime(comid, "2008-8-8", synnum);
-            teachercount = userReport1.Tables[0].Rows.Count;
-
-            DataSet userReport2 = lbbservice.GetClassByComidTime(comid, "2008-8-8", synnum);
-            userclasscount = userReport2.Tables[0].Rows.Count;
-            DataSet userReport3 = lbbservice.GetCompanyByComid(comid, synnum);
-            companycount = userReport3.Tables[0].Rows.Count;
-
-            DataSet userReport4 = lbbservice.GetAllFamilyMembersByComidTime(comid, "2008-8-8", synnum);
-            familycount = userReport4.Tables[0].Rows.Count;
-            if (babycount != 0)
+            try
             {
-                // Pupils are stored with usertype 10 and teachers with usertype 0. Clearing by
-                // type lets each group be replaced without touching the other.
-                new UserManager().ClearAllUser("10");
-                try
+                // All five downloads finish before any local table is cleared. Each count below
+                // decides whether its table gets replaced, so an empty result from the service
+                // keeps the rows already stored.
+                DataSet userReport = lbbservice.GetBabyByComidTime(comid, "2008-8-8", synnum);
+                babycount = userReport.Tables[0].Rows.Count;
+
+                DataSet userReport1 = lbbservice.GetTeacherByComidTime(comid, "2008-8-8", synnum);
+                teachercount = userReport1.Tables[0].Rows.Count;
+
+                DataSet userReport2 = lbbservice.GetClassByComidTime(comid, "2008-8-8", synnum);
+                userclasscount = userReport2.Tables[0].Rows.Count;
+                DataSet userReport3 = lbbservice.GetCompanyByComid(comid, synnum);
+                companycount = userReport3.Tables[0].Rows.Count;
+
+                DataSet userReport4 = lbbservice.GetAllFamilyMembersByComidTime(comid, "2008-8-8", synnum);
+                familycount = userReport4.Tables[0].Rows.Count;
+                if (babycount != 0)
                 {
-                    T_UserData t_UserData = new T_UserData();
-                    foreach (DataRow row in userReport.Tables[0].Rows)
+                    try
                     {
-                        T_UserData.T_UserRow tr = t_UserData.T_User.NewT_UserRow();
-                        tr.classid = Convert.ToInt32(row["classid"]);
-                        tr.comid = row["comid"].ToString();
-                        tr.birth = row["birth"].ToString();
-                        tr.uid = Convert.ToInt64(row["uid"]);
-                        tr.sex = row["sex"].ToString();
-                        tr.username = row["babyname"].ToString();
-                        // This must match the "10" passed to ClearAllUser above, or the next
-                        // download will not clear these rows.
-                        tr.usertype = 10;
-                        tr.LastTime = Convert.ToDateTime(row["lasttime"]);
-                        t_UserData.T_User.Rows.Add(tr);
+                        T_UserData t_UserData = new T_UserData();
+                        foreach (DataRow row in userReport.Tables[0].Rows)
+                        {
+                            T_UserData.T_UserRow tr = t_UserData.T_User.NewT_UserRow();
+                            tr.classid = Convert.ToInt32(row["classid"]);
+                            tr.comid = row["comid"].ToString();
+                            tr.birth = row["birth"].ToString();
+                            tr.uid = Convert.ToInt64(row["uid"]);
+                            tr.sex = row["sex"].ToString();
+                            tr.username = row["babyname"].ToString();
+                            // This must match the "10" passed to ClearAllUser below, or the next
+                            // download will not clear these rows.
+                            tr.usertype = 10;
+                            tr.LastTime = Convert.ToDateTime(row["lasttime"]);
+                            t_UserData.T_User.Rows.Add(tr);
+                        }
+
+                        // Pupils are stored with usertype 10 and teachers with usertype 0. Clearing by
+                        // type lets each group be replaced without touching the other. The clearing
+                        // waits until every row has been read, so a row that fails keeps the stored ones.
+                        new UserManager().ClearAllUser("10");
+                        new UserManager().SaveAllUser(t_UserData);
+                    }
+                    catch (Exception e)
+                    {
+                        ReadAndWrite.WriteError(errorpath, "下载宝宝信息-UpLoadData:" + e.Message);
+                    }
+                }
+
+                if (teachercount != 0)
+                {
+                    try
+                    {
+                        T_UserData t_UserData = new T_UserData();
+                        foreach (DataRow row in userReport1.Tables[0].Rows)
+                        {
+                            T_UserData.T_UserRow tr = t_UserData.T_User.NewT_UserRow();
+                            tr.classid = Convert.ToInt32(row["classid"]);
+                            tr.comid = row["comid"].ToString();
+                            tr.birth = row["birth"].ToString();
+                            tr.uid = Convert.ToInt64(row["uid"]);
+                            tr.sex = row["sex"].ToString();
+                            tr.username = row["truename"].ToString();
+                            // This must match the "0" passed to ClearAllUser below, or the next
+                            // download will not clear these rows.
+                            tr.usertype = 0;
+                            tr.LastTime = Convert.ToDateTime(row["lasttime"]);
+                            t_UserData.T_User.Rows.Add(tr);
+                        }
+                        new UserManager().ClearAllUser("0");
+                        new UserManager().SaveAllUser(t_UserData);
+                    }
+                    catch (Exception e)
+                    {
+                        ReadAndWrite.WriteError(errorpath, "下载教师信息-UpLoadData:" + e.Message);
+                    }
+                }
+                if (userclasscount != 0)
+                {
+                    try
+                    {
+                        T_ClassData t_ClassData = new T_ClassData();
+                        foreach (DataRow row in userReport2.Tables[0].Rows)
+                        {
+                            T_ClassData.T_ClassRow tr = t_ClassData.T_Class.NewT_ClassRow();
+                            tr.n_ID = Convert.ToInt32(row["classid"]);
+                            tr.n_ClassName = row["classname"].ToString();
+                            tr.LastTime = Convert.ToDateTime(row["lasttime"]);
+                            t_ClassData.T_Class.Rows.Add(tr);
+                        }
+                        new ClassManager().ClearAllClass();
+                        new ClassManager().SaveAllClass(t_ClassData);
+                    }
+                    catch (Exception e)
+                    {
+                      ReadAndWrite.WriteError(errorpath, "下载班级信息-UpLoadData:" + e.Message);
                     }
 
-                    new UserManager().SaveAllUser(t_UserData);
                 }
-                catch (Exception e)
-                {
-                    ReadAndWrite.WriteError(errorpath, "下载宝宝信息-UpLoadData:" + e.Message);
-                }
-            }
-
-            if (teachercount != 0)
-            {
-                new UserManager().ClearAllUser("0");
-                try
-                {
-                    T_UserData t_UserData = new T_UserData();
-                    foreach (DataRow row in userReport1.Tables[0].Rows)
-                    {
-                        T_UserData.T_UserRow tr = t_UserData.T_User.NewT_UserRow();
-                        tr.classid = Convert.ToInt32(row["classid"]);
-                        tr.comid = row["comid"].ToString();
-                        tr.birth = row["birth"].ToString();
-                        tr.uid = Convert.ToInt64(row["uid"]);
-                        tr.sex = row["sex"].ToString();
-                        tr.username = row["truename"].ToString();
-                        // This must match the "0" passed to ClearAllUser above, or the next
-                        // download will not clear these rows.
-                        tr.usertype = 0;
-                        tr.LastTime = Convert.ToDateTime(row["lasttime"]);
-                        t_UserData.T_User.Rows.Add(tr);
-                    }
-                    new UserManager().SaveAllUser(t_UserData);
-                }
-                catch (Exception e)
-                {
-                    ReadAndWrite.WriteError(errorpath, "下载教师信息-UpLoadData:" + e.Message);
-                }
-            }
-            if (userclasscount != 0)
-            {
-
-                new ClassManager().ClearAllClass();
-                try
-                {
-                    T_ClassData t_ClassData = new T_ClassData();
-                    foreach (DataRow row in userReport2.Tables[0].Rows)
-                    {
-                        T_ClassData.T_ClassRow tr = t_ClassData.T_Class.NewT_ClassRow();
-                        tr.n_ID = Convert.ToInt32(row["classid"]);
-                        tr.n_ClassName = row["classname"].ToString();
-                        tr.LastTime = Convert.ToDateTime(row["lasttime"]);
-                        t_ClassData.T_Class.Rows.Add(tr);
-                    }
-                    new ClassManager().SaveAllClass(t_ClassData);
-                }
-                catch (Exception e)
-                {
-                  ReadAndWrite.WriteError(errorpath, "下载班级信息-UpLoadData:" + e.Message);
-                }
-
-            }
             
            
-            if (companycount != 0)
-            {
-                new CompanyManager().ClearAllCompany();
-                try
+                if (companycount != 0)
                 {
-                    T_CompanyData t_CompanyData = new T_CompanyData();
-                    foreach (DataRow row in userReport3.Tables[0].Rows)
-                    {                     
-                        T_CompanyData.T_CompanyRow tr = t_CompanyData.T_Company.NewT_CompanyRow();
-                        tr.ComID = Convert.ToInt32(row["ComID"]);
-                        tr.ComName = row["ComName"].ToString();
-                        tr.Comfaren = row["Comfaren"].ToString();
-                        tr.FrMobile = row["FrMobile"].ToString();
-                        tr.n_PowerTime = Convert.ToDateTime(row["n_PowerTime"]);
-                        tr.password = row["password"].ToString();
-                        tr.UrlType = row["UrlType"].ToString();
-
-                        t_CompanyData.T_Company.Rows.Add(tr);
-                    }
-                    new CompanyManager().SaveAllCompany(t_CompanyData);
-                }
-                catch (Exception e)
-                {
-                    ReadAndWrite.WriteError(errorpath, "下载校园信息-UpLoadData:" + e.Message);
-                }
-            }
-            
-            if (familycount != 0)
-            {
-                new FamilyMembersManager().ClearFamilyMembers();
-                // fmd stays on the form after this method, and LoadFamilyMembers reads it back
-                // when writing cards to the readers.
-                fmd = new FamilyMembersData();
-                try
-                {
-                    foreach (DataRow row in userReport4.Tables[0].Rows)
+                    try
                     {
-                        FamilyMembersData.FamilyMembersRow tr = fmd.FamilyMembers.NewFamilyMembersRow();
-                        tr.id = Convert.ToInt64(row["id"]);
-                        tr.uid = Convert.ToInt64(row["uid"]);
-                        tr.ComId = Convert.ToInt32(row["ComId"]);
-                        tr.Relationship = row["Relationship"].ToString();
-                        tr.Username = row["Username"].ToString();
-                        tr.Usertype = Convert.ToInt32(row["Usertype"]);
-                        tr.Pname = row["Pname"].ToString();
-                        // The card number is kept in its GetObtanixEncryptionCard form. Every
-                        // writer to a device turns it back with GetObtanixDecryptCard before
-                        // sending it.
-                        tr.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(row["CardID"])));
-                        tr.Mobile = row["Mobile"].ToString();
-                        tr.LastTime = Convert.ToDateTime(row["lasttime"]);
-                        fmd.FamilyMembers.Rows.Add(tr);
+                        T_CompanyData t_CompanyData = new T_CompanyData();
+                        foreach (DataRow row in userReport3.Tables[0].Rows)
+                        {                     
+                            T_CompanyData.T_CompanyRow tr = t_CompanyData.T_Company.NewT_CompanyRow();
+                            tr.ComID = Convert.ToInt32(row["ComID"]);
+                            tr.ComName = row["ComName"].ToString();
+                            tr.Comfaren = row["Comfaren"].ToString();
+                            tr.FrMobile = row["FrMobile"].ToString();
+                            tr.n_PowerTime = Convert.ToDateTime(row["n_PowerTime"]);
+                            tr.password = row["password"].ToString();
+                            tr.UrlType = row["UrlType"].ToString();
+
+                            t_CompanyData.T_Company.Rows.Add(tr);
+                        }
+                        new CompanyManager().ClearAllCompany();
+                        new CompanyManager().SaveAllCompany(t_CompanyData);
                     }
-                    new FamilyMembersManager().SaveAllFamilyMembers(fmd);
+                    catch (Exception e)
+                    {
+                        ReadAndWrite.WriteError(errorpath, "下载校园信息-UpLoadData:" + e.Message);
+                    }
                 }
-                catch (Exception e)
+            
+                if (familycount != 0)
                 {
-                    ReadAndWrite.WriteError(errorpath, "下载刷卡记录信息-UpLoadData:" + e.Message);
+                    // fmd stays on the form after this method, and LoadFamilyMembers reads it back
+                    // when writing cards to the readers.
+                    fmd = new FamilyMembersData();
+                    try
+                    {
+                        foreach (DataRow row in userReport4.Tables[0].Rows)
+                        {
+                            FamilyMembersData.FamilyMembersRow tr = fmd.FamilyMembers.NewFamilyMembersRow();
+                            tr.id = Convert.ToInt64(row["id"]);
+                            tr.uid = Convert.ToInt64(row["uid"]);
+                            tr.ComId = Convert.ToInt32(row["ComId"]);
+                            tr.Relationship = row["Relationship"].ToString();
+                            tr.Username = row["Username"].ToString();
+                            tr.Usertype = Convert.ToInt32(row["Usertype"]);
+                            tr.Pname = row["Pname"].ToString();
+                            // The card number is kept in its GetObtanixEncryptionCard form. Every
+                            // writer to a device turns it back with GetObtanixDecryptCard before
+                            // sending it.
+                            tr.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(row["CardID"])));
+                            tr.Mobile = row["Mobile"].ToString();
+                            tr.LastTime = Convert.ToDateTime(row["lasttime"]);
+                            fmd.FamilyMembers.Rows.Add(tr);
+                        }
+                        new FamilyMembersManager().ClearFamilyMembers();
+                        new FamilyMembersManager().SaveAllFamilyMembers(fmd);
+                    }
+                    catch (Exception e)
+                    {
+                        ReadAndWrite.WriteError(errorpath, "下载刷卡记录信息-UpLoadData:" + e.Message);
+                    }
                 }
+                // The returned string is kept in strs. LoadFamilyMembers removes any of its characters
+                // from names before enrolling them on type "2" gates. An empty reply keeps the
+                // previous strs.
+                String tempstrs = lbbservice.GetPassWord();
+                if (tempstrs != "")
+                {
+                    try
+                    {
+                        new PassWordManager().AddPassWord(tempstrs);
+                        strs = tempstrs;
+                    }
+                    catch (Exception e)
+                    {
+                        ReadAndWrite.WriteError(errorpath, "下载难检字信息-UpLoadData:" + e.Message);
+                    }
+                }
+                //更新最后抓取数据时间
+                lasttime = System.DateTime.Now.ToString("yyyy-MM-dd");
+                ini.IniWriteValue("parameter", "lasttime", lasttime);
+                this.Invoke(new DisPlayMainDelegate(DisPlayMain));
+                // Then the downloaded cards (fmd) are written to every device.
+                LoadFamilyMembersDelegate loadFamilyMembers = new LoadFamilyMembersDelegate(LoadFamilyMembers);
+                loadFamilyMembers.Invoke();
             }
-            // The returned string is kept in strs. LoadFamilyMembers removes any of its characters
-            // from names before enrolling them on type "2" gates. An empty reply keeps the
-            // previous strs.
-            String tempstrs = lbbservice.GetPassWord();
-            if (tempstrs != "")
+            catch (Exception e)
             {
-                try
-                {
-                    new PassWordManager().AddPassWord(tempstrs);
-                    strs = tempstrs;
-                }
-                catch (Exception e)
-                {
-                    ReadAndWrite.WriteError(errorpath, "下载难检字信息-UpLoadData:" + e.Message);
-                }
+                // A failed service call ends the download here instead of ending the program.
+                ReadAndWrite.WriteError(errorpath, "UpLoadData:" + e.Message);
             }
-            //更新最后抓取数据时间
-            lasttime = System.DateTime.Now.ToString("yyyy-MM-dd");
-            ini.IniWriteValue("parameter", "lasttime", lasttime);
-            this.Invoke(new DisPlayMainDelegate(DisPlayMain));
-            // Then the downloaded cards (fmd) are written to every device.
-            LoadFamilyMembersDelegate loadFamilyMembers = new LoadFamilyMembersDelegate(LoadFamilyMembers);
-            loadFamilyMembers.Invoke();
         }
 
 
@@ -251,11 +259,12 @@ namespace SafeBodyguard
                 if (j == 40)
                 {
                     i = 0;
-                    // The loop waits while the count is still zero, that is while the download has
-                    // not got that far, one second per pass and for at most 301 passes.
+                    // The loop waits while the count is still zero and the download thread still
+                    // runs, one second per pass and for at most 301 passes. A table that comes back
+                    // empty keeps its count at zero, so the end of the thread ends the wait.
                     while (true)
                     {
-                        if (babycount == 0)
+                        if (babycount == 0 && upLoadDataThread.IsAlive)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载宝宝信息，请稍等。。。" });
@@ -275,7 +284,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (teachercount == 0)
+                        if (teachercount == 0 && upLoadDataThread.IsAlive)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载教师信息，请稍等。。。" });
@@ -295,7 +304,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (userclasscount == 0)
+                        if (userclasscount == 0 && upLoadDataThread.IsAlive)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载班级信息，请稍等。。。" });
@@ -315,7 +324,7 @@ namespace SafeBodyguard
                     i = 0;
                     while (true)
                     {
-                        if (companycount == 0)
+                        if (companycount == 0 && upLoadDataThread.IsAlive)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载校园信息，请稍等。。。" });
@@ -332,9 +341,10 @@ namespace SafeBodyguard
 
                 if (j == 99)
                 {
+                    i = 0;
                     while (true)
                     {
-                        if (familycount == 0)
+                        if (familycount == 0 && upLoadDataThread.IsAlive)
                         {
                             if (i == 0)
                                 this.Invoke(showCountDelegate, new object[] { "正在下载考勤卡信息，请稍等。。。" });
@@ -472,6 +482,9 @@ namespace SafeBodyguard
                 }
                 else if (tempp.n_FacilitiesType == "2")//通道
                 {
+                    // The first pass may have left the port at another reader's, so it is set for
+                    // this one.
+                    axSPKQJ21.CommPort = Convert.ToInt16(tempp.n_FacilitiesPort.Substring(3));
                     foreach (var tr in fmd.FamilyMembers.Rows)
                     {
                         FamilyMembersData.FamilyMembersRow tempfm = (FamilyMembersData.FamilyMembersRow)tr;
@@ -487,9 +500,9 @@ namespace SafeBodyguard
                                 enrolName += ch;
                             }
                         }
-                        // The gate address comes from ComId, and the card is sent in decrypted
-                        // form.
-                        bool ws = axSPKQJ21.EnrolCard(Convert.ToInt16(tempfm.ComId), CardPassWord.GetObtanixDecryptCard(tempfm.CardID).ToString(), enrolName, 0, 0,0);
+                        // The device is addressed by its own number, and the card is sent in
+                        // decrypted form.
+                        bool ws = axSPKQJ21.EnrolCard(Convert.ToInt16(tempp.n_FacilitiesID), CardPassWord.GetObtanixDecryptCard(tempfm.CardID).ToString(), enrolName, 0, 0,0);
                         if (ws)
                         {
                             addmjcard++;
@@ -659,102 +672,109 @@ namespace SafeBodyguard
                         {
 
                             string tempstr = filestr[i].ToString();
-                            if (tempstr != "")
+                            // A line that cannot be read is logged and skipped, so the lines
+                            // after it are still read and the file is cleared.
+                            try
                             {
-
-                                string test = w4commsv.OptStr(tempstr);
-                                string[] strs = test.Split(',');
-                                // Only lines that split into exactly 7 fields after OptStr are
-                                // used. Others are skipped silently.
-                                if (strs.Length == 7)
+                                if (tempstr != "")
                                 {
-                                    // Field 0 is parsed as an integer here, so a non numeric id
-                                    // throws and lands in the catch below. In that case the file
-                                    // is not cleared.
-                                    T_UserData t_User = new UserManager().GetUserBySQL("select * from T_User where uid =" + Convert.ToInt32(strs[0]));
-                                    T_CreditCardRecordsData t_CreditCardRecords = new T_CreditCardRecordsData();
-                                    if (t_User.T_User.Rows.Count != 0)
-                                    {
-                                        t_CreditCardRecords = new CreditCardManager().GetByTime(strs[1], strs[0]);
-                                    }
-                                    else
-                                    {
-                                        // If field 0 is not a known uid, its last two characters
-                                        // are dropped before looking up an existing swipe. For
-                                        // example, "123401" becomes "1234".
-                                        if (strs[0].Length > 2)
-                                        {
-                                            t_CreditCardRecords = new CreditCardManager().GetByTime(strs[1], strs[0].Substring(0, strs[0].Length - 2));//对应宝宝卡表考勤机通知已经截位
 
+                                    string test = w4commsv.OptStr(tempstr);
+                                    string[] strs = test.Split(',');
+                                    // Only lines that split into exactly 7 fields after OptStr are
+                                    // used. Others are skipped silently.
+                                    if (strs.Length == 7)
+                                    {
+                                        // Field 0 is parsed as an integer here, so a non numeric id
+                                        // throws and lands in the catch below, which skips the line.
+                                        T_UserData t_User = new UserManager().GetUserBySQL("select * from T_User where uid =" + Convert.ToInt32(strs[0]));
+                                        T_CreditCardRecordsData t_CreditCardRecords = new T_CreditCardRecordsData();
+                                        if (t_User.T_User.Rows.Count != 0)
+                                        {
+                                            t_CreditCardRecords = new CreditCardManager().GetByTime(strs[1], strs[0]);
                                         }
-                                    }
-                                    if (t_CreditCardRecords.T_CreditCardRecords.Rows.Count != 0)//如果有
-                                    {//处理第一条数据
-                                        // Only the first matching record gets the type from field
-                                        // 5. Any other matches at that time are left as they are.
-                                        t_CreditCardRecords.T_CreditCardRecords[0].n_CardType = "1-" + strs[5];
-                                        new CreditCardManager().SaveCardRecords(t_CreditCardRecords);
-                                    }
-                                    else
-                                    {//如果没有
-                                        //直接写入
-
-                                        T_CreditCardRecordsData.T_CreditCardRecordsRow tempt = t_CreditCardRecordsData.T_CreditCardRecords.NewT_CreditCardRecordsRow();
-                                        tempt.n_Time = Convert.ToDateTime(strs[1]);
-
-                                        // New records are added only when field 0 is longer than
-                                        // two characters. Shorter ids are dropped without a
-                                        // record.
-                                        if (strs[0].Length > 2)
+                                        else
                                         {
-                                            if (t_User.T_User.Rows.Count != 0)
+                                            // If field 0 is not a known uid, its last two characters
+                                            // are dropped before looking up an existing swipe. For
+                                            // example, "123401" becomes "1234".
+                                            if (strs[0].Length > 2)
                                             {
-                                                tempt.n_UserID = Convert.ToInt32(strs[0]);
+                                                t_CreditCardRecords = new CreditCardManager().GetByTime(strs[1], strs[0].Substring(0, strs[0].Length - 2));//对应宝宝卡表考勤机通知已经截位
+
                                             }
-                                            else
+                                        }
+                                        if (t_CreditCardRecords.T_CreditCardRecords.Rows.Count != 0)//如果有
+                                        {//处理第一条数据
+                                            // Only the first matching record gets the type from field
+                                            // 5. Any other matches at that time are left as they are.
+                                            t_CreditCardRecords.T_CreditCardRecords[0].n_CardType = "1-" + strs[5];
+                                            new CreditCardManager().SaveCardRecords(t_CreditCardRecords);
+                                        }
+                                        else
+                                        {//如果没有
+                                            //直接写入
+
+                                            T_CreditCardRecordsData.T_CreditCardRecordsRow tempt = t_CreditCardRecordsData.T_CreditCardRecords.NewT_CreditCardRecordsRow();
+                                            tempt.n_Time = Convert.ToDateTime(strs[1]);
+
+                                            // New records are added for a known uid, or when field 0
+                                            // is longer than the two characters cut from it.
+                                            if (t_User.T_User.Rows.Count != 0 || strs[0].Length > 2)
                                             {
-                                                tempt.n_UserID = Convert.ToInt32(strs[0].Substring(0, strs[0].ToString().Length - 2));
-                                            }
-                                            if (strs[6].ToString().Length >= 2)
-                                            {
-                                                // The first two characters of field 6 are dropped,
-                                                // so "ab789" becomes "789". Shorter values are kept
-                                                // whole.
-                                                tempt.n_PhotoID = strs[6].ToString().Substring(2);
-                                            }
-                                            else
-                                            {
-                                                tempt.n_PhotoID = strs[6].ToString();
-                                            }
-                                            tempt.n_CardType = "1-" + strs[5];
-                                            // s_Update and s_Speak start at "0" so that the new
-                                            // record can be picked out later as not yet handled.
-                                            tempt.s_Update = "0";
-                                            tempt.s_Speak = "0";
-                                            t_CreditCardRecordsData.T_CreditCardRecords.Rows.Add(tempt);
-                                            j = j + 1;
-                                            // 实时监控：列表加一行，并让送来记录的设备的画面抓拍到照片文件
-                                            ShowPb(showip, tempt.n_UserID.ToString(), tempt.n_PhotoID);
-                                            zqurl = saveurl + "\\images\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\" + tempt.n_PhotoID + ".jpg";
-                                            for (int k = 0; k < countfd.T_Facilities.Rows.Count && k < 3; k++)
-                                            {
-                                                if (countfd.T_Facilities[k].n_FacilitiesIP == showip)
+                                                if (t_User.T_User.Rows.Count != 0)
                                                 {
-                                                    ispz = k + 1;
+                                                    tempt.n_UserID = Convert.ToInt32(strs[0]);
                                                 }
+                                                else
+                                                {
+                                                    tempt.n_UserID = Convert.ToInt32(strs[0].Substring(0, strs[0].ToString().Length - 2));
+                                                }
+                                                if (strs[6].ToString().Length >= 2)
+                                                {
+                                                    // The first two characters of field 6 are dropped,
+                                                    // so "ab789" becomes "789". Shorter values are kept
+                                                    // whole.
+                                                    tempt.n_PhotoID = strs[6].ToString().Substring(2);
+                                                }
+                                                else
+                                                {
+                                                    tempt.n_PhotoID = strs[6].ToString();
+                                                }
+                                                tempt.n_CardType = "1-" + strs[5];
+                                                // s_Update and s_Speak start at "0" so that the new
+                                                // record can be picked out later as not yet handled.
+                                                tempt.s_Update = "0";
+                                                tempt.s_Speak = "0";
+                                                t_CreditCardRecordsData.T_CreditCardRecords.Rows.Add(tempt);
+                                                j = j + 1;
+                                                // 实时监控：列表加一行，并让送来记录的设备的画面抓拍到照片文件
+                                                ShowPb(showip, tempt.n_UserID.ToString(), tempt.n_PhotoID);
+                                                zqurl = saveurl + "\\images\\" + DateTime.Now.ToString("yyyy-MM-dd") + "\\" + tempt.n_PhotoID + ".jpg";
+                                                for (int k = 0; k < countfd.T_Facilities.Rows.Count && k < 3; k++)
+                                                {
+                                                    if (countfd.T_Facilities[k].n_FacilitiesIP == showip)
+                                                    {
+                                                        ispz = k + 1;
+                                                    }
+                                                }
+                                                timer10.Start();
+
                                             }
-                                            timer10.Start();
-
                                         }
+
+
                                     }
-
-
                                 }
+                            }
+                            catch (Exception e2)
+                            {
+                                ReadAndWrite.WriteError(errorpath, "timer3_Tick:" + e2.Message);
                             }
                         }//for结束
 
                         // The file is cleared only after every line has been processed. A failure
-                        // before this point leaves it in place for the next tick.
+                        // to read it leaves it in place for the next tick.
                         WriteText.ClearByPath(UploadPath);//考勤机文件数据
                     }
                 }

@@ -19,6 +19,7 @@ namespace SafeBodyguard
         public void GetTDMessage()
         {
             string CardIDtemp = "";
+            string TimeTemp = "";
             T_CreditCardRecordsData card = new T_CreditCardRecordsData();
  
             T_FacilitiesData readcz = new FacilitiesManager().GetFacilitiesByType("3");
@@ -93,12 +94,14 @@ namespace SafeBodyguard
                                     {
 
                                     }
-                                    // CardIDtemp keeps its value across reads and devices. The
-                                    // same card read twice in a row is stored once, even if the
-                                    // two reads come from different devices.
-                                    if (CardIDtemp != CardPassWord.GetStringByWG34(revCardNumber))
+                                    // CardIDtemp and TimeTemp keep their values across reads and
+                                    // devices. The same swipe read twice in a row is stored once,
+                                    // even if the two reads come from different devices; the same
+                                    // card at another time is a new swipe.
+                                    if (CardIDtemp != CardPassWord.GetStringByWG34(revCardNumber) || TimeTemp != resultstring)
                                     {
                                         CardIDtemp = CardPassWord.GetStringByWG34(revCardNumber);
+                                        TimeTemp = resultstring;
                                         // The decoded card string must parse as Int64. Otherwise
                                         // the exception leaves this pass and is logged by the
                                         // outer catch.
@@ -239,9 +242,8 @@ namespace SafeBodyguard
         /// </summary>
         private void ReadCardRecords()
         {
-            // One table collects the records from every device in the loop. It is saved inside the
-            // type 3 branch, so rows from type 2 devices are written only when a type 3 device
-            // comes after them.
+            // One table collects the records from every device in the loop. It is saved once after
+            // the loop, so rows from every type are written.
             T_CreditCardRecordsData card = new T_CreditCardRecordsData();
             T_FacilitiesData readFac = new FacilitiesManager().GetAllFacilities();
             foreach (T_FacilitiesData.T_FacilitiesRow rowFac in readFac.T_Facilities.Rows)
@@ -284,37 +286,45 @@ namespace SafeBodyguard
                             readCZ = tempFCZ.Length - 1;
                             for (i = 0; i < tempFCZ.Length - 1; i++)
                             {
-                                string card1 = "";
-                                string time = "";
-                                // Each record is fixed width: a 10-digit card number, then a
-                                // 14-digit yyyyMMddHHmmss time that is rebuilt below into
-                                // "yyyy-MM-dd HH:mm:ss" for Convert.ToDateTime.
-                                card1 = tempFCZ[i].Substring(0, 10);
-                                time = tempFCZ[i].Substring(10, 14);
-                                time = time.Substring(0, 4) + "-" + time.Substring(4, 2) + "-" + time.Substring(6, 2) + " " + time.Substring(8, 2) + ":" + time.Substring(10, 2) + ":" + time.Substring(12, 2);
-                                DateTime checktime = Convert.ToDateTime(time);
-                                FamilyMembersData FamilyMembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetLbbEncryptionCard(Convert.ToInt64(card1)).ToString());
-                                if (FamilyMembers.FamilyMembers.Rows.Count != 0)
+                                // A record that cannot be read is logged and skipped, so the
+                                // device is still cleared and no record is stored twice.
+                                try
                                 {
-                                    T_CreditCardRecordsData.T_CreditCardRecordsRow cardRow = card.T_CreditCardRecords.NewT_CreditCardRecordsRow();
-                                    cardRow.n_Time = checktime;
-                                    cardRow.n_UserID = FamilyMembers.FamilyMembers[0].uid;
-                                    cardRow.n_PhotoID = "";
-                                    cardRow.n_CardType = "2";
-                                    cardRow.s_Update = "0";
-                                    cardRow.s_Speak = "0";
-                                    card.T_CreditCardRecords.Rows.Add(cardRow);
+                                    string card1 = "";
+                                    string time = "";
+                                    // Each record is fixed width: a 10-digit card number, then a
+                                    // 14-digit yyyyMMddHHmmss time that is rebuilt below into
+                                    // "yyyy-MM-dd HH:mm:ss" for Convert.ToDateTime.
+                                    card1 = tempFCZ[i].Substring(0, 10);
+                                    time = tempFCZ[i].Substring(10, 14);
+                                    time = time.Substring(0, 4) + "-" + time.Substring(4, 2) + "-" + time.Substring(6, 2) + " " + time.Substring(8, 2) + ":" + time.Substring(10, 2) + ":" + time.Substring(12, 2);
+                                    DateTime checktime = Convert.ToDateTime(time);
+                                    FamilyMembersData FamilyMembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetLbbEncryptionCard(Convert.ToInt64(card1)).ToString());
+                                    if (FamilyMembers.FamilyMembers.Rows.Count != 0)
+                                    {
+                                        T_CreditCardRecordsData.T_CreditCardRecordsRow cardRow = card.T_CreditCardRecords.NewT_CreditCardRecordsRow();
+                                        cardRow.n_Time = checktime;
+                                        cardRow.n_UserID = FamilyMembers.FamilyMembers[0].uid;
+                                        cardRow.n_PhotoID = "";
+                                        cardRow.n_CardType = "2";
+                                        cardRow.s_Update = "0";
+                                        cardRow.s_Speak = "0";
+                                        card.T_CreditCardRecords.Rows.Add(cardRow);
+                                    }
                                 }
-                               
+                                catch (Exception ex)
+                                {
+                                    ReadAndWrite.WriteError(errorpath, "ReadCardRecords:" + ex.Message);
+                                }
                             }
-                            // Clearing happens only after every record parsed. A short or
-                            // malformed record throws first and goes to the empty catch, and the
-                            // device keeps its data.
-                            axSPKQJ21.ClearData(3);
+                            // Clearing happens after every record has been read; a device call
+                            // that fails goes to the catch below, and the device keeps its data.
+                            axSPKQJ21.ClearData(Convert.ToInt16(rowFac.n_FacilitiesID));
                         }
                     }
                     catch (Exception ex)
                     {
+                        ReadAndWrite.WriteError(errorpath, "ReadCardRecords:" + ex.Message);
                     }
                 }
                 if (rowFac.n_FacilitiesType == "3")
@@ -336,38 +346,47 @@ namespace SafeBodyguard
                         {
                             break;
                         }
-                        long revCardNumber = 0;
-                        long OpenDoorType = 0;
-                        // oldcard is reset on every pass, so this check never suppresses a repeat
-                        // from the previous record.
-                        string oldcard = "";
-                        string resultstrings = wpo.GetSwipeDateFromRunInfo(recordCommands, ref revCardNumber, ref OpenDoorType);
-                        if ((revCardNumber != 0) && (resultstrings != ""))
+                        // A record that cannot be read is logged and skipped; the records after
+                        // it are still read, and all of them are cleared below.
+                        try
                         {
-                            if (CardPassWord.GetStringByWG34(revCardNumber) != oldcard)
+                            long revCardNumber = 0;
+                            long OpenDoorType = 0;
+                            // oldcard is reset on every pass, so this check never suppresses a repeat
+                            // from the previous record.
+                            string oldcard = "";
+                            string resultstrings = wpo.GetSwipeDateFromRunInfo(recordCommands, ref revCardNumber, ref OpenDoorType);
+                            if ((revCardNumber != 0) && (resultstrings != ""))
                             {
-                                // readTD is updated as records arrive so the progress thread can
-                                // show a live count.
-                                number++; readTD = number;
-                                oldcard = CardPassWord.GetStringByWG34(revCardNumber);
-
-                                FamilyMembersData FamilyMembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetLbbEncryptionCard(Convert.ToInt64(oldcard)).ToString());
-                                if (FamilyMembers.FamilyMembers.Rows.Count != 0)
+                                if (CardPassWord.GetStringByWG34(revCardNumber) != oldcard)
                                 {
-                                    T_CreditCardRecordsData.T_CreditCardRecordsRow cardRow = card.T_CreditCardRecords.NewT_CreditCardRecordsRow();
-                                    cardRow.n_Time = Convert.ToDateTime(resultstrings);
-                                    cardRow.n_UserID = FamilyMembers.FamilyMembers[0].uid;
-                                    cardRow.n_PhotoID = "";
-                                    cardRow.n_CardType = "3";
-                                    cardRow.s_Update = "0";
-                                    cardRow.s_Speak = "0";
-                                    card.T_CreditCardRecords.Rows.Add(cardRow);
+                                    // readTD is updated as records arrive so the progress thread can
+                                    // show a live count.
+                                    number++; readTD = number;
+                                    oldcard = CardPassWord.GetStringByWG34(revCardNumber);
+
+                                    FamilyMembersData FamilyMembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetLbbEncryptionCard(Convert.ToInt64(oldcard)).ToString());
+                                    if (FamilyMembers.FamilyMembers.Rows.Count != 0)
+                                    {
+                                        T_CreditCardRecordsData.T_CreditCardRecordsRow cardRow = card.T_CreditCardRecords.NewT_CreditCardRecordsRow();
+                                        cardRow.n_Time = Convert.ToDateTime(resultstrings);
+                                        cardRow.n_UserID = FamilyMembers.FamilyMembers[0].uid;
+                                        cardRow.n_PhotoID = "";
+                                        cardRow.n_CardType = "3";
+                                        cardRow.s_Update = "0";
+                                        cardRow.s_Speak = "0";
+                                        card.T_CreditCardRecords.Rows.Add(cardRow);
+                                    }
                                 }
                             }
+                            else
+                            {
+                                break;
+                            }
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            break;
+                            ReadAndWrite.WriteError(errorpath, "ReadCardRecords:" + ex.Message);
                         }
                         // When the loop ends, i1 is one past the last record read. i1 - 1 below is
                         // therefore the count of records read, and 0 when none were.
@@ -375,14 +394,12 @@ namespace SafeBodyguard
                     }       
                     strCommands = wpo.CreateBstrCommand(dz1, "8E10" + wpo.NumToStrHex(i1 - 1, 4)); //清除读卡器记录 指令
                     recordCommands = wpo.udp_comm(strCommands, bstrCommands, 60000);   
-      
-                // Saves only when rows exist, which avoids an empty save.
-                if(card.T_CreditCardRecords.Rows.Count!=0)
-                {
-                    new CreditCardManager().SaveCardRecords(card);
                 }
-
-                }
+            }
+            // Saves only when rows exist, which avoids an empty save.
+            if(card.T_CreditCardRecords.Rows.Count!=0)
+            {
+                new CreditCardManager().SaveCardRecords(card);
             }
         }//上传数据的方法
        
@@ -560,19 +577,30 @@ namespace SafeBodyguard
         {
           
 
-            if (sbtype != "1")
+            try
             {
-                // upCount is set here for the next progress run. An empty set skips the service
-                // call.
-                KaoQinData kq = new CreditCardManager().GetAllSynCreditCard();
-                upCount = kq.kaoqin.Rows.Count;
-                if (upCount != 0)
+                if (sbtype != "1")
                 {
-                    lbbservice.SaveCreditCardRecords(kq, comid, synnum);
+                    // upCount is set here for the next progress run. An empty set skips the service
+                    // call.
+                    KaoQinData kq = new CreditCardManager().GetAllSynCreditCard();
+                    upCount = kq.kaoqin.Rows.Count;
+                    if (upCount != 0)
+                    {
+                        lbbservice.SaveCreditCardRecords(kq, comid, synnum);
+                    }
+                    // Only the records sent are marked, not those stored since they were read. A
+                    // failed call marks none, so they are sent again next time.
+                    new CreditCardManager().UpdateSynCreditCard(kq);
                 }
             }
-            // The sync flags are updated even when nothing was sent or the build cannot upload.
-            new CreditCardManager().UpdateSynCreditCard();
+            catch (Exception ex)
+            {
+                // Nothing was sent: the count shown at the end is 0, and the failure is told.
+                upCount = 0;
+                ReadAndWrite.WriteError(errorpath, "UpData:" + ex.Message);
+                this.Invoke(new ShowCountDelegate1(ShowCount1), "网络连接失败，请检查网络是否正常！");
+            }
             news = "欢迎使用quanevio！如有问题请及时联系我们电话：010-55550123 ，QQ：10000001";
             // length follows news, so the two must be changed together.
             length = news.Length;
@@ -659,17 +687,26 @@ namespace SafeBodyguard
         {
             // The clicked row index is kept so that the same row can be selected again after the
             // grid is reloaded.
-            mjxzid = dgvFacilities.CurrentRow.Index;
+            if (dgvFacilities.CurrentRow != null)
+            {
+                mjxzid = dgvFacilities.CurrentRow.Index;
+            }
         }
         //获取当前点击行id
         private void dgvCZKQJ_Click(object sender, EventArgs e)
         {
-            czxzid = dgvCZKQJ.CurrentRow.Index;
+            if (dgvCZKQJ.CurrentRow != null)
+            {
+                czxzid = dgvCZKQJ.CurrentRow.Index;
+            }
         }
         //获取当前点击行id
         private void dgvTDSB_Click(object sender, EventArgs e)
         {
-            tdxzid = dgvTDSB.CurrentRow.Index;
+            if (dgvTDSB.CurrentRow != null)
+            {
+                tdxzid = dgvTDSB.CurrentRow.Index;
+            }
         }
 
         private void dgvFacilities_SelectionChanged(object sender, EventArgs e)
@@ -715,10 +752,14 @@ namespace SafeBodyguard
 
                     //更新T_Facilities表中的数据
 
+                    // The device number may be changed, but not to one another device uses.
+                    T_FacilitiesData JLID = new FacilitiesManager().GetFacilitiesByNO(No);
+                    if (JLID.T_Facilities.Rows.Count > 0 && JLID.T_Facilities[0].n_ID.ToString() != xxid)
+                    {
+                        MessageBox.Show("设备编号已存在,修改失败！", "提示"); return;
+                    }
                     T_FacilitiesData T_FacilitiesData = new FacilitiesManager().GetFacilitiesByID(xxid);
 
-                    // The device number can be changed here without the duplicate check that the
-                    // add handler makes.
                     T_FacilitiesData.T_Facilities[0].n_FacilitiesID = Convert.ToInt32(No);
                     T_FacilitiesData.T_Facilities[0].n_FacilitiesName = Name;
                     T_FacilitiesData.T_Facilities[0].n_FacilitiesIP = IP;

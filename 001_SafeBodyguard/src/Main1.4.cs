@@ -22,38 +22,46 @@ namespace SafeBodyguard
         /// </summary>
         public void AddText()
         {
-            SafeBodyguard.Models.Data.FamilyMembersData dsFamily = new SafeBodyguard.BLL.FamilyMembersManager().GetAllFamilyMembers();
-            // The file is rebuilt from scratch each time, so old members never stay in it.
-            ReadAndWrite.ClearByPath(writepath);
-            // The header line names the columns; each data line must keep the same field order and
-            // count, empty fields included.
-            ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh-编号,xm-姓名,bmmc-监护人,duty-关系,bh,kh,mm,ma,mb,da,db,gl,sr,zp,mj-1");
-            foreach (FamilyMembersData.FamilyMembersRow rowFamily in dsFamily.FamilyMembers.Rows)
+            try
             {
-                SafeBodyguard.Models.Data.T_MjData ds = new SafeBodyguard.BLL.MjManager().GetMjByUid(rowFamily.id.ToString(), AddTextsbid);
-                string FamilyMember;
-                if (ds.T_Mj.Rows.Count != 0)
+                SafeBodyguard.Models.Data.FamilyMembersData dsFamily = new SafeBodyguard.BLL.FamilyMembersManager().GetAllFamilyMembers();
+                // The file is rebuilt from scratch each time, so old members never stay in it.
+                ReadAndWrite.ClearByPath(writepath);
+                // The header line names the columns; each data line must keep the same field order and
+                // count, empty fields included.
+                ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh-编号,xm-姓名,bmmc-监护人,duty-关系,bh,kh,mm,ma,mb,da,db,gl,sr,zp,mj-1");
+                foreach (FamilyMembersData.FamilyMembersRow rowFamily in dsFamily.FamilyMembers.Rows)
                 {
-                    foreach (T_MjData.T_MjRow row in ds.T_Mj.Rows)
+                    SafeBodyguard.Models.Data.T_MjData ds = new SafeBodyguard.BLL.MjManager().GetMjByUid(rowFamily.id.ToString(), AddTextsbid);
+                    string FamilyMember;
+                    if (ds.T_Mj.Rows.Count != 0)
                     {
-                        // One output line is written for each access-rule row of this member on
-                        // the selected device; the last field is that rule's mjid.
-                        FamilyMember = rowFamily.id + "," + rowFamily.Username + "," + rowFamily.Pname + "," + rowFamily.Relationship + "," + rowFamily.id + "," + CardPassWord.GetObtanixDecryptCard(rowFamily.CardID) + ",,,," + DateTime.Now.ToString() + ",,,,1," + row.mjid;
+                        foreach (T_MjData.T_MjRow row in ds.T_Mj.Rows)
+                        {
+                            // One output line is written for each access-rule row of this member on
+                            // the selected device; the last field is that rule's mjid.
+                            FamilyMember = rowFamily.id + "," + rowFamily.Username + "," + rowFamily.Pname + "," + rowFamily.Relationship + "," + rowFamily.id + "," + CardPassWord.GetObtanixDecryptCard(rowFamily.CardID) + ",,,," + DateTime.Now.ToString() + ",,,,1," + row.mjid;
+                            ReadAndWrite.WriteByPath(writepath, FamilyMember);
+                        }
+                    }
+                    else
+                    {
+                        // A member with no access-rule row on this device still gets a line, with
+                        // access group 1.
+                        FamilyMember = rowFamily.id + "," + rowFamily.Username + "," + rowFamily.Pname + "," + rowFamily.Relationship + "," + rowFamily.id + "," + CardPassWord.GetObtanixDecryptCard(rowFamily.CardID) + ",,,," + DateTime.Now.ToString() + ",,,,1,1";
                         ReadAndWrite.WriteByPath(writepath, FamilyMember);
                     }
-                }
-                else
-                {
-                    // A member with no access-rule row on this device still gets a line, with
-                    // access group 1.
-                    FamilyMember = rowFamily.id + "," + rowFamily.Username + "," + rowFamily.Pname + "," + rowFamily.Relationship + "," + rowFamily.id + "," + CardPassWord.GetObtanixDecryptCard(rowFamily.CardID) + ",,,," + DateTime.Now.ToString() + ",,,,1,1";
-                    ReadAndWrite.WriteByPath(writepath, FamilyMember);
-                }
 
 
+                }
+            }
+            catch (Exception ex)
+            {
+                ReadAndWrite.WriteError(errorpath, "AddText:" + ex.Message);
             }
 
             //上面写入门禁考勤机数据
+            // The dialog is told the work is over even when it failed, so it always closes.
             ShowRate.message1 = 1;
         }
 
@@ -519,9 +527,9 @@ namespace SafeBodyguard
                                 SafeBodyguard.Models.Data.T_CreditCardRecordsData.T_CreditCardRecordsRow rowTemp = handData.T_CreditCardRecords.NewT_CreditCardRecordsRow();
                                 rowTemp.n_Time = Convert.ToDateTime(strSub[1]);
 
-                                // Ids of two characters or fewer are never stored, even when they
-                                // passed the duplicate check.
-                                if (strSub[0].Length > 2)
+                                // A known uid is stored as it is; any other id must be longer than
+                                // the two characters cut from it.
+                                if (sds.T_User.Rows.Count != 0 || strSub[0].Length > 2)
                                 {
 
                                     if (sds.T_User.Rows.Count!=0)
@@ -637,8 +645,7 @@ namespace SafeBodyguard
             {
                 if (sbbh != "" && sbmc != "" && port != "")
                 {
-                    // The device number has to be unique. This check covers adding only; updating
-                    // does not repeat it.
+                    // The device number has to be unique. Updating makes the same check.
                     SafeBodyguard.Models.Data.T_FacilitiesData fsdf = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByNO(sbbh);
                     if (fsdf.T_Facilities.Rows.Count > 0)
                     {
@@ -709,6 +716,13 @@ namespace SafeBodyguard
                 string port = cbLJDK.Text;
                 if (sbbh != "" && sbmc != "" && port != "")
                 {
+                    // The device number may be changed, but not to one another device uses.
+                    SafeBodyguard.Models.Data.T_FacilitiesData fsdf = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByNO(sbbh);
+                    if (fsdf.T_Facilities.Rows.Count > 0 && fsdf.T_Facilities[0].n_ID.ToString() != id)
+                    {
+                        MessageBox.Show("设备编号已存在,修改失败！", "提示");
+                        return;
+                    }
                     SafeBodyguard.Models.Data.T_FacilitiesData ds = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByID(id);
                     // Assumes the id returns a row; an empty result throws and is logged below.
                     ds.T_Facilities[0].n_FacilitiesID = Convert.ToInt32(sbbh);

@@ -112,9 +112,13 @@ namespace SafeBodyguard
                 }
                 catch (Exception ex)
                 {
+                    // A check that fails is a device that did not answer: nothing is written to it.
                     ReadAndWrite.WriteError(errorpath, "btnCZXR_Click:" + ex.Message);
+                    this.Invoke(show, new object[] { id + "号设备连接失败，数据写入失败。。" });
+                    return;
                 }
                 int j = 0;
+                int written = 0;
                 this.Invoke(show, new object[] { "正在查找考勤卡数据数据请稍等。。" });
                 FamilyMembersData MembersData = new FamilyMembersManager().GetAllFamilyMembers();
                 #region 写入先关数据
@@ -135,10 +139,9 @@ namespace SafeBodyguard
                         } 
                     }
                     // Cards are stored encrypted and are decrypted before they are written to the
-                    // terminal. The enrol result is not used, so the final message reports the
-                    // number of rows, not the number of successful writes.
+                    // terminal. The final message reports the number of successful writes.
                     if (axSPKQJ21.EnrolCard(Convert.ToInt16(id), CardPassWord.GetObtanixDecryptCard(row.CardID).ToString(), filterusername, 1, 1, 0))
-                    { }
+                    { written++; }
                     else
                     {
                     }
@@ -193,7 +196,7 @@ namespace SafeBodyguard
                         }
                     }
                 }
-                this.Invoke(show, new object[] { "数据写入完毕，共写入" + dateNum + "条数据！" });
+                this.Invoke(show, new object[] { "数据写入完毕，共写入" + written + "条数据！" });
                 #endregion
             }
             catch (Exception ex)
@@ -232,6 +235,8 @@ namespace SafeBodyguard
                 catch (Exception ex)
                 {
                     ReadAndWrite.WriteError(errorpath, "btnCZDQ_Click:" + ex.Message);
+                    this.Invoke(show, new object[] { id + "号设备连接失败，数据读取失败。。" });
+                    return;
                 }
                 this.Invoke(show, new object[] { "正在读取考勤信息请稍等。。" });
                 T_CreditCardRecordsData records = new T_CreditCardRecordsData();
@@ -254,35 +259,43 @@ namespace SafeBodyguard
                         this.Invoke(show, new object[] { "共有" + (records1.Length-1).ToString() + "条数据需要读取，请稍等。。" });
                         for(int c=0;c<records1.Length-1;c++)
                         {
-                            // Each record holds a 10-digit card number followed by a 14-digit time
-                            // in the form yyyyMMddHHmmss. For example, 20141204183322 becomes
-                            // 2014-12-04 18:33:22.
-                            string card=records1[c].Substring(0,10);
-                            string date = records1[c].Substring(10,14);
-                            //2014 12 04 18:33:22
-                            date = date.Substring(0, 4) + "-" + date.Substring(4, 2) + "-" + date.Substring(6, 2) + " " + date.Substring(8, 2) + ":" + date.Substring(10, 2) + ":" + date.Substring(12, 2);
-                            DateTime d = Convert.ToDateTime(date);
-                            // The card read from the terminal is encrypted again so it can be
-                            // matched with the stored card. Swipes from unknown cards are skipped
-                            // but still counted in the message.
-                            FamilyMembersData familymembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(card)).ToString());
-                            #region 保存刷卡记录
-                            if (familymembers.FamilyMembers.Rows.Count != 0)
+                            // A record that cannot be read is logged and skipped, so the terminal is
+                            // still cleared and no record is stored twice.
+                            try
                             {
-                                T_CreditCardRecordsData.T_CreditCardRecordsRow record = records.T_CreditCardRecords.NewT_CreditCardRecordsRow();
-                                record.n_Time = d;
-                                record.n_UserID = familymembers.FamilyMembers[0].uid;
-                                record.n_PhotoID = "";
-                                record.n_CardType = "2";
-                                record.s_Update = "0";
-                                record.s_Speak = "0";
-                                records.T_CreditCardRecords.Rows.Add(record);
+                                // Each record holds a 10-digit card number followed by a 14-digit time
+                                // in the form yyyyMMddHHmmss. For example, 20141204183322 becomes
+                                // 2014-12-04 18:33:22.
+                                string card=records1[c].Substring(0,10);
+                                string date = records1[c].Substring(10,14);
+                                //2014 12 04 18:33:22
+                                date = date.Substring(0, 4) + "-" + date.Substring(4, 2) + "-" + date.Substring(6, 2) + " " + date.Substring(8, 2) + ":" + date.Substring(10, 2) + ":" + date.Substring(12, 2);
+                                DateTime d = Convert.ToDateTime(date);
+                                // The card read from the terminal is encrypted again so it can be
+                                // matched with the stored card. Swipes from unknown cards are skipped
+                                // but still counted in the message.
+                                FamilyMembersData familymembers = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(card)).ToString());
+                                #region 保存刷卡记录
+                                if (familymembers.FamilyMembers.Rows.Count != 0)
+                                {
+                                    T_CreditCardRecordsData.T_CreditCardRecordsRow record = records.T_CreditCardRecords.NewT_CreditCardRecordsRow();
+                                    record.n_Time = d;
+                                    record.n_UserID = familymembers.FamilyMembers[0].uid;
+                                    record.n_PhotoID = "";
+                                    record.n_CardType = "2";
+                                    record.s_Update = "0";
+                                    record.s_Speak = "0";
+                                    records.T_CreditCardRecords.Rows.Add(record);
+                                }
+                                #endregion
                             }
-                            #endregion
+                            catch (Exception ex)
+                            {
+                                ReadAndWrite.WriteError(errorpath, "btnCZDQ_Click:" + ex.Message);
+                            }
                         }
                         // The terminal's records are cleared only after every record has been
-                        // parsed. If any record throws, the clear is skipped and the swipes stay
-                        // on the device.
+                        // read. If the clear fails, the swipes stay on the device.
                         axSPKQJ21.ClearData(Convert.ToInt16(id));
                         this.Invoke(show, new object[] { "数据读取完毕，共有" + (records1.Length-1).ToString() + "条数据！" });
                     }
@@ -293,9 +306,10 @@ namespace SafeBodyguard
                 }
                 catch (Exception ex)
                 {
-                    // Any parse failure reports zero records. Rows collected before the failure
-                    // are still saved below.
-                    this.Invoke(show, new object[] { "数据读取完毕，共有0条数据！" });
+                    // A failed read or clear reports the records collected before it, which are
+                    // still saved below.
+                    ReadAndWrite.WriteError(errorpath, "btnCZDQ_Click:" + ex.Message);
+                    this.Invoke(show, new object[] { "数据读取完毕，共有" + records.T_CreditCardRecords.Rows.Count + "条数据！" });
                 }
                 // Saving runs whether reading succeeded or not. An empty set is passed when
                 // nothing matched.
@@ -608,6 +622,13 @@ namespace SafeBodyguard
                 string name = tbTDSBName.Text;
                 if (id != "" && name != "")
                 {
+                    // The device number may be changed, but not to one another device uses.
+                    T_FacilitiesData same = new FacilitiesManager().GetFacilitiesByNO(id);
+                    if (same.T_Facilities.Rows.Count > 0 && same.T_Facilities[0].n_ID.ToString() != uid)
+                    {
+                        MessageBox.Show("设备编号已存在,修改失败！", "提示");
+                        return;
+                    }
                     T_FacilitiesData data = new FacilitiesManager().GetFacilitiesByID(uid);
                     // The edit is applied to the first row that the lookup returns. If the lookup
                     // returns no row, this throws and the catch shows the message.

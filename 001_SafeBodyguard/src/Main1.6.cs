@@ -146,107 +146,58 @@ namespace SafeBodyguard
         /// </summary>
         public void WriteTD()
         {
-            string facilitiesName = "";
-            string facilitiesIP = "";
             try
             {
-                facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
-                facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
-            }
-            catch (Exception ex) { return; }
-            ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
-
-            #region 定义设置
-            string indata = "";
-
-            long ip = Convert.ToInt64(facilitiesIP);
-            FamilyMembersData allConsum = new FamilyMembersManager().GetAllFamilyMembers();
-            addtdcard = 0;
-            long plus = 0;
-            long card = 0;
-            string TestCommand1 = "";
-            long time = 1;
-            long mjsj = 0;
-            // Command 9310 clears the cards stored on the reader before the new list is written,
-            // so the reader ends up holding only the current cardholders.
-            string TestCommand = wpo.CreateBstrCommand(ip, "9310");//清除设备积存卡数据
-            string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
-            #region 设置设备时间
-            // The reader clock is set from this PC's time before the cards go in, so time rules
-            // and swipe records line up with local time.
-            TestCommand = wpo.CreateBstrCommandOfAdjustClockByPCTime(ip);
-            out_hex = wpo.udp_comm(TestCommand, indata, 60000);
-            #endregion
-
-            #region 写入部分用户
-            // Every row with a non-zero CardID gets one 9B10 write; rows with CardID 0 are skipped
-            // and take no slot number.
-            foreach (FamilyMembersData.FamilyMembersRow allInfo in allConsum.FamilyMembers.Rows)
-            {
-                if (allInfo.CardID != 0 && allInfo.CardID != 0)
+                string facilitiesName = "";
+                string facilitiesIP = "";
+                try
                 {
-
-                    // The stored CardID is first turned back into a card number and then into WG34
-                    // form, which is the form the reader matches at swipe time.
-                    card = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(allInfo.CardID));
-                    card = Convert.ToInt64(CardPassWord.GetWG34CardID(card));
-                    TestCommand1 = "";
-
-                    TestCommand1 = wpo.CardToStrHex(card);
-                    // This byte is plus + 1, and plus stays 0 here, so the first pass always
-                    // writes 1; the scan pass below writes 2 for the same cards.
-                    TestCommand1 += wpo.NumToStrHex(plus + 1, 1);
-                    TestCommand1 += wpo.MSDateYmdToWCDateYmd("2007-8-14");
-                    TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-12-31");
-                    T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesIP);
-                    if (consumByID1.T_Mj.Rows.Count != 0)
-                    {
-                        TestCommand1 += wpo.NumToStrHex(Convert.ToInt64(consumByID1.T_Mj[0].mjid), 1);
-                    }
-                    else
-                    { TestCommand1 += wpo.NumToStrHex(88, 1); }
-                    TestCommand1 += wpo.NumToStrHex(123456, 3);
-                    TestCommand1 += wpo.NumToStrHex(0, 4);
-
-                    // time is the slot number on the reader and starts at 1. It goes up by one for
-                    // each card written and carries on into the scan pass. For example, 300 cards
-                    // fill slots 1 to 300 here and 301 to 600 in the scan pass.
-                    TestCommand = wpo.CreateBstrCommand(ip, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
-                    out_hex = wpo.udp_comm(TestCommand, indata, 60000);
-
-                    #region 写入部分用户
-                    time++;
-                    addtdcard++;
-                    // This runs on the worker thread, so the text box is updated through Invoke
-                    // and not touched directly.
-                    this.Invoke(showDelegate, "正在写入第" + addtdcard + "条数据。");
-                    #endregion
+                    facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
+                catch (Exception ex) { ShowRate.message1 = 1; return; }
+                ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
 
+                #region 定义设置
+                string indata = "";
 
-            }
-            #endregion
-
-            // When rbSM is checked, every card is written a second time with the value 2, in slots
-            // that follow the first pass; addtdcard starts from 0 again for that count.
-            if (rbSM.Checked == true)
-            {
-                #region 写入扫描
-                plus = 0;
-                card = 0;
-                TestCommand1 = "";
-                mjsj = 0;
+                long ip = Convert.ToInt64(facilitiesIP);
+                FamilyMembersData allConsum = new FamilyMembersManager().GetAllFamilyMembers();
                 addtdcard = 0;
+                long plus = 0;
+                long card = 0;
+                string TestCommand1 = "";
+                long time = 1;
+                long mjsj = 0;
+                // Command 9310 clears the cards stored on the reader before the new list is written,
+                // so the reader ends up holding only the current cardholders.
+                string TestCommand = wpo.CreateBstrCommand(ip, "9310");//清除设备积存卡数据
+                string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
+                #region 设置设备时间
+                // The reader clock is set from this PC's time before the cards go in, so time rules
+                // and swipe records line up with local time.
+                TestCommand = wpo.CreateBstrCommandOfAdjustClockByPCTime(ip);
+                out_hex = wpo.udp_comm(TestCommand, indata, 60000);
+                #endregion
+
+                #region 写入部分用户
+                // Every row with a non-zero CardID gets one 9B10 write; rows with CardID 0 are skipped
+                // and take no slot number.
                 foreach (FamilyMembersData.FamilyMembersRow allInfo in allConsum.FamilyMembers.Rows)
                 {
                     if (allInfo.CardID != 0 && allInfo.CardID != 0)
                     {
+
+                        // The stored CardID is first turned back into a card number and then into WG34
+                        // form, which is the form the reader matches at swipe time.
                         card = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(allInfo.CardID));
                         card = Convert.ToInt64(CardPassWord.GetWG34CardID(card));
                         TestCommand1 = "";
 
                         TestCommand1 = wpo.CardToStrHex(card);
-                        TestCommand1 += wpo.NumToStrHex(plus + 2, 1);
+                        // This byte is plus + 1, and plus stays 0 here, so the first pass always
+                        // writes 1; the scan pass below writes 2 for the same cards.
+                        TestCommand1 += wpo.NumToStrHex(plus + 1, 1);
                         TestCommand1 += wpo.MSDateYmdToWCDateYmd("2007-8-14");
                         TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-12-31");
                         T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesIP);
@@ -258,22 +209,78 @@ namespace SafeBodyguard
                         { TestCommand1 += wpo.NumToStrHex(88, 1); }
                         TestCommand1 += wpo.NumToStrHex(123456, 3);
                         TestCommand1 += wpo.NumToStrHex(0, 4);
+
+                        // time is the slot number on the reader and starts at 1. It goes up by one for
+                        // each card written and carries on into the scan pass. For example, 300 cards
+                        // fill slots 1 to 300 here and 301 to 600 in the scan pass.
                         TestCommand = wpo.CreateBstrCommand(ip, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
                         out_hex = wpo.udp_comm(TestCommand, indata, 60000);
-                        #region 写入部分用户
 
+                        #region 写入部分用户
                         time++;
                         addtdcard++;
+                        // This runs on the worker thread, so the text box is updated through Invoke
+                        // and not touched directly.
+                        this.Invoke(showDelegate, "正在写入第" + addtdcard + "条数据。");
                         #endregion
                     }
+
 
                 }
                 #endregion
 
+                // When rbSM is checked, every card is written a second time with the value 2, in slots
+                // that follow the first pass; addtdcard starts from 0 again for that count.
+                if (rbSM.Checked == true)
+                {
+                    #region 写入扫描
+                    plus = 0;
+                    card = 0;
+                    TestCommand1 = "";
+                    mjsj = 0;
+                    addtdcard = 0;
+                    foreach (FamilyMembersData.FamilyMembersRow allInfo in allConsum.FamilyMembers.Rows)
+                    {
+                        if (allInfo.CardID != 0 && allInfo.CardID != 0)
+                        {
+                            card = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(allInfo.CardID));
+                            card = Convert.ToInt64(CardPassWord.GetWG34CardID(card));
+                            TestCommand1 = "";
+
+                            TestCommand1 = wpo.CardToStrHex(card);
+                            TestCommand1 += wpo.NumToStrHex(plus + 2, 1);
+                            TestCommand1 += wpo.MSDateYmdToWCDateYmd("2007-8-14");
+                            TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-12-31");
+                            T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesIP);
+                            if (consumByID1.T_Mj.Rows.Count != 0)
+                            {
+                                TestCommand1 += wpo.NumToStrHex(Convert.ToInt64(consumByID1.T_Mj[0].mjid), 1);
+                            }
+                            else
+                            { TestCommand1 += wpo.NumToStrHex(88, 1); }
+                            TestCommand1 += wpo.NumToStrHex(123456, 3);
+                            TestCommand1 += wpo.NumToStrHex(0, 4);
+                            TestCommand = wpo.CreateBstrCommand(ip, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
+                            out_hex = wpo.udp_comm(TestCommand, indata, 60000);
+                            #region 写入部分用户
+
+                            time++;
+                            addtdcard++;
+                            #endregion
+                        }
+
+                    }
+                    #endregion
+
+                }
+                #endregion
             }
-            #endregion
+            catch (Exception ex)
+            {
+                ReadAndWrite.WriteError(errorpath, "WriteTD:" + ex.Message);
+            }
             // Setting message1 to 1 tells the ShowRate dialog that writing is done; it is the last
-            // step of this method, so it only runs when the method reaches the end normally.
+            // step of this method and also runs when the write failed or found no row.
             ShowRate.message1 = 1;
         }
         /// <summary>

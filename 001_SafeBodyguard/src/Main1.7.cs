@@ -30,11 +30,16 @@ namespace SafeBodyguard
                 MessageBox.Show("请选择要上传的照片！");
                 return;
             }
-            // The check uses only the last three characters and is case-sensitive, so "a.JPG" and
-            // "a.jpeg" are rejected.
-            if (url.Substring(url.Length - 3) != "jpg")
+            // The extension is compared without regard to case, so "a.JPG" and "a.jpeg" are taken.
+            string ext = Path.GetExtension(url).ToLower();
+            if (ext != ".jpg" && ext != ".jpeg")
             {
                 MessageBox.Show("对不起上传照片格式不正确，格式必须为jpg格式！");
+                return;
+            }
+            if (dgvQSShow.SelectedRows.Count == 0)
+            {
+                MessageBox.Show("请先选择宝宝！", "提示");
                 return;
             }
             string uid = dgvQSShow.SelectedRows[0].Cells["Column9"].Value.ToString();
@@ -103,8 +108,16 @@ namespace SafeBodyguard
             // The old file is deleted just above so this save writes a fresh copy. Mode "W" keeps
             // the aspect ratio at 800 wide, so a 1600x1200 photo becomes 800x600 and a 1000x500
             // photo becomes 800x400. The saved name is the same "name-relation.jpg" path that is
-            // stored in n_PhotoUrl.
-            MakeThumbnail(tbUrl.Text, saveurl + "\\photos\\", 800, 600, "W", name + "-" + guanxi + ".jpg");
+            // stored in n_PhotoUrl. A photo that cannot be saved is reported, and the page stays.
+            try
+            {
+                MakeThumbnail(tbUrl.Text, saveurl + "\\photos\\", 800, 600, "W", name + "-" + guanxi + ".jpg");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("照片保存失败：" + ex.Message, "提示");
+                return;
+            }
             tabControl1.SelectedIndex = (int)SecondPage.QSSC1;
             pictureBox1.BackgroundImage = null;
             btnQSFind_Click(sender, e);
@@ -198,7 +211,7 @@ namespace SafeBodyguard
             g.DrawImage(originalImage, new Rectangle(0, 0, towidth, toheight), new Rectangle(x, y, ow, oh), GraphicsUnit.Pixel);
             try
             {
-                // Save and folder errors are swallowed, so a failed thumbnail gives no message.
+                // Save and folder errors go to the caller, which reports them.
                 if (Directory.Exists(thumbnailPath))
                 {
                 }
@@ -209,9 +222,6 @@ namespace SafeBodyguard
                 bitmap.Save(Path.GetFullPath(thumbnailPath + name), System.Drawing.Imaging.ImageFormat.Jpeg);
 
             }
-            catch (System.Exception ex)
-            {
-            }
             finally
             {
                 // Disposing the original releases its file lock, so the source file can be changed
@@ -221,6 +231,28 @@ namespace SafeBodyguard
                 g.Dispose();
             }
 
+        }
+
+        /// <summary>
+        /// 显示图片
+        /// </summary>
+        private static void ShowPicture(Control box, string path)
+        {
+            // The picture shown before is released, and the file's picture is copied, so the file
+            // is not held open while it is shown. A null path leaves the box empty.
+            Image old = box.BackgroundImage;
+            box.BackgroundImage = null;
+            if (old != null)
+            {
+                old.Dispose();
+            }
+            if (path != null)
+            {
+                using (Image file = Image.FromFile(path))
+                {
+                    box.BackgroundImage = new Bitmap(file);
+                }
+            }
         }
 
 
@@ -241,10 +273,10 @@ namespace SafeBodyguard
         {
             // Clear all four boxes first, so a child with fewer photos does not keep the previous
             // child's images.
-            pb1.BackgroundImage = null;
-            pb2.BackgroundImage = null;
-            pb3.BackgroundImage = null;
-            pb4.BackgroundImage = null;
+            ShowPicture(pb1, null);
+            ShowPicture(pb2, null);
+            ShowPicture(pb3, null);
+            ShowPicture(pb4, null);
             int i = 1;
             try
             {
@@ -258,8 +290,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pb1.BackgroundImage = im;
+                            ShowPicture(pb1, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -269,8 +300,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pb2.BackgroundImage = im;
+                            ShowPicture(pb2, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -280,8 +310,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pb3.BackgroundImage = im;
+                            ShowPicture(pb3, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -292,8 +321,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pb4.BackgroundImage = im;
+                            ShowPicture(pb4, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -579,7 +607,7 @@ namespace SafeBodyguard
                 axWedsimgx1.Loadjpg_set(1, zqurl);
                 // zqurl is shared by all three controls, so whichever flag is set shows the most
                 // recent snapshot path.
-                pbShow.BackgroundImage = Image.FromFile(zqurl);
+                ShowPicture(pbShow, zqurl);
             }
         }
         private void axWedsimgx2_OnPaint(object sender, EventArgs e)
@@ -588,7 +616,7 @@ namespace SafeBodyguard
             {
                 zq2 = 0;
                 axWedsimgx2.Loadjpg_set(1, zqurl);
-                pbShow.BackgroundImage = Image.FromFile(zqurl);
+                ShowPicture(pbShow, zqurl);
             }
         }
 
@@ -598,7 +626,7 @@ namespace SafeBodyguard
             {
                 zq3 = 0;
                 axWedsimgx3.Loadjpg_set(1, zqurl);
-                pbShow.BackgroundImage = Image.FromFile(zqurl);
+                ShowPicture(pbShow, zqurl);
             }
         }
 
@@ -613,14 +641,13 @@ namespace SafeBodyguard
                 // The folder name uses today's date, not the row's swipe time.
                 string zpurl = saveurl + "\\images\\" + System.DateTime.Now.ToString("yyyy-MM-dd") + "\\" + dgvSSJK.SelectedRows[0].Cells["zp"].Value.ToString() + ".jpg";
                 string uid = dgvSSJK.SelectedRows[0].Cells["uid"].Value.ToString();
-                Image im = System.Drawing.Image.FromFile(Path.GetFullPath(zpurl));
-                pbShow.BackgroundImage = im;
+                ShowPicture(pbShow, Path.GetFullPath(zpurl));
                 //显示上传的亲属照片
                 int i = 1;
-                pbs1.BackgroundImage = null;
-                pbs2.BackgroundImage = null;
-                pbs3.BackgroundImage = null;
-                pbs4.BackgroundImage = null;
+                ShowPicture(pbs1, null);
+                ShowPicture(pbs2, null);
+                ShowPicture(pbs3, null);
+                ShowPicture(pbs4, null);
                 PhotoData mydata = new PhotoManager().GetPhotoByUid(uid);
                 foreach (PhotoData.T_PhotoRow dr in mydata.T_Photo.Rows)
                 {
@@ -628,8 +655,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pbs1.BackgroundImage = im1;
+                            ShowPicture(pbs1, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -639,8 +665,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pbs2.BackgroundImage = im1;
+                            ShowPicture(pbs2, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -650,8 +675,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pbs3.BackgroundImage = im1;
+                            ShowPicture(pbs3, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -662,8 +686,7 @@ namespace SafeBodyguard
                     {
                         try
                         {
-                            Image im1 = System.Drawing.Image.FromFile(Path.GetFullPath(dr.n_PhotoUrl));
-                            pbs4.BackgroundImage = im1;
+                            ShowPicture(pbs4, Path.GetFullPath(dr.n_PhotoUrl));
                         }
                         catch (Exception ex)
                         {
@@ -844,7 +867,8 @@ namespace SafeBodyguard
             String time = dtJSYMonth.Text;
             // "0" selects the user type listed here, the teachers page; the student button passes
             // "10".
-            T_UserData userdata = new UserManager().GetUserByClassID(classid, "0");
+            // A name given lists only the users of that name.
+            T_UserData userdata = name == "" ? new UserManager().GetUserByClassID(classid, "0") : new UserManager().GetUserByClassIDAndUserName(classid, "0", name);
             foreach (T_UserData.T_UserRow dr in userdata.T_User.Rows)
             {
                 String uid = dr.uid.ToString();
@@ -874,7 +898,7 @@ namespace SafeBodyguard
             string name = tbXSYName.Text;
             string classid = cbXSYClass.SelectedValue.ToString();
             String time = dtXSYTime.Text;
-            T_UserData userdata = new UserManager().GetUserByClassID(classid, "10");
+            T_UserData userdata = name == "" ? new UserManager().GetUserByClassID(classid, "10") : new UserManager().GetUserByClassIDAndUserName(classid, "10", name);
             foreach (T_UserData.T_UserRow dr in userdata.T_User.Rows)
             {
                 String uid = dr.uid.ToString();

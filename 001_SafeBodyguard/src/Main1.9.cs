@@ -47,15 +47,10 @@ namespace SafeBodyguard
 
             UserManager yhdalogic = new UserManager();
             // If the web call throws, babycount keeps whatever value it already had, so this guard
-            // decides whether the write runs.
+            // decides whether the write runs; a dataset that did not come fails in the loop below,
+            // before anything is cleared.
             if (babycount != 0 && babycount != 88888)
             {
-                // In full mode, all pupil rows (usertype 10) are cleared before the save. Without
-                // this, pupils removed on the server would stay in the local table.
-                if (isall == 1)
-                {
-                    yhdalogic.ClearAllUser("10");//清空表记录
-                }
                 try
                 {
                     T_UserData bbdata = new T_UserData();//实例化针对学生信息的数据集对象
@@ -65,13 +60,6 @@ namespace SafeBodyguard
                         //遍历数据集
                     {
 
-                        // In incremental mode, each changed pupil is deleted by uid before it is
-                        // re-added, so a re-sent record replaces the old row instead of
-                        // duplicating it.
-                        if (isall == 0)
-                        {
-                            yhdalogic.DeleteUserByID(dr["uid"].ToString());
-                        }
                         //填充幼儿档案信息表
                         T_UserData.T_UserRow bba = bbdata.T_User.NewT_UserRow();
                         bba.classid = Convert.ToInt32(dr["classid"]);
@@ -88,7 +76,23 @@ namespace SafeBodyguard
                         
                     }
                     // All rows are saved in one call after the loop. A bad field anywhere in the
-                    // batch throws and is logged, and none of this batch is saved.
+                    // batch throws and is logged, and none of this batch is saved; the stored rows
+                    // are removed only after every row has been read.
+                    // In full mode, all pupil rows (usertype 10) are cleared before the save. Without
+                    // this, pupils removed on the server would stay in the local table.
+                    if (isall == 1)
+                    {
+                        yhdalogic.ClearAllUser("10");//清空表记录
+                    }
+                    // In incremental mode, each changed pupil is deleted by uid before it is
+                    // re-added, so a re-sent record replaces the old row instead of duplicating it.
+                    if (isall == 0)
+                    {
+                        foreach (T_UserData.T_UserRow bba in bbdata.T_User)
+                        {
+                            yhdalogic.DeleteUserByID(bba.uid.ToString());
+                        }
+                    }
                     new UserManager().SaveAllUser(bbdata);//调用数据库保存函数
                 }
                 catch (Exception ex)
@@ -123,12 +127,6 @@ namespace SafeBodyguard
 
             if (teachercount != 0 && teachercount != 88888)
             {
-                if (isall == 1)
-                {
-                    // Only teacher rows (usertype 0) are cleared here, so the pupil rows saved
-                    // just above survive.
-                    new UserManager().ClearAllUser("0");
-                }
                 try
                 {
                     T_UserData gsdata = new T_UserData();//实例化针对教师信息的数据集对象
@@ -136,13 +134,6 @@ namespace SafeBodyguard
                     //往教师管理表里添加数据
                     foreach (System.Data.DataRow dr in jsj.Tables[0].Rows)
                     {
-
-                        if (isall == 0)
-                        {
-                            // Teachers share the user table and uid space with pupils, so the same
-                            // delete-by-uid replaces an updated teacher.
-                            yhdalogic.DeleteUserByID(dr["uid"].ToString());
-                        }
 
                         
                         //--------------------------数据插入教师档案表
@@ -160,6 +151,21 @@ namespace SafeBodyguard
                        
                         
                    
+                    }
+                    if (isall == 1)
+                    {
+                        // Only teacher rows (usertype 0) are cleared here, so the pupil rows saved
+                        // just above survive.
+                        new UserManager().ClearAllUser("0");
+                    }
+                    if (isall == 0)
+                    {
+                        // Teachers share the user table and uid space with pupils, so the same
+                        // delete-by-uid replaces an updated teacher.
+                        foreach (T_UserData.T_UserRow gsa in gsdata.T_User)
+                        {
+                            yhdalogic.DeleteUserByID(gsa.uid.ToString());
+                        }
                     }
                     new UserManager().SaveAllUser(gsdata);//调用数据库保存函数
                 }
@@ -197,12 +203,6 @@ namespace SafeBodyguard
             ClassManager nomall = new ClassManager();
             if (userclasscount != 0 && userclasscount != 88888)
             {
-                if (isall == 1)
-                {
-                    // In full mode, every class is removed first, so classes deleted on the server
-                    // disappear locally.
-                    nomall.ClearAllClass();//清空里面的数据
-                }
                 try
                 {
                     T_ClassData bjsdata = new T_ClassData();//实例化针对班级信息的数据集对象
@@ -210,18 +210,26 @@ namespace SafeBodyguard
                     foreach (System.Data.DataRow dr in dsj.Tables[0].Rows)
                     {
 
-                        if (isall == 0)
-                        {
-                            // In incremental mode, each changed class is deleted by classid before
-                            // it is re-added, which avoids duplicate class rows.
-                            nomall.DeleteClassByID(dr["classid"].ToString());
-                        }
-
                         T_ClassData.T_ClassRow bjs = bjsdata.T_Class.NewT_ClassRow();
                         bjs.n_ID = Convert.ToInt32(dr["classid"]);
                         bjs.n_ClassName = dr["classname"].ToString();
                         bjs.LastTime = Convert.ToDateTime(dr["lasttime"]);
                         bjsdata.T_Class.Rows.Add(bjs);
+                    }
+                    if (isall == 1)
+                    {
+                        // In full mode, every class is removed first, so classes deleted on the
+                        // server disappear locally.
+                        nomall.ClearAllClass();//清空里面的数据
+                    }
+                    if (isall == 0)
+                    {
+                        // In incremental mode, each changed class is deleted by classid before it
+                        // is re-added, which avoids duplicate class rows.
+                        foreach (T_ClassData.T_ClassRow bjs in bjsdata.T_Class)
+                        {
+                            nomall.DeleteClassByID(bjs.n_ID.ToString());
+                        }
                     }
                     new ClassManager().SaveAllClass(bjsdata);//调用数据库保存函数
                 }
@@ -257,9 +265,6 @@ namespace SafeBodyguard
 
             if (companycount != 0 && companycount != 88888)
             {
-                // The school table is always emptied before saving, in both modes, because the
-                // whole record is re-downloaded each time.
-                new CompanyManager().ClearAllCompany();//清空表中数据
                 try
                 {
                     //初始化数据集
@@ -279,6 +284,9 @@ namespace SafeBodyguard
 
                         xxdata.T_Company.Rows.Add(xxs);
                     }
+                    // The school table is always emptied before saving, in both modes, because the
+                    // whole record is re-downloaded each time.
+                    new CompanyManager().ClearAllCompany();//清空表中数据
                     new CompanyManager().SaveAllCompany(xxdata);//调用数据库保存函数
                 }
                 catch (Exception ex)
@@ -315,10 +323,6 @@ namespace SafeBodyguard
             FamilyMembersManager jzrnomall = new FamilyMembersManager();
             if (familycount != 0 && familycount != 88888)
             {
-                if (isall == 1)
-                {
-                    jzrnomall.ClearFamilyMembers();//删除所有数据库里的数据
-                }
                  // fmd is a field, so the guardian set built here stays reachable after this
                  // method.
                  fmd = new FamilyMembersData();
@@ -326,12 +330,6 @@ namespace SafeBodyguard
                 {
                     foreach (System.Data.DataRow dr in fmsj.Tables[0].Rows)
                     {
-                        if (isall == 0)
-                        {
-                            // In incremental mode, each changed guardian is deleted by id before
-                            // it is re-added.
-                            jzrnomall.DeleteFamilyMembersByID(dr["id"].ToString());
-                        }
                         //初始化数据行
                         FamilyMembersData.FamilyMembersRow xxs = fmd.FamilyMembers.NewFamilyMembersRow();
                         xxs.id = Convert.ToInt64(dr["id"]);
@@ -349,6 +347,19 @@ namespace SafeBodyguard
                         xxs.LastTime = Convert.ToDateTime(dr["lasttime"]);
                         fmd.FamilyMembers.Rows.Add(xxs);
                     }
+                    if (isall == 1)
+                    {
+                        jzrnomall.ClearFamilyMembers();//删除所有数据库里的数据
+                    }
+                    if (isall == 0)
+                    {
+                        // In incremental mode, each changed guardian is deleted by id before it is
+                        // re-added.
+                        foreach (FamilyMembersData.FamilyMembersRow xxs in fmd.FamilyMembers)
+                        {
+                            jzrnomall.DeleteFamilyMembersByID(xxs.id.ToString());
+                        }
+                    }
                     new FamilyMembersManager().SaveAllFamilyMembers(fmd);
                     //调用数据库保存函数
                 }
@@ -359,21 +370,29 @@ namespace SafeBodyguard
             }
 
             //口令数据
-            string passwordsj = lbbservice.GetPassWord();//调用webservice
-
-            // An empty reply means no passphrase, so the stored one and strs are left as they
-            // were.
-            if (passwordsj != "")
+            // A failed call is logged like the downloads above, so the device writes still run.
+            try
             {
+                string passwordsj = lbbservice.GetPassWord();//调用webservice
+
+                // An empty reply means no passphrase, so the stored one and strs are left as they
+                // were.
+                if (passwordsj != "")
+                {
 
 
 
-                PassWordManager lsiki = new PassWordManager();//初始化
-                lsiki.AddPassWord(passwordsj);//调用函数将数据存入数据库表中
+                    PassWordManager lsiki = new PassWordManager();//初始化
+                    lsiki.AddPassWord(passwordsj);//调用函数将数据存入数据库表中
 
-                // strs is used by the bus-device writer to strip every character it contains from
-                // guardian names.
-                strs = passwordsj;//将口令添加到临时变量
+                    // strs is used by the bus-device writer to strip every character it contains
+                    // from guardian names.
+                    strs = passwordsj;//将口令添加到临时变量
+                }
+            }
+            catch (Exception ex)
+            {
+                ReadAndWrite.WriteError(errorpath, "下载难检字信息-LoadDataByType:" + ex.Message);
             }
 
 
@@ -835,167 +854,179 @@ namespace SafeBodyguard
 
                 if (row.n_FacilitiesType == "4")
                 {
-                    //判断设备是否可用
-                    islt = 0;
-                    // The fingerprint device follows the door-device transfer, but the file has
-                    // different columns and includes a per-guardian fingerprint flag string.
-                    string ip = row.n_FacilitiesIP;
-                    string id = row.n_FacilitiesID.ToString();
-
-                    this.Invoke(showtxt, new object[] { "正在指纹考勤机数据数据请稍等。。" });
-                    //考勤机里的数据
-                    FamilyMembersData kqjfmd = new FamilyMembersManager().GetAllFamilyMembers();
-
-                    //清空文件中的数据
-                    ReadAndWrite.ClearByPath(writepath);
-                    //写入文件头
-                    // #WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj
-                    ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj-1");
-                    //循环向文件中1写入卡的信息
-                    int tdcardok = 0;
-
-
-                    // Each guardian is looked up in the fingerprint table by id, so this loop
-                    // makes one query per guardian.
-                    foreach (FamilyMembersData.FamilyMembersRow CardRow in kqjfmd.FamilyMembers)
+                    // A failure on the fingerprint device is logged and the loop goes on, as for the door
+                    // device.
+                    try
                     {
-                        //查询卡对应的指纹
-                        T_FingerPrintData kqjzw = new FingerPrintManager().GetFingerPrintByUid(CardRow.id.ToString());
-                        string fingers = "";
-                        // The flag string always has ten characters, one per zw1–zw10 in order.
-                        // Each character is 1 where that field is not "1" and 0 where it is. For
-                        // example, if only zw2 is "1", the string is 1011111111.
-                        if (kqjzw.T_FingerPrint.Rows.Count > 0)
+                        //判断设备是否可用
+                        islt = 0;
+                        // The fingerprint device follows the door-device transfer, but the file has
+                        // different columns and includes a per-guardian fingerprint flag string.
+                        string ip = row.n_FacilitiesIP;
+                        string id = row.n_FacilitiesID.ToString();
+
+                        this.Invoke(showtxt, new object[] { "正在指纹考勤机数据数据请稍等。。" });
+                        //考勤机里的数据
+                        FamilyMembersData kqjfmd = new FamilyMembersManager().GetAllFamilyMembers();
+
+                        //清空文件中的数据
+                        ReadAndWrite.ClearByPath(writepath);
+                        //写入文件头
+                        // #WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj
+                        ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj-1");
+                        //循环向文件中1写入卡的信息
+                        int tdcardok = 0;
+
+
+                        // Each guardian is looked up in the fingerprint table by id, so this loop
+                        // makes one query per guardian.
+                        foreach (FamilyMembersData.FamilyMembersRow CardRow in kqjfmd.FamilyMembers)
                         {
-                            if (kqjzw.T_FingerPrint[0].zw1 != "1")
+                            //查询卡对应的指纹
+                            T_FingerPrintData kqjzw = new FingerPrintManager().GetFingerPrintByUid(CardRow.id.ToString());
+                            string fingers = "";
+                            // The flag string always has ten characters, one per zw1–zw10 in order.
+                            // Each character is 1 where that field is not "1" and 0 where it is. For
+                            // example, if only zw2 is "1", the string is 1011111111.
+                            if (kqjzw.T_FingerPrint.Rows.Count > 0)
                             {
-                                fingers = fingers + "1";
+                                if (kqjzw.T_FingerPrint[0].zw1 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw2 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw3 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw4 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw5 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw6 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw7 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw8 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw9 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
+
+                                if (kqjzw.T_FingerPrint[0].zw10 != "1")
+                                {
+                                    fingers = fingers + "1";
+                                }
+                                else
+                                {
+                                    fingers = fingers + "0";
+                                }
                             }
                             else
                             {
-                                fingers = fingers + "0";
+                                // With no fingerprint row, all ten flags are 0.
+                                fingers = "0000000000";
+                            }
+                            if (CardRow.Usertype == 0)
+                            {
+                                string xxName2 = CardRow.id + "," + CardRow.id + "," + CardRow.Username + ",,,0,," + fingers + ",0,13";
+                                ReadAndWrite.WriteByPath(writepath, xxName2);
+                            }
+                            else
+                            {
+                                string xxName2 = CardRow.id + "," + CardRow.id + "," + CardRow.Username + ",,,0,," + fingers + ",0,12";
+                                ReadAndWrite.WriteByPath(writepath, xxName2);
                             }
 
-                            if (kqjzw.T_FingerPrint[0].zw2 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                            tdcardok++;
+                        }
 
-                            if (kqjzw.T_FingerPrint[0].zw3 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
 
-                            if (kqjzw.T_FingerPrint[0].zw4 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                        w4commsv.OverTime = 30000;
+                        w4commsv.LineMd = 0;//http模式
+                        w4commsv.NetPort = 3350;
 
-                            if (kqjzw.T_FingerPrint[0].zw5 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                        string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
+                        w4commsv.LineZd(ip, nuirh);
 
-                            if (kqjzw.T_FingerPrint[0].zw6 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                        m = 2;//进度条等待
 
-                            if (kqjzw.T_FingerPrint[0].zw7 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                        // As for the door device, the transfer is given five seconds to change islt
+                        // before it is read.
+                        System.Threading.Thread.Sleep(5000);
 
-                            if (kqjzw.T_FingerPrint[0].zw8 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                        if (islt == 1)
+                        {
+                            this.Invoke(showtxt, new object[] { row.n_FacilitiesName + "指纹机，数据写入成功，共写入" + kqjfmd.FamilyMembers.Rows.Count + "条数据" });
 
-                            if (kqjzw.T_FingerPrint[0].zw9 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
-
-                            if (kqjzw.T_FingerPrint[0].zw10 != "1")
-                            {
-                                fingers = fingers + "1";
-                            }
-                            else
-                            {
-                                fingers = fingers + "0";
-                            }
+                            new FacilitiesManager().UpdateTimeByID(row.n_FacilitiesID.ToString());
                         }
                         else
                         {
-                            // With no fingerprint row, all ten flags are 0.
-                            fingers = "0000000000";
+                            this.Invoke(showtxt, new object[] { row.n_FacilitiesName + "指纹机连接失败，数据写入失败！" });
                         }
-                        if (CardRow.Usertype == 0)
-                        {
-                            string xxName2 = CardRow.id + "," + CardRow.id + "," + CardRow.Username + ",,,0,," + fingers + ",0,13";
-                            ReadAndWrite.WriteByPath(writepath, xxName2);
-                        }
-                        else
-                        {
-                            string xxName2 = CardRow.id + "," + CardRow.id + "," + CardRow.Username + ",,,0,," + fingers + ",0,12";
-                            ReadAndWrite.WriteByPath(writepath, xxName2);
-                        }
-
-                        tdcardok++;
                     }
-
-
-                    w4commsv.OverTime = 30000;
-                    w4commsv.LineMd = 0;//http模式
-                    w4commsv.NetPort = 3350;
-
-                    string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
-                    // Unlike the door device, there is no wait here before islt is read.
-                    w4commsv.LineZd(ip, nuirh);
-
-                    m = 2;//进度条等待
-
-                    if (islt == 1)
+                    catch (Exception ex)
                     {
-                        this.Invoke(showtxt, new object[] { row.n_FacilitiesName + "指纹机，数据写入成功，共写入" + kqjfmd.FamilyMembers.Rows.Count + "条数据" });
-
-                        new FacilitiesManager().UpdateTimeByID(row.n_FacilitiesID.ToString());
-                    }
-                    else
-                    {
-                        this.Invoke(showtxt, new object[] { row.n_FacilitiesName + "指纹机连接失败，数据写入失败！" });
+                        ReadAndWrite.WriteError(errorpath, "LoadDataByType:" + ex.Message);
                     }
                 }
                 #endregion

@@ -61,14 +61,14 @@ namespace SafeBodyguard
 
         void timer11_Tick(object sender, EventArgs e)
         {
-            if (System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
-                == startdatetime.AddMinutes(2).ToString("yyyy-MM-dd hh:mm:ss"))
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+                == startdatetime.AddMinutes(2).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 btnDataUp_Click(sender, e);
             }
 
-            if (System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
-                == startdatetime.AddMinutes(5).ToString("yyyy-MM-dd hh:mm:ss"))
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+                == startdatetime.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 0)
                 {
@@ -89,8 +89,8 @@ namespace SafeBodyguard
                 }
             }
 
-            if (System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
-             == startdatetime.AddMinutes(8).ToString("yyyy-MM-dd hh:mm:ss"))
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+             == startdatetime.AddMinutes(8).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 1)
                 {
@@ -111,8 +111,8 @@ namespace SafeBodyguard
                     numcount1 = 0;
                 }
             }
-            if (System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
-                      == startdatetime.AddMinutes(11).ToString("yyyy-MM-dd hh:mm:ss"))
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+                      == startdatetime.AddMinutes(11).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 2)
                 {
@@ -133,8 +133,8 @@ namespace SafeBodyguard
                     numcount1 = 0;
                 }
             }
-            if (System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
-             == startdatetime.AddMinutes(14).ToString("yyyy-MM-dd hh:mm:ss"))
+            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+             == startdatetime.AddMinutes(14).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 3)
                 {
@@ -253,6 +253,8 @@ namespace SafeBodyguard
                             stm = tcpclnt.GetStream();
                             ASCIIEncoding asen = new ASCIIEncoding();
                             stm.Write(Encoding.UTF8.GetBytes(cc.username), 0, Encoding.UTF8.GetBytes(cc.username).Length);
+                            // One connection a name: it is closed once the name is sent.
+                            tcpclnt.Close();
                         }
                     }
                     catch (Exception ex)
@@ -304,80 +306,89 @@ namespace SafeBodyguard
 
         public void DownLoadALLCount()
         {
-            isreadall = "1";
-            readtime = System.DateTime.Now.ToString("yyyy-MM-dd");
-            DataSet ds = lbbservice.GetUserCardCountByComid(comid, synnum);
-
-            int count = ds.Tables[0].Rows.Count;
-            if (count != 0)
+            // A failed download is logged; the dialog is still closed, and the day's download is
+            // marked done only when it succeeded, so the next search tries again.
+            try
             {
-                try
+                DataSet ds = lbbservice.GetUserCardCountByComid(comid, synnum);
+
+                int count = ds.Tables[0].Rows.Count;
+                if (count != 0)
                 {
-                    SafeBodyguard.Models.Data.UserCardCountData ucc = new SafeBodyguard.Models.Data.UserCardCountData();
-                    foreach (DataRow bds in ds.Tables[0].Rows)
+                    try
                     {
-                        string id = bds["id"].ToString(); 
-                        SafeBodyguard.Models.Data.UserCardCountData ucc1 = uccm.GetUserCardCountByID(id);
-                        if (ucc1.UserCardCount.Rows.Count > 0)
+                        SafeBodyguard.Models.Data.UserCardCountData ucc = new SafeBodyguard.Models.Data.UserCardCountData();
+                        foreach (DataRow bds in ds.Tables[0].Rows)
                         {
-                            ucc1.UserCardCount[0].comid = Convert.ToInt32(bds["comid"]);
-                            ucc1.UserCardCount[0].userid = Convert.ToInt32(bds["userid"]);
-                            ucc1.UserCardCount[0].username = bds["username"].ToString();
-                            ucc1.UserCardCount[0].monthday = bds["monthday"].ToString();
-                            ucc1.UserCardCount[0].classid = Convert.ToInt32(bds["classid"]);
-                            if (ucc1.UserCardCount[0].classid == 0)
+                            string id = bds["id"].ToString(); 
+                            SafeBodyguard.Models.Data.UserCardCountData ucc1 = uccm.GetUserCardCountByID(id);
+                            if (ucc1.UserCardCount.Rows.Count > 0)
                             {
-                                ucc1.UserCardCount[0].classname = "未命名";
-                            }
-                            else
-                            { 
-                                ucc1.UserCardCount[0].classname = bds["classname"].ToString();
-                            }
-                            ucc1.UserCardCount[0].allteachercount = Convert.ToInt32(bds["allteachercount"]);
-                            ucc1.UserCardCount[0].chuqincount = Convert.ToInt32(bds["chuqincount"]);
-                            ucc1.UserCardCount[0].chidaocount = Convert.ToInt32(bds["chidaocount"]);
-                            ucc1.UserCardCount[0].zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
-                            ucc1.UserCardCount[0].queqincount = Convert.ToInt32(bds["queqincount"]);
-                            ucc1.UserCardCount[0].chuqinlv = bds["chuqinlv"].ToString() + "%";
-                            ucc1.UserCardCount[0].usertype = Convert.ToInt32(bds["usertype"]);
-                            uccm.SaveUserCardCount(ucc1);
-                        }
-                        else
-                        {
-                            SafeBodyguard.Models.Data.UserCardCountData.UserCardCountRow ucc2 = ucc.UserCardCount.NewUserCardCountRow();
-                            ucc2.id = Convert.ToInt32(bds["id"]);
-                            ucc2.comid = Convert.ToInt32(bds["comid"]);
-                            ucc2.userid = Convert.ToInt32(bds["userid"]);
-                            ucc2.username = bds["username"].ToString();
-                            ucc2.monthday = bds["monthday"].ToString();
-                            ucc2.classid = Convert.ToInt32(bds["classid"]);
-                            if (ucc2.classid == 0)
-                            {
-                                ucc2.classname = "未命名";
+                                ucc1.UserCardCount[0].comid = Convert.ToInt32(bds["comid"]);
+                                ucc1.UserCardCount[0].userid = Convert.ToInt32(bds["userid"]);
+                                ucc1.UserCardCount[0].username = bds["username"].ToString();
+                                ucc1.UserCardCount[0].monthday = bds["monthday"].ToString();
+                                ucc1.UserCardCount[0].classid = Convert.ToInt32(bds["classid"]);
+                                if (ucc1.UserCardCount[0].classid == 0)
+                                {
+                                    ucc1.UserCardCount[0].classname = "未命名";
+                                }
+                                else
+                                { 
+                                    ucc1.UserCardCount[0].classname = bds["classname"].ToString();
+                                }
+                                ucc1.UserCardCount[0].allteachercount = Convert.ToInt32(bds["allteachercount"]);
+                                ucc1.UserCardCount[0].chuqincount = Convert.ToInt32(bds["chuqincount"]);
+                                ucc1.UserCardCount[0].chidaocount = Convert.ToInt32(bds["chidaocount"]);
+                                ucc1.UserCardCount[0].zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
+                                ucc1.UserCardCount[0].queqincount = Convert.ToInt32(bds["queqincount"]);
+                                ucc1.UserCardCount[0].chuqinlv = bds["chuqinlv"].ToString() + "%";
+                                ucc1.UserCardCount[0].usertype = Convert.ToInt32(bds["usertype"]);
+                                uccm.SaveUserCardCount(ucc1);
                             }
                             else
                             {
-                                ucc2.classname = bds["classname"].ToString();
+                                SafeBodyguard.Models.Data.UserCardCountData.UserCardCountRow ucc2 = ucc.UserCardCount.NewUserCardCountRow();
+                                ucc2.id = Convert.ToInt32(bds["id"]);
+                                ucc2.comid = Convert.ToInt32(bds["comid"]);
+                                ucc2.userid = Convert.ToInt32(bds["userid"]);
+                                ucc2.username = bds["username"].ToString();
+                                ucc2.monthday = bds["monthday"].ToString();
+                                ucc2.classid = Convert.ToInt32(bds["classid"]);
+                                if (ucc2.classid == 0)
+                                {
+                                    ucc2.classname = "未命名";
+                                }
+                                else
+                                {
+                                    ucc2.classname = bds["classname"].ToString();
+                                }
+                                ucc2.allteachercount = Convert.ToInt32(bds["allteachercount"]);
+                                ucc2.chuqincount = Convert.ToInt32(bds["chuqincount"]);
+                                ucc2.chidaocount = Convert.ToInt32(bds["chidaocount"]);
+                                ucc2.zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
+                                ucc2.queqincount = Convert.ToInt32(bds["queqincount"]);
+                                ucc2.chuqinlv = bds["chuqinlv"].ToString() + "%";
+                                ucc2.usertype = Convert.ToInt32(bds["usertype"]);
+                                ucc.UserCardCount.Rows.Add(ucc2);
                             }
-                            ucc2.allteachercount = Convert.ToInt32(bds["allteachercount"]);
-                            ucc2.chuqincount = Convert.ToInt32(bds["chuqincount"]);
-                            ucc2.chidaocount = Convert.ToInt32(bds["chidaocount"]);
-                            ucc2.zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
-                            ucc2.queqincount = Convert.ToInt32(bds["queqincount"]);
-                            ucc2.chuqinlv = bds["chuqinlv"].ToString() + "%";
-                            ucc2.usertype = Convert.ToInt32(bds["usertype"]);
-                            ucc.UserCardCount.Rows.Add(ucc2);
                         }
+                        if (ucc.UserCardCount.Rows.Count>0)
+                        {
+                            uccm.SaveUserCardCount(ucc);
+                        }
+                        isreadall = "1";
+                        readtime = System.DateTime.Now.ToString("yyyy-MM-dd");
                     }
-                    if (ucc.UserCardCount.Rows.Count>0)
+                    catch (Exception ex)
                     {
-                        uccm.SaveUserCardCount(ucc);
+                        SafeBodyguard.Models.ReadAndWrite.WriteError(errorpath, "下载教师考勤总统计错误:" + ex.Message);
                     }
                 }
-                catch (Exception ex)
-                {
-                    SafeBodyguard.Models.ReadAndWrite.WriteError(errorpath, "下载教师考勤总统计错误:" + ex.Message);
-                }
+            }
+            catch (Exception ex)
+            {
+                SafeBodyguard.Models.ReadAndWrite.WriteError(errorpath, "下载教师考勤总统计错误:" + ex.Message);
             }
             ShowRate.message1 = 1; 
         }

@@ -73,6 +73,7 @@ namespace SafeBodyguard
         private OBTANIXService lbbservice;
         private int isstop;
         private string datadowmisstart;
+        private Thread upLoadDataThread;
         private int babycount;
         private int teachercount;
         private int userclasscount;
@@ -228,10 +229,10 @@ namespace SafeBodyguard
             cbJSbj.ValueMember = "n_ID";
 
 
-            // cbJSbj, cbJSBJ1, cbJSYClass and cbXSYClass share the table t1. Controls bound to the
-            // same source through the same binding context share one current position, so choosing
-            // a class in one changes the others.
-            cbJSBJ1.DataSource = t1;
+            // cbJSbj, cbJSBJ1, cbJSYClass and cbXSYClass show the table t1. Each of the others is
+            // bound through its own view, since lists bound to one source share one current
+            // position, and choosing a class in one would change the others.
+            cbJSBJ1.DataSource = new DataView(t1);
             cbJSBJ1.DisplayMember = "n_ClassName";
             cbJSBJ1.ValueMember = "n_ID";
 
@@ -242,18 +243,18 @@ namespace SafeBodyguard
 
             ///----短信发送班级列表
 
-            cbSpeakClass.DataSource = classdata.T_Class;
+            cbSpeakClass.DataSource = new DataView(classdata.T_Class);
             cbSpeakClass.DisplayMember = "n_ClassName";
             cbSpeakClass.ValueMember = "n_ID";
 
             //----留言班级列表
             cbJSYClass.DisplayMember = "n_ClassName";
             cbJSYClass.ValueMember = "n_ID";
-            cbJSYClass.DataSource = t1;
+            cbJSYClass.DataSource = new DataView(t1);
 
             cbXSYClass.DisplayMember = "n_ClassName";
             cbXSYClass.ValueMember = "n_ID";
-            cbXSYClass.DataSource = t1;
+            cbXSYClass.DataSource = new DataView(t1);
 
             //--班级列表
             DataTable t2 = new DataTable("Datas1");
@@ -277,7 +278,7 @@ namespace SafeBodyguard
             cbXSBJ.ValueMember = "n_ID";
 
 
-            cbXSBJ1.DataSource = t2;
+            cbXSBJ1.DataSource = new DataView(t2);
             cbXSBJ1.DisplayMember = "n_ClassName";
             cbXSBJ1.ValueMember = "n_ID";
 
@@ -352,43 +353,49 @@ namespace SafeBodyguard
                             for (int i = 0; i < formtop10.Length - 1; i++)
                             {
 
-                                // A record is fixed-width: 10 digits of card number, then 14
-                                // digits of time as yyyyMMddHHmmss. A record shorter than 24
-                                // characters throws and abandons the rest of this reader's batch.
-                                string carid = formtop10[i].Substring(0, 10);
-
-                                String tstr;
-                                tstr = formtop10[i].Substring(10, 14);
-                                // The time is rebuilt into "yyyy-MM-dd HH:mm:ss" before parsing,
-                                // for example "20240105073015" becomes "2024-01-05 07:30:15".
-                                tstr = tstr.Substring(0, 4) + "-" + tstr.Substring(4, 2) + "-" + tstr.Substring(6, 2) + " " +
-                                          tstr.Substring(8, 2) + ":" + tstr.Substring(10, 2) + ":" + tstr.Substring(12, 2);
-                                DateTime time = Convert.ToDateTime(tstr);
-                                // Family members are stored under the transformed card number, not
-                                // the raw one, so the number read from the reader must go through
-                                // the same conversion before the lookup.
-                                FamilyMembersData betaFamilymemberdata = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(carid)).ToString());
-                                // A swipe from a card that matches no family member is dropped,
-                                // but it is still cleared from the reader below, so it cannot be
-                                // recovered later.
-                                if (betaFamilymemberdata.FamilyMembers.Rows.Count != 0)
+                                // A record that cannot be read is logged and skipped, so the
+                                // reader is still cleared and no record is stored twice.
+                                try
                                 {
-                                    T_CreditCardRecordsData.T_CreditCardRecordsRow betaCreditCardRecords = cardrecords.T_CreditCardRecords.NewT_CreditCardRecordsRow();
-                                    betaCreditCardRecords.n_Time = time;
-                                    betaCreditCardRecords.n_UserID = betaFamilymemberdata.FamilyMembers[0].uid;
-                                    betaCreditCardRecords.n_PhotoID = "";
-                                    betaCreditCardRecords.n_CardType = "2";
-                                    // s_Update "0" marks the record as not yet uploaded, so the
-                                    // upload step below picks it up.
-                                    betaCreditCardRecords.s_Update = "0";
-                                    betaCreditCardRecords.s_Speak = "0";
-                                    cardrecords.T_CreditCardRecords.Rows.Add(betaCreditCardRecords);
+                                    // A record is fixed-width: 10 digits of card number, then 14
+                                    // digits of time as yyyyMMddHHmmss. A record shorter than 24
+                                    // characters throws and is skipped.
+                                    string carid = formtop10[i].Substring(0, 10);
+
+                                    String tstr;
+                                    tstr = formtop10[i].Substring(10, 14);
+                                    // The time is rebuilt into "yyyy-MM-dd HH:mm:ss" before parsing,
+                                    // for example "20240105073015" becomes "2024-01-05 07:30:15".
+                                    tstr = tstr.Substring(0, 4) + "-" + tstr.Substring(4, 2) + "-" + tstr.Substring(6, 2) + " " +
+                                              tstr.Substring(8, 2) + ":" + tstr.Substring(10, 2) + ":" + tstr.Substring(12, 2);
+                                    DateTime time = Convert.ToDateTime(tstr);
+                                    // Family members are stored under the transformed card number, not
+                                    // the raw one, so the number read from the reader must go through
+                                    // the same conversion before the lookup.
+                                    FamilyMembersData betaFamilymemberdata = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(carid)).ToString());
+                                    // A swipe from a card that matches no family member is dropped,
+                                    // but it is still cleared from the reader below, so it cannot be
+                                    // recovered later.
+                                    if (betaFamilymemberdata.FamilyMembers.Rows.Count != 0)
+                                    {
+                                        T_CreditCardRecordsData.T_CreditCardRecordsRow betaCreditCardRecords = cardrecords.T_CreditCardRecords.NewT_CreditCardRecordsRow();
+                                        betaCreditCardRecords.n_Time = time;
+                                        betaCreditCardRecords.n_UserID = betaFamilymemberdata.FamilyMembers[0].uid;
+                                        betaCreditCardRecords.n_PhotoID = "";
+                                        betaCreditCardRecords.n_CardType = "2";
+                                        // s_Update "0" marks the record as not yet uploaded, so the
+                                        // upload step below picks it up.
+                                        betaCreditCardRecords.s_Update = "0";
+                                        betaCreditCardRecords.s_Speak = "0";
+                                        cardrecords.T_CreditCardRecords.Rows.Add(betaCreditCardRecords);
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    ReadAndWrite.WriteError(errorpath, "UpLoadCardData:" + ex.Message);
                                 }
                             }
-                            // The reader is cleared only after its whole batch has been parsed. If
-                            // parsing throws part way through, the clear is skipped and the same
-                            // records are read again on the next pass, including those already
-                            // added to this batch.
+                            // The reader is cleared only after its whole batch has been read.
                             axSPKQJ21.ClearData(Convert.ToInt16(rows.n_FacilitiesID));
                         }
                     }
@@ -398,9 +405,16 @@ namespace SafeBodyguard
                     }
                 }
 
-                // Records from all readers are saved in one call after the loop. An exception here
-                // is not caught and ends the polling thread.
-                new CreditCardManager().SaveCardRecords(cardrecords);
+                // Records from all readers are saved in one call after the loop. A failed save is
+                // logged, and the polling goes on.
+                try
+                {
+                    new CreditCardManager().SaveCardRecords(cardrecords);
+                }
+                catch (Exception ex)
+                {
+                    ReadAndWrite.WriteError(errorpath, "UpLoadCardData:" + ex.Message);
+                }
 
                 //--上传数据
                 if (sbtype == "1")
@@ -414,7 +428,7 @@ namespace SafeBodyguard
                         NoUploaded = new CreditCardManager().GetAllSynCreditCard();
                         // Only records not yet synced are sent. They are marked as synced only
                         // after the service call returns, so a failed call leaves them to be sent
-                        // again on the next pass.
+                        // again on the next pass; records stored meanwhile are not marked.
                         upCount = NoUploaded.kaoqin.Rows.Count;
                         if (upCount != 0)
                         {
@@ -424,7 +438,7 @@ namespace SafeBodyguard
 
                             //---更新数据库
 
-                            new CreditCardManager().UpdateSynCreditCard();
+                            new CreditCardManager().UpdateSynCreditCard(NoUploaded);
 
                         }
 
@@ -1052,8 +1066,8 @@ namespace SafeBodyguard
             addtype = 0;
             //---多线程处理
 
-            Thread thread1 = new Thread(UpLoadData);
-            thread1.Start();
+            upLoadDataThread = new Thread(UpLoadData);
+            upLoadDataThread.Start();
             Thread threadprogress = new Thread(ShowProgress);
             threadprogress.Start();
         }

@@ -33,8 +33,9 @@ namespace SafeBodyguard
             catch (Exception)
             {
                 MessageBox.Show("长日期格式不正确，请从控制面板进行日期设置！(yyyy-MM-dd)");
-                // This return happens after both buttons were disabled above, and nothing on this
-                // path enables them again.
+                // Both buttons were disabled above; no search runs, so they are enabled again.
+                btnJSfind.Enabled = true;
+                btnJSDC.Enabled = true;
                 return;
             }
             message = 0;
@@ -161,6 +162,8 @@ namespace SafeBodyguard
             catch (Exception)
             {
                 MessageBox.Show("长日期格式不正确，请从控制面板进行日期设置！(yyyy-MM-dd)");
+                btnXSFind.Enabled = true;
+                btnXSDC.Enabled = true;
                 return;
             }
             message = 0;
@@ -300,19 +303,19 @@ namespace SafeBodyguard
 
                 #region 标题
                 string col1 = "";
-                if (gridView.ColumnCount >= 30)
+                if (gridView.ColumnCount > 26)
                 {
 
                     // Builds the last column letter from ColumnCount. For example, 5 columns gives
-                    // 64+5 = 'E', so the header range is A1:E1, and 31 columns gives (64+1)(64+1)
-                    // = "AA".
-                    char sheetindex2 = (char)(64 + gridView.ColumnCount / 30);
-                    char sheetindex3 = (char)(64 + gridView.ColumnCount % 30);
+                    // 64+5 = 'E', so the header range is A1:E1, 27 columns give (64+1)(65+0) = "AA"
+                    // and 52 give (64+1)(65+25) = "AZ".
+                    char sheetindex2 = (char)(64 + (gridView.ColumnCount - 1) / 26);
+                    char sheetindex3 = (char)(65 + (gridView.ColumnCount - 1) % 26);
                     col1 = sheetindex2.ToString() + sheetindex3.ToString();
                 }
                 else
                 {
-                    col1 = ((char)(64 + gridView.ColumnCount % 30)).ToString();
+                    col1 = ((char)(64 + gridView.ColumnCount)).ToString();
                 }
 
 
@@ -400,9 +403,14 @@ namespace SafeBodyguard
         private void btnSDQD_Click(object sender, EventArgs e)
         {
             string s = tbUserCard.Text.Trim();
+            long card;
+            if (s != "" && !long.TryParse(s, out card))
+            {
+                MessageBox.Show("卡号必须为数字！", "提示");
+                return;
+            }
             // The typed card number is run through the decrypt conversion here, but the lookup
-            // below uses the encryption conversion instead. A non-numeric card text throws from
-            // Convert.ToInt64.
+            // below uses the encryption conversion instead.
             long s1 = s == "" ? 0 : CardPassWord.GetLbbDecryptCard(Convert.ToInt64(s));
             if (s == "")
             {
@@ -625,22 +633,19 @@ namespace SafeBodyguard
             if (this.dgvMj.SelectedRows.Count > 0)
             {
                 T_MjgzData t = new MjgzManager().GetMjgzByNo(this.dgvMj.SelectedRows[0].Cells["bh"].Value.ToString());
-                // Deleting a slot shifts the later slots up. For example, removing slot 2 moves
-                // gz2 into gz1 and clears gz2. With no SD button marked, slots 2 to 4 move up one
-                // place and gz4 is cleared.
+                // Deleting a slot clears the slot whose SD button is marked, as adding and
+                // updating write to it; the other slots keep their places. With no SD button
+                // marked, slots 2 to 4 move up one place and gz4 is cleared.
                 if (this.btnSD1.Tag.ToString() == "1")
                 {
                     t.T_Mjgz[0].gz1 = "";
                 }
                 else if (this.btnSD2.Tag.ToString() == "1")
                 {
-                    t.T_Mjgz[0].gz1 = t.T_Mjgz[0].gz2;
                     t.T_Mjgz[0].gz2 = "";
                 }
                 else if (this.btnSD3.Tag.ToString() == "1")
                 {
-                    t.T_Mjgz[0].gz1 = t.T_Mjgz[0].gz2;
-                    t.T_Mjgz[0].gz2 = t.T_Mjgz[0].gz3;
                     t.T_Mjgz[0].gz3 = "";
                 }
                 else

@@ -21,14 +21,13 @@ namespace SafeBodyguard.BLL
         }
 
         /// <summary>
-        /// This takes no arguments, so this layer places no limit on which rows are marked; call it
-        /// only after the rows from GetAllSynCreditCard have been handled.
+        /// Marks the rows of data, as GetAllSynCreditCard returned them, as uploaded.
         /// </summary>
-        public void UpdateSynCreditCard()
+        public void UpdateSynCreditCard(KaoQinData data)
         {
             using (CreditCardService service = new CreditCardService())
             {
-                service.UpdateSynCreditCard();
+                service.UpdateSynCreditCard(data.kaoqin);
             }
         }
 

@@ -39,6 +39,16 @@ namespace SafeBodyguard.BLL
             return data;
         }
 
+        public T_UserData GetUserByClassIDAndUserName(string classid, string type, string name)
+        {
+            T_UserData data = new T_UserData();
+            using (UserService service = new UserService())
+            {
+                service.GetUserByClassIDAndUserName(data.T_User, classid, type, name);
+            }
+            return data;
+        }
+
         public T_UserData GetUserBySQL(string sql)
         {
             T_UserData data = new T_UserData();

@@ -25,10 +25,14 @@ namespace SafeBodyguard.DAL
         /// <summary>
         /// u盘同步更新
         /// </summary>
-        public void UpdateSynCreditCard()
+        /// <param name="dt">the rows GetAllSynCreditCard read; a record stored since then stays unsent</param>
+        public void UpdateSynCreditCard(DataTable dt)
         {
-            string strSql = "update T_CreditCardRecords set s_Update ='1' where s_Update ='0'";
-            ExecuteNonQuerySql(strSql);
+            string strSql = "update T_CreditCardRecords set s_Update ='1' where s_Update ='0' and n_Time = @p0 and n_UserID = @p1";
+            foreach (DataRow row in dt.Rows)
+            {
+                ExecuteNonQuerySql(strSql, row["n_Time"], row["n_UserID"]);
+            }
 
         }
 
@@ -129,7 +133,7 @@ namespace SafeBodyguard.DAL
             firsttime = Convert.ToDateTime(time);
             firsttime = Convert.ToDateTime(firsttime.ToString("yyyy-MM-01 00:00:00"));
             firsttime = firsttime.AddMonths(1);
-            firsttime = firsttime.AddMinutes(-1);
+            firsttime = firsttime.AddSeconds(-1);
             lasttimestr = firsttime.ToString();
             string strSql = "select * from T_CreditCardRecords  where n_UserID = " + SqlText.Number(uid) + " and (n_Time between #" + firsttimestr + "# and #" + lasttimestr + "#) order by n_Time asc";
             AutoFill(dt, strSql); 

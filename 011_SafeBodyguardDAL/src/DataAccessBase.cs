@@ -86,6 +86,22 @@ namespace SafeBodyguard.DAL.BaseClass
             }
         }
 
+        /// <summary>
+        /// 执行带参数的SQL，values 依次是 @p0、@p1…；日期以同一种可排序文本传入
+        /// </summary>
+        protected int ExecuteNonQuerySql(string sql, params object[] values)
+        {
+            using (SqliteCommand cmd = new SqliteCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    object value = values[i] is DateTime ? ((DateTime)values[i]).ToString(DateFormat, CultureInfo.InvariantCulture) : values[i];
+                    cmd.Parameters.AddWithValue("@p" + i, value);
+                }
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
         //#日期#，以及按本机格式写成的'日期'，换成可排序的日期文本
         private static string Translate(string sql)
         {

@@ -82,7 +82,10 @@ namespace SafeBodyguard.Tests
         public void DataDownloadFillsTheLocalTablesAndWritesTheCardsToTheGatesThatAnswer()
         {
             Gui.Reset();
-            using (Cloud cloud = new Cloud())
+            Cloud cloud = new Cloud();
+            Process again = null;
+            try
+            {
             using (Gate gate = new Gate("7"))
             {
                 Main1 main = Gui.Open();
@@ -116,6 +119,31 @@ namespace SafeBodyguard.Tests
                 Assert.Equal("已连接", new FacilitiesManager().GetFacilitiesByNO("7").T_Facilities[0].n_Note);
                 Assert.Equal("未连接", new FacilitiesManager().GetFacilitiesByNO("9").T_Facilities[0].n_Note);
                 Assert.DoesNotContain("9 9B10", output);
+
+                // The service now has no teachers, and one pupil without a class: the empty table
+                // is reported without a wait, and the stored pupils and teachers stay.
+                cloud.Dispose();
+                File.WriteAllText(cloud.DataFile, Regex.Replace(File.ReadAllText(cloud.DataFile), "<T_Teacher>.*?</T_Teacher>", "")
+                    .Replace("<classid>2</classid><uid>1004</uid>", "<uid>1004</uid>"));
+                again = StartCloud(cloud.DataFile);
+                Gui.Click(main, "btnUpLoad");
+                Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0", 60000));
+                Assert.Contains("共下载教师信息0条！", Gui.Text(main, "tbSJXZShow"));
+                Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
+                Assert.Equal(2, new UserManager().GetUserBySQL("select * from T_User where usertype = 0").T_User.Rows.Count);
+            }
+            }
+            finally
+            {
+                if (again != null)
+                {
+                    again.Kill();
+                    again.WaitForExit();
+                }
+                else
+                {
+                    cloud.Dispose();
+                }
             }
         }
 
@@ -156,6 +184,7 @@ namespace SafeBodyguard.Tests
                     string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
                     File.WriteAllText(cloud.DataFile, File.ReadAllText(cloud.DataFile)
                         .Replace("<CardID>10203003</CardID><Mobile>13900000003</Mobile><lasttime>2024-03-02T09:00:00", "<CardID>10203009</CardID><Mobile>13900000003</Mobile><lasttime>" + now)
+                        .Replace("<classid>2</classid><uid>2002</uid><truename>赵敏</truename><sex>女</sex><birth>1988-09-30</birth><lasttime>2024-04-10T10:30:00", "<uid>2002</uid><truename>赵敏</truename><sex>女</sex><birth>1988-09-30</birth><lasttime>" + now)
                         .Replace("</kaoqin002>", "<T_Baby><comid>5</comid><classid>2</classid><uid>1005</uid><babyname>林可</babyname><sex>女</sex><birth>2020-01-02</birth><lasttime>" + now + "</lasttime></T_Baby></kaoqin002>"));
                     again = StartCloud(cloud.DataFile);
                     Gui.Click(main, "btnKJClear");
@@ -163,10 +192,27 @@ namespace SafeBodyguard.Tests
                     Assert.True(Gui.Wait(done, 60000));
 
                     Assert.Contains("宝宝信息下载成功，共下载1条数据。", Gui.Text(main, "tbKJCZ"));
-                    Assert.Contains("教师信息下载成功，共下载0条数据。", Gui.Text(main, "tbKJCZ"));
+                    // The changed teacher has lost her class: she is kept as she was.
+                    Assert.Contains("教师信息下载成功，共下载1条数据。", Gui.Text(main, "tbKJCZ"));
+                    Assert.Equal("赵敏", new UserManager().GetUserBySQL("select * from T_User where usertype = 0 and uid = 2002").T_User[0].username);
                     Assert.Contains("考勤卡下载成功，共下载1条数据。", Gui.Text(main, "tbKJCZ"));
                     Assert.Equal(5, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
                     Assert.Equal("周红", new FamilyMembersManager().GetFamilyMembersByCardID("10203009").FamilyMembers[0].Pname);
+                    Assert.Equal(7, new FamilyMembersManager().GetAllFamilyMembers().FamilyMembers.Rows.Count);
+
+                    // A full download with a pupil and a relative that cannot be read keeps all that
+                    // is stored.
+                    again.Kill();
+                    again.WaitForExit();
+                    File.WriteAllText(cloud.DataFile, File.ReadAllText(cloud.DataFile)
+                        .Replace("<classid>2</classid><uid>1003</uid>", "<uid>1003</uid>")
+                        .Replace("<Username>王浩</Username><Usertype>10</Usertype>", "<Username>王浩</Username>"));
+                    again = StartCloud(cloud.DataFile);
+                    Gui.Click(main, "btnKJClear");
+                    Gui.Click(main, "btnDownAllData");
+                    Assert.True(Gui.Wait(done, 60000));
+                    Assert.Equal(5, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
+                    Assert.Equal(2, new UserManager().GetUserBySQL("select * from T_User where usertype = 0").T_User.Rows.Count);
                     Assert.Equal(7, new FamilyMembersManager().GetAllFamilyMembers().FamilyMembers.Rows.Count);
                 }
             }
@@ -189,27 +235,48 @@ namespace SafeBodyguard.Tests
         {
             Gui.Reset();
             // The second card (99999999 at the gate) belongs to nobody.
-            using (Cloud cloud = new Cloud())
+            Cloud cloud = new Cloud();
+            Process again = null;
+            try
+            {
             using (Gate gate = new Gate("7", FatherAtGate, "4292932869 1 2024-05-06 07:46:00"))
             {
                 Main1 main = Gui.Open();
                 AddFather();
                 AddGate(7, "东门");
                 Gui.Click(main, "rbSJSC");
+                // With the service away, the swipe is read and kept to be sent, and the program goes on.
+                cloud.Dispose();
                 Gui.Click(main, "btnDataUp");
                 Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
-                    && FatherSwipes().T_CreditCardRecords.Rows.Count == 1 && FatherSwipes().T_CreditCardRecords[0].s_Update == "1", 40000));
+                    && FatherSwipes().T_CreditCardRecords.Rows.Count == 1, 40000));
+                Assert.Equal("0", FatherSwipes().T_CreditCardRecords[0].s_Update);
+                Assert.Contains("已读取通道信息2条信息!", Gui.Text(main, "tbXXSCShow"));
+                Assert.Contains("网络连接失败", Gui.Text(main, "tbXXSCShow"));
+
+                again = StartCloud(cloud.DataFile);
+                Gui.Click(main, "btnDataUp");
+                Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
+                    && FatherSwipes().T_CreditCardRecords[0].s_Update == "1", 40000));
 
                 T_CreditCardRecordsData.T_CreditCardRecordsRow swipe = FatherSwipes().T_CreditCardRecords[0];
                 Assert.Equal("3", swipe.n_CardType);
                 Assert.Equal(new DateTime(2024, 5, 6, 7, 45, 10), swipe.n_Time);
                 Assert.Equal(1, new CreditCardManager().GetCardRecordsNoPhoto("3").T_CreditCardRecords.Rows.Count);
-                Assert.Contains("已读取通道信息2条信息!", Gui.Text(main, "tbXXSCShow"));
                 // Records 1 and 2 read, record 3 is empty, then both are cleared.
                 Assert.Contains("7 8D10 03000000", gate.Output());
                 Assert.Contains("7 8E10 02000000", gate.Output());
                 Assert.Contains("<n_UserID>1001</n_UserID>", cloud.Data());
                 Assert.Contains("<n_ClassName>小一班</n_ClassName>", cloud.Data());
+            }
+            }
+            finally
+            {
+                if (again != null)
+                {
+                    again.Kill();
+                    again.WaitForExit();
+                }
             }
         }
 
@@ -243,12 +310,13 @@ namespace SafeBodyguard.Tests
             AddFather();
             AddGate(7, "东门");
             Main1 main = null;
-            using (Gate gate = new Gate("7", FatherAtGate))
+            // The father comes in the morning and again in the afternoon: two swipes.
+            using (Gate gate = new Gate("7", FatherAtGate, "2041551616 1 2024-05-06 16:30:00"))
             {
                 try
                 {
                     main = Gui.Open();
-                    Assert.True(Gui.Wait(() => FatherSwipes().T_CreditCardRecords.Rows.Count == 1 && gate.Output().Contains("7 8E10 01000000"), 20000));
+                    Assert.True(Gui.Wait(() => FatherSwipes().T_CreditCardRecords.Rows.Count == 2 && gate.Output().Contains("7 8E10 02000000"), 20000));
                     Assert.Equal("3", FatherSwipes().T_CreditCardRecords[0].n_CardType);
                     Assert.Equal("0", FatherSwipes().T_CreditCardRecords[0].s_Update);
                 }

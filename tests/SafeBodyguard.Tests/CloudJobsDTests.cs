@@ -123,9 +123,10 @@ namespace SafeBodyguard.Tests
             // Under MONO_IOMAP=all the code's "E:\\..." is the file in ./E:, the drive it needs.
             string export = Path.Combine(Environment.CurrentDirectory, "E:", "学生出勤总统计.xls");
             Directory.CreateDirectory(Path.GetDirectoryName(export));
+            Main1 main;
             using (Cloud cloud = new Cloud())
             {
-                Main1 main = Gui.Open();
+                main = Gui.Open();
                 Gui.Click(main, "rbXSCQ");
                 Gui.Do(() => Gui.Get<ComboBox>(main, "cbMonth1").Text = "2024-05");
                 Gui.Click(main, "btnFindAllBaby");
@@ -154,6 +155,11 @@ namespace SafeBodyguard.Tests
                 Assert.Equal(7, Gui.Do(() => Gui.Get<TabControl>(main, "tabControl1").SelectedIndex));
                 Assert.Equal("张小明", Gui.Text(main, "tbXSname"));
             }
+            // With the service away the totals come from what is stored, and the program goes on.
+            Main1.isreadall = "0";
+            Gui.Click(main, "rbXSCQ");
+            Gui.Click(main, "btnFindAllBaby");
+            Assert.Equal("张小明", Cell(main, "dgvAllXSKaoqin", 0, "username"));
         }
 
         [Fact]

@@ -139,8 +139,10 @@ namespace SafeBodyguard.Tests
 
             KaoQinData upload = manager.GetAllSynCreditCard();
             Assert.Equal("张三", upload.kaoqin[0].username);
-            manager.UpdateSynCreditCard();
-            Assert.Equal(0, manager.GetAllSynCreditCard().kaoqin.Rows.Count);
+            // A swipe stored after the read was not sent, so it is not marked and waits its turn.
+            SaveRecord(1, DateTime.Now.AddMinutes(1));
+            manager.UpdateSynCreditCard(upload);
+            Assert.Equal(1, manager.GetAllSynCreditCard().kaoqin.Rows.Count);
         }
 
         [Fact]

@@ -141,11 +141,15 @@ namespace SafeBodyguard.Tests
             Assert.EndsWith(",07:00:00,08:00:00,1", rule.gz1);
             Assert.EndsWith(",16:00:00,17:00:00,1", rule.gz2);
 
-            Gui.Click(main, "btnSD1");
+            // Each deletion clears the marked slot only.
+            Gui.Click(main, "btnSD2");
             Assert.Equal("时段删除成功!", Click(main, "btnDeleteSd"));
             rule = new MjgzManager().GetMjgzByNo("20").T_Mjgz[0];
-            Assert.Equal("", rule.gz1);
-            Assert.EndsWith(",16:00:00,17:00:00,1", rule.gz2);
+            Assert.EndsWith(",07:00:00,08:00:00,1", rule.gz1);
+            Assert.Equal("", rule.gz2);
+            Gui.Click(main, "btnSD1");
+            Assert.Equal("时段删除成功!", Click(main, "btnDeleteSd"));
+            Assert.Equal("", new MjgzManager().GetMjgzByNo("20").T_Mjgz[0].gz1);
 
             Assert.Equal("删除成功", Click(main, "btnDeleteGz"));
             Assert.Equal(0, new MjgzManager().GetAllMjgz().T_Mjgz.Rows.Count);
@@ -247,11 +251,14 @@ namespace SafeBodyguard.Tests
             }
             Assert.Equal(10, Gui.Do(() => C<TabControl>(main, "tabControl1").SelectedIndex));
             Assert.True(Gui.Do(() => C<PictureBox>(main, "pb1").BackgroundImage != null && C<PictureBox>(main, "pb2").BackgroundImage == null));
+            Image shown = Gui.Do(() => C<PictureBox>(main, "pb1").BackgroundImage);
 
             Assert.Equal("删除成功！", Click(main, "btnSCZP"));
             Assert.False(File.Exists(file));
             Assert.Equal(0, new PhotoManager().GetPhotoByUid("1").T_Photo.Rows.Count);
             Assert.True(Gui.Do(() => C<PictureBox>(main, "pb1").BackgroundImage == null));
+            // The picture taken away is released, not left to hold its memory and handle.
+            Assert.Throws<ArgumentException>(() => shown.Width);
         }
 
         [Fact]

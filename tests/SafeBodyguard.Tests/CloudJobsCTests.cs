@@ -78,6 +78,20 @@ namespace SafeBodyguard.Tests
             return process;
         }
 
+        // Ends the cloud stand-in: the one started again if there is one, else the first.
+        private static void Stop(Cloud cloud, Process again)
+        {
+            if (again != null)
+            {
+                again.Kill();
+                again.WaitForExit();
+            }
+            else
+            {
+                cloud.Dispose();
+            }
+        }
+
         [Fact]
         public void DataDownloadFillsTheLocalTablesAndWritesTheCardsToTheGatesThatAnswer()
         {
@@ -86,64 +100,56 @@ namespace SafeBodyguard.Tests
             Process again = null;
             try
             {
-            using (Gate gate = new Gate("7"))
-            {
-                Main1 main = Gui.Open();
-                AddGate(7, "东门");
-                AddGate(9, "西门");
-                Gui.Click(main, "rbSJXZ");
-                Gui.Click(main, "btnUpLoad");
-                Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0" && Gui.Get<TextBox>(main, "tbSJXZShow").Text.Contains("西门无法连接"), 60000));
+                using (Gate gate = new Gate("7"))
+                {
+                    Main1 main = Gui.Open();
+                    AddGate(7, "东门");
+                    AddGate(9, "西门");
+                    Gui.Click(main, "rbSJXZ");
+                    Gui.Click(main, "btnUpLoad");
+                    Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0" && Gui.Get<TextBox>(main, "tbSJXZShow").Text.Contains("西门无法连接"), 60000));
 
-                Assert.Contains("共下载宝宝信息4条！", Gui.Text(main, "tbSJXZShow"));
-                Assert.Contains("下载完毕!", Gui.Text(main, "tbSJXZShow"));
-                T_ClassData classes = new ClassManager().GetAllClass();
-                Assert.Equal(new[] { "未分配", "小一班", "中一班" }, new[] { classes.T_Class[0].n_ClassName, classes.T_Class[1].n_ClassName, classes.T_Class[2].n_ClassName });
-                Assert.True(Gui.Do(() => Gui.Get<ComboBox>(main, "cbQSClass").FindStringExact("中一班") >= 0));
-                Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
-                Assert.Equal("赵敏", new UserManager().GetUserBySQL("select * from T_User where usertype = 0 and uid = 2002").T_User[0].username);
-                Assert.Equal("阳光幼儿园", new CompanyManager().GetCompany().T_Company[0].ComName);
-                Assert.Equal(7, new FamilyMembersManager().GetAllFamilyMembers().FamilyMembers.Rows.Count);
-                Assert.Equal("孙丽", new FamilyMembersManager().GetFamilyMembersByCardID("10203002").FamilyMembers[0].Pname);
-                Assert.Equal("犇猋骉麤龘", Gui.Get<string>(main, "strs"));
-                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), new INIClass(Gui.ConfigIni).IniReadValue("parameter", "lasttime"));
+                    Assert.Contains("共下载宝宝信息4条！", Gui.Text(main, "tbSJXZShow"));
+                    Assert.Contains("下载完毕!", Gui.Text(main, "tbSJXZShow"));
+                    T_ClassData classes = new ClassManager().GetAllClass();
+                    Assert.Equal(new[] { "未分配", "小一班", "中一班" }, new[] { classes.T_Class[0].n_ClassName, classes.T_Class[1].n_ClassName, classes.T_Class[2].n_ClassName });
+                    Assert.True(Gui.Do(() => Gui.Get<ComboBox>(main, "cbQSClass").FindStringExact("中一班") >= 0));
+                    Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
+                    Assert.Equal("赵敏", new UserManager().GetUserBySQL("select * from T_User where usertype = 0 and uid = 2002").T_User[0].username);
+                    Assert.Equal("阳光幼儿园", new CompanyManager().GetCompany().T_Company[0].ComName);
+                    Assert.Equal(7, new FamilyMembersManager().GetAllFamilyMembers().FamilyMembers.Rows.Count);
+                    Assert.Equal("孙丽", new FamilyMembersManager().GetFamilyMembersByCardID("10203002").FamilyMembers[0].Pname);
+                    Assert.Equal("犇猋骉麤龘", Gui.Get<string>(main, "strs"));
+                    Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), new INIClass(Gui.ConfigIni).IniReadValue("parameter", "lasttime"));
 
-                // Gate 7 answers: cleared, clock set, one privilege a card, the time segment.
-                // Gate 9 gives no reply ("") and is marked not connected.
-                string output = gate.Output();
-                Assert.Contains("7 9310", output);
-                Assert.Contains("7 8B10", output);
-                Assert.Equal(7, Count(output, "7 9B10"));
-                Assert.Contains("7 9B10 0100009BAF7901", output);
-                Assert.Contains("7 9710 0200", output);
-                Assert.Equal("已连接", new FacilitiesManager().GetFacilitiesByNO("7").T_Facilities[0].n_Note);
-                Assert.Equal("未连接", new FacilitiesManager().GetFacilitiesByNO("9").T_Facilities[0].n_Note);
-                Assert.DoesNotContain("9 9B10", output);
+                    // Gate 7 answers: cleared, clock set, one privilege a card, the time segment.
+                    // Gate 9 gives no reply ("") and is marked not connected.
+                    string output = gate.Output();
+                    Assert.Contains("7 9310", output);
+                    Assert.Contains("7 8B10", output);
+                    Assert.Equal(7, Count(output, "7 9B10"));
+                    Assert.Contains("7 9B10 0100009BAF7901", output);
+                    Assert.Contains("7 9710 0200", output);
+                    Assert.Equal("已连接", new FacilitiesManager().GetFacilitiesByNO("7").T_Facilities[0].n_Note);
+                    Assert.Equal("未连接", new FacilitiesManager().GetFacilitiesByNO("9").T_Facilities[0].n_Note);
+                    Assert.DoesNotContain("9 9B10", output);
 
-                // The service now has no teachers, and one pupil without a class: the empty table
-                // is reported without a wait, and the stored pupils and teachers stay.
-                cloud.Dispose();
-                File.WriteAllText(cloud.DataFile, Regex.Replace(File.ReadAllText(cloud.DataFile), "<T_Teacher>.*?</T_Teacher>", "")
-                    .Replace("<classid>2</classid><uid>1004</uid>", "<uid>1004</uid>"));
-                again = StartCloud(cloud.DataFile);
-                Gui.Click(main, "btnUpLoad");
-                Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0", 60000));
-                Assert.Contains("共下载教师信息0条！", Gui.Text(main, "tbSJXZShow"));
-                Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
-                Assert.Equal(2, new UserManager().GetUserBySQL("select * from T_User where usertype = 0").T_User.Rows.Count);
-            }
+                    // The service now has no teachers, and one pupil without a class: the empty table
+                    // is reported without a wait, and the stored pupils and teachers stay.
+                    cloud.Dispose();
+                    File.WriteAllText(cloud.DataFile, Regex.Replace(File.ReadAllText(cloud.DataFile), "<T_Teacher>.*?</T_Teacher>", "")
+                        .Replace("<classid>2</classid><uid>1004</uid>", "<uid>1004</uid>"));
+                    again = StartCloud(cloud.DataFile);
+                    Gui.Click(main, "btnUpLoad");
+                    Assert.True(Gui.Wait(() => Gui.Get<string>(main, "datadowmisstart") == "0", 60000));
+                    Assert.Contains("共下载教师信息0条！", Gui.Text(main, "tbSJXZShow"));
+                    Assert.Equal(4, new UserManager().GetUserBySQL("select * from T_User where usertype = 10").T_User.Rows.Count);
+                    Assert.Equal(2, new UserManager().GetUserBySQL("select * from T_User where usertype = 0").T_User.Rows.Count);
+                }
             }
             finally
             {
-                if (again != null)
-                {
-                    again.Kill();
-                    again.WaitForExit();
-                }
-                else
-                {
-                    cloud.Dispose();
-                }
+                Stop(cloud, again);
             }
         }
 
@@ -218,15 +224,7 @@ namespace SafeBodyguard.Tests
             }
             finally
             {
-                if (again != null)
-                {
-                    again.Kill();
-                    again.WaitForExit();
-                }
-                else
-                {
-                    cloud.Dispose();
-                }
+                Stop(cloud, again);
             }
         }
 
@@ -239,36 +237,36 @@ namespace SafeBodyguard.Tests
             Process again = null;
             try
             {
-            using (Gate gate = new Gate("7", FatherAtGate, "4292932869 1 2024-05-06 07:46:00"))
-            {
-                Main1 main = Gui.Open();
-                AddFather();
-                AddGate(7, "东门");
-                Gui.Click(main, "rbSJSC");
-                // With the service away, the swipe is read and kept to be sent, and the program goes on.
-                cloud.Dispose();
-                Gui.Click(main, "btnDataUp");
-                Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
-                    && FatherSwipes().T_CreditCardRecords.Rows.Count == 1, 40000));
-                Assert.Equal("0", FatherSwipes().T_CreditCardRecords[0].s_Update);
-                Assert.Contains("已读取通道信息2条信息!", Gui.Text(main, "tbXXSCShow"));
-                Assert.Contains("网络连接失败", Gui.Text(main, "tbXXSCShow"));
+                using (Gate gate = new Gate("7", FatherAtGate, "4292932869 1 2024-05-06 07:46:00"))
+                {
+                    Main1 main = Gui.Open();
+                    AddFather();
+                    AddGate(7, "东门");
+                    Gui.Click(main, "rbSJSC");
+                    // With the service away, the swipe is read and kept to be sent, and the program goes on.
+                    cloud.Dispose();
+                    Gui.Click(main, "btnDataUp");
+                    Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
+                        && FatherSwipes().T_CreditCardRecords.Rows.Count == 1, 40000));
+                    Assert.Equal("0", FatherSwipes().T_CreditCardRecords[0].s_Update);
+                    Assert.Contains("已读取通道信息2条信息!", Gui.Text(main, "tbXXSCShow"));
+                    Assert.Contains("网络连接失败", Gui.Text(main, "tbXXSCShow"));
 
-                again = StartCloud(cloud.DataFile);
-                Gui.Click(main, "btnDataUp");
-                Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
-                    && FatherSwipes().T_CreditCardRecords[0].s_Update == "1", 40000));
+                    again = StartCloud(cloud.DataFile);
+                    Gui.Click(main, "btnDataUp");
+                    Assert.True(Gui.Wait(() => Gui.Get<TextBox>(main, "tbXXSCShow").Text.Contains("上传完毕") && Gui.Get<ProgressBar>(main, "progressBar2").Value == 0
+                        && FatherSwipes().T_CreditCardRecords[0].s_Update == "1", 40000));
 
-                T_CreditCardRecordsData.T_CreditCardRecordsRow swipe = FatherSwipes().T_CreditCardRecords[0];
-                Assert.Equal("3", swipe.n_CardType);
-                Assert.Equal(new DateTime(2024, 5, 6, 7, 45, 10), swipe.n_Time);
-                Assert.Equal(1, new CreditCardManager().GetCardRecordsNoPhoto("3").T_CreditCardRecords.Rows.Count);
-                // Records 1 and 2 read, record 3 is empty, then both are cleared.
-                Assert.Contains("7 8D10 03000000", gate.Output());
-                Assert.Contains("7 8E10 02000000", gate.Output());
-                Assert.Contains("<n_UserID>1001</n_UserID>", cloud.Data());
-                Assert.Contains("<n_ClassName>小一班</n_ClassName>", cloud.Data());
-            }
+                    T_CreditCardRecordsData.T_CreditCardRecordsRow swipe = FatherSwipes().T_CreditCardRecords[0];
+                    Assert.Equal("3", swipe.n_CardType);
+                    Assert.Equal(new DateTime(2024, 5, 6, 7, 45, 10), swipe.n_Time);
+                    Assert.Equal(1, new CreditCardManager().GetCardRecordsNoPhoto("3").T_CreditCardRecords.Rows.Count);
+                    // Records 1 and 2 read, record 3 is empty, then both are cleared.
+                    Assert.Contains("7 8D10 03000000", gate.Output());
+                    Assert.Contains("7 8E10 02000000", gate.Output());
+                    Assert.Contains("<n_UserID>1001</n_UserID>", cloud.Data());
+                    Assert.Contains("<n_ClassName>小一班</n_ClassName>", cloud.Data());
+                }
             }
             finally
             {

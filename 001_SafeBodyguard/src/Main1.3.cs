@@ -753,8 +753,7 @@ namespace SafeBodyguard
                     //更新T_Facilities表中的数据
 
                     // The device number may be changed, but not to one another device uses.
-                    T_FacilitiesData JLID = new FacilitiesManager().GetFacilitiesByNO(No);
-                    if (JLID.T_Facilities.Rows.Count > 0 && JLID.T_Facilities[0].n_ID.ToString() != xxid)
+                    if (DeviceNoTaken(No, xxid))
                     {
                         MessageBox.Show("设备编号已存在,修改失败！", "提示"); return;
                     }
@@ -795,6 +794,15 @@ namespace SafeBodyguard
             {
                 ReadAndWrite.WriteError(errorpath, "btnUpdateMJSB_Click:" + ex.Message);
             }
+        }
+
+        /// <summary>
+        /// 设备编号是否已被另一台设备使用（key 为正在修改的设备的 n_ID）
+        /// </summary>
+        private static bool DeviceNoTaken(string no, string key)
+        {
+            T_FacilitiesData same = new FacilitiesManager().GetFacilitiesByNO(no);
+            return same.T_Facilities.Rows.Count > 0 && same.T_Facilities[0].n_ID.ToString() != key;
         }
         //删除门禁信息
         private void btnDeleteMJSB_Click(object sender, EventArgs e)

@@ -717,8 +717,7 @@ namespace SafeBodyguard
                 if (sbbh != "" && sbmc != "" && port != "")
                 {
                     // The device number may be changed, but not to one another device uses.
-                    SafeBodyguard.Models.Data.T_FacilitiesData fsdf = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByNO(sbbh);
-                    if (fsdf.T_Facilities.Rows.Count > 0 && fsdf.T_Facilities[0].n_ID.ToString() != id)
+                    if (DeviceNoTaken(sbbh, id))
                     {
                         MessageBox.Show("设备编号已存在,修改失败！", "提示");
                         return;

@@ -623,8 +623,7 @@ namespace SafeBodyguard
                 if (id != "" && name != "")
                 {
                     // The device number may be changed, but not to one another device uses.
-                    T_FacilitiesData same = new FacilitiesManager().GetFacilitiesByNO(id);
-                    if (same.T_Facilities.Rows.Count > 0 && same.T_Facilities[0].n_ID.ToString() != uid)
+                    if (DeviceNoTaken(id, uid))
                     {
                         MessageBox.Show("设备编号已存在,修改失败！", "提示");
                         return;

@@ -155,7 +155,7 @@ namespace SafeBodyguard
                     facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
-                catch (Exception ex) { ShowRate.message1 = 1; return; }
+                catch (Exception ex) { return; }
                 ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
 
                 #region 定义设置
@@ -279,9 +279,12 @@ namespace SafeBodyguard
             {
                 ReadAndWrite.WriteError(errorpath, "WriteTD:" + ex.Message);
             }
-            // Setting message1 to 1 tells the ShowRate dialog that writing is done; it is the last
-            // step of this method and also runs when the write failed or found no row.
-            ShowRate.message1 = 1;
+            finally
+            {
+                // Setting message1 to 1 tells the ShowRate dialog that writing is done; it also
+                // runs when the write failed or found no row.
+                ShowRate.message1 = 1;
+            }
         }
         /// <summary>
         /// 通道门禁规则

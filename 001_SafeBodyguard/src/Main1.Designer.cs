@@ -61,14 +61,17 @@ namespace SafeBodyguard
 
         void timer11_Tick(object sender, EventArgs e)
         {
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                == startdatetime.AddMinutes(2).ToString("yyyy-MM-dd HH:mm:ss"))
+            // The clock is read once a tick. amsj, pmsj and baktime keep a leading space, so each
+            // is appended to today's date.
+            DateTime now = System.DateTime.Now;
+            string nowtext = now.ToString("yyyy-MM-dd HH:mm:ss");
+            string today = now.ToString("yyyy-MM-dd");
+            if (nowtext == startdatetime.AddMinutes(2).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 btnDataUp_Click(sender, e);
             }
 
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                == startdatetime.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss"))
+            if (nowtext == startdatetime.AddMinutes(5).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 0)
                 {
@@ -89,8 +92,7 @@ namespace SafeBodyguard
                 }
             }
 
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-             == startdatetime.AddMinutes(8).ToString("yyyy-MM-dd HH:mm:ss"))
+            if (nowtext == startdatetime.AddMinutes(8).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 1)
                 {
@@ -111,8 +113,7 @@ namespace SafeBodyguard
                     numcount1 = 0;
                 }
             }
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                      == startdatetime.AddMinutes(11).ToString("yyyy-MM-dd HH:mm:ss"))
+            if (nowtext == startdatetime.AddMinutes(11).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 2)
                 {
@@ -133,8 +134,7 @@ namespace SafeBodyguard
                     numcount1 = 0;
                 }
             }
-            if (System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-             == startdatetime.AddMinutes(14).ToString("yyyy-MM-dd HH:mm:ss"))
+            if (nowtext == startdatetime.AddMinutes(14).ToString("yyyy-MM-dd HH:mm:ss"))
             {
                 if (countfd.T_Facilities.Rows.Count > 3)
                 {
@@ -154,10 +154,6 @@ namespace SafeBodyguard
                 }
             }
 
-            // amsj, pmsj and baktime keep a leading space, so each is appended to today's date.
-            DateTime now = System.DateTime.Now;
-            string nowtext = now.ToString("yyyy-MM-dd HH:mm:ss");
-            string today = now.ToString("yyyy-MM-dd");
             if (nowtext == today + amsj || nowtext == today + pmsj)
             {
                 btnDataUp_Click(sender, e);
@@ -315,75 +311,68 @@ namespace SafeBodyguard
                 int count = ds.Tables[0].Rows.Count;
                 if (count != 0)
                 {
-                    try
+                    SafeBodyguard.Models.Data.UserCardCountData ucc = new SafeBodyguard.Models.Data.UserCardCountData();
+                    foreach (DataRow bds in ds.Tables[0].Rows)
                     {
-                        SafeBodyguard.Models.Data.UserCardCountData ucc = new SafeBodyguard.Models.Data.UserCardCountData();
-                        foreach (DataRow bds in ds.Tables[0].Rows)
+                        string id = bds["id"].ToString(); 
+                        SafeBodyguard.Models.Data.UserCardCountData ucc1 = uccm.GetUserCardCountByID(id);
+                        if (ucc1.UserCardCount.Rows.Count > 0)
                         {
-                            string id = bds["id"].ToString(); 
-                            SafeBodyguard.Models.Data.UserCardCountData ucc1 = uccm.GetUserCardCountByID(id);
-                            if (ucc1.UserCardCount.Rows.Count > 0)
+                            ucc1.UserCardCount[0].comid = Convert.ToInt32(bds["comid"]);
+                            ucc1.UserCardCount[0].userid = Convert.ToInt32(bds["userid"]);
+                            ucc1.UserCardCount[0].username = bds["username"].ToString();
+                            ucc1.UserCardCount[0].monthday = bds["monthday"].ToString();
+                            ucc1.UserCardCount[0].classid = Convert.ToInt32(bds["classid"]);
+                            if (ucc1.UserCardCount[0].classid == 0)
                             {
-                                ucc1.UserCardCount[0].comid = Convert.ToInt32(bds["comid"]);
-                                ucc1.UserCardCount[0].userid = Convert.ToInt32(bds["userid"]);
-                                ucc1.UserCardCount[0].username = bds["username"].ToString();
-                                ucc1.UserCardCount[0].monthday = bds["monthday"].ToString();
-                                ucc1.UserCardCount[0].classid = Convert.ToInt32(bds["classid"]);
-                                if (ucc1.UserCardCount[0].classid == 0)
-                                {
-                                    ucc1.UserCardCount[0].classname = "未命名";
-                                }
-                                else
-                                { 
-                                    ucc1.UserCardCount[0].classname = bds["classname"].ToString();
-                                }
-                                ucc1.UserCardCount[0].allteachercount = Convert.ToInt32(bds["allteachercount"]);
-                                ucc1.UserCardCount[0].chuqincount = Convert.ToInt32(bds["chuqincount"]);
-                                ucc1.UserCardCount[0].chidaocount = Convert.ToInt32(bds["chidaocount"]);
-                                ucc1.UserCardCount[0].zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
-                                ucc1.UserCardCount[0].queqincount = Convert.ToInt32(bds["queqincount"]);
-                                ucc1.UserCardCount[0].chuqinlv = bds["chuqinlv"].ToString() + "%";
-                                ucc1.UserCardCount[0].usertype = Convert.ToInt32(bds["usertype"]);
-                                uccm.SaveUserCardCount(ucc1);
+                                ucc1.UserCardCount[0].classname = "未命名";
+                            }
+                            else
+                            { 
+                                ucc1.UserCardCount[0].classname = bds["classname"].ToString();
+                            }
+                            ucc1.UserCardCount[0].allteachercount = Convert.ToInt32(bds["allteachercount"]);
+                            ucc1.UserCardCount[0].chuqincount = Convert.ToInt32(bds["chuqincount"]);
+                            ucc1.UserCardCount[0].chidaocount = Convert.ToInt32(bds["chidaocount"]);
+                            ucc1.UserCardCount[0].zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
+                            ucc1.UserCardCount[0].queqincount = Convert.ToInt32(bds["queqincount"]);
+                            ucc1.UserCardCount[0].chuqinlv = bds["chuqinlv"].ToString() + "%";
+                            ucc1.UserCardCount[0].usertype = Convert.ToInt32(bds["usertype"]);
+                            uccm.SaveUserCardCount(ucc1);
+                        }
+                        else
+                        {
+                            SafeBodyguard.Models.Data.UserCardCountData.UserCardCountRow ucc2 = ucc.UserCardCount.NewUserCardCountRow();
+                            ucc2.id = Convert.ToInt32(bds["id"]);
+                            ucc2.comid = Convert.ToInt32(bds["comid"]);
+                            ucc2.userid = Convert.ToInt32(bds["userid"]);
+                            ucc2.username = bds["username"].ToString();
+                            ucc2.monthday = bds["monthday"].ToString();
+                            ucc2.classid = Convert.ToInt32(bds["classid"]);
+                            if (ucc2.classid == 0)
+                            {
+                                ucc2.classname = "未命名";
                             }
                             else
                             {
-                                SafeBodyguard.Models.Data.UserCardCountData.UserCardCountRow ucc2 = ucc.UserCardCount.NewUserCardCountRow();
-                                ucc2.id = Convert.ToInt32(bds["id"]);
-                                ucc2.comid = Convert.ToInt32(bds["comid"]);
-                                ucc2.userid = Convert.ToInt32(bds["userid"]);
-                                ucc2.username = bds["username"].ToString();
-                                ucc2.monthday = bds["monthday"].ToString();
-                                ucc2.classid = Convert.ToInt32(bds["classid"]);
-                                if (ucc2.classid == 0)
-                                {
-                                    ucc2.classname = "未命名";
-                                }
-                                else
-                                {
-                                    ucc2.classname = bds["classname"].ToString();
-                                }
-                                ucc2.allteachercount = Convert.ToInt32(bds["allteachercount"]);
-                                ucc2.chuqincount = Convert.ToInt32(bds["chuqincount"]);
-                                ucc2.chidaocount = Convert.ToInt32(bds["chidaocount"]);
-                                ucc2.zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
-                                ucc2.queqincount = Convert.ToInt32(bds["queqincount"]);
-                                ucc2.chuqinlv = bds["chuqinlv"].ToString() + "%";
-                                ucc2.usertype = Convert.ToInt32(bds["usertype"]);
-                                ucc.UserCardCount.Rows.Add(ucc2);
+                                ucc2.classname = bds["classname"].ToString();
                             }
+                            ucc2.allteachercount = Convert.ToInt32(bds["allteachercount"]);
+                            ucc2.chuqincount = Convert.ToInt32(bds["chuqincount"]);
+                            ucc2.chidaocount = Convert.ToInt32(bds["chidaocount"]);
+                            ucc2.zaotuicount = Convert.ToInt32(bds["zaotuicount"]);
+                            ucc2.queqincount = Convert.ToInt32(bds["queqincount"]);
+                            ucc2.chuqinlv = bds["chuqinlv"].ToString() + "%";
+                            ucc2.usertype = Convert.ToInt32(bds["usertype"]);
+                            ucc.UserCardCount.Rows.Add(ucc2);
                         }
-                        if (ucc.UserCardCount.Rows.Count>0)
-                        {
-                            uccm.SaveUserCardCount(ucc);
-                        }
-                        isreadall = "1";
-                        readtime = System.DateTime.Now.ToString("yyyy-MM-dd");
                     }
-                    catch (Exception ex)
+                    if (ucc.UserCardCount.Rows.Count>0)
                     {
-                        SafeBodyguard.Models.ReadAndWrite.WriteError(errorpath, "下载教师考勤总统计错误:" + ex.Message);
+                        uccm.SaveUserCardCount(ucc);
                     }
+                    isreadall = "1";
+                    readtime = System.DateTime.Now.ToString("yyyy-MM-dd");
                 }
             }
             catch (Exception ex)

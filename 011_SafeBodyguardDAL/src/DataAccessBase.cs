@@ -65,10 +65,7 @@ namespace SafeBodyguard.DAL.BaseClass
                 {
                     foreach (SqliteParameter p in e.Command.Parameters)
                     {
-                        if (p.Value is DateTime)
-                        {
-                            p.Value = ((DateTime)p.Value).ToString(DateFormat, CultureInfo.InvariantCulture);
-                        }
+                        p.Value = ToDb(p.Value);
                     }
                 };
                 adapter.Update(dt);
@@ -95,11 +92,16 @@ namespace SafeBodyguard.DAL.BaseClass
             {
                 for (int i = 0; i < values.Length; i++)
                 {
-                    object value = values[i] is DateTime ? ((DateTime)values[i]).ToString(DateFormat, CultureInfo.InvariantCulture) : values[i];
-                    cmd.Parameters.AddWithValue("@p" + i, value);
+                    cmd.Parameters.AddWithValue("@p" + i, ToDb(values[i]));
                 }
                 return cmd.ExecuteNonQuery();
             }
+        }
+
+        //参数值：日期换成可排序的日期文本，其余照旧
+        private static object ToDb(object value)
+        {
+            return value is DateTime ? ((DateTime)value).ToString(DateFormat, CultureInfo.InvariantCulture) : value;
         }
 
         //#日期#，以及按本机格式写成的'日期'，换成可排序的日期文本

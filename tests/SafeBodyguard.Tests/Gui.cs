@@ -145,7 +145,7 @@ namespace SafeBodyguard.Tests
 
         /// <summary>
         /// Runs the action on the UI thread and returns the text of the first message box it
-        /// shows (closing it), or null when none comes within the wait.
+        /// shows (closing it), or null when none comes within the wait, once the action is done.
         /// </summary>
         public static string Message(Action action, int waitMs = 10000)
         {
@@ -169,8 +169,10 @@ namespace SafeBodyguard.Tests
                 };
                 watch.Start();
             });
-            host.BeginInvoke(action);
+            IAsyncResult run = host.BeginInvoke(action);
             Wait(() => text != null, waitMs);
+            // The handler goes on after its box closes; what it does then is part of the action.
+            run.AsyncWaitHandle.WaitOne(waitMs);
             Do(() => watch.Dispose());
             return text;
         }

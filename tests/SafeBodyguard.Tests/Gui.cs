@@ -71,7 +71,7 @@ namespace SafeBodyguard.Tests
         public static void Reset()
         {
             CommonInformation.DBString = "Provider=Microsoft.Jet.Oledb.4.0;data source=" + Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".mdb");
-            File.Copy(Path.Combine(Root, "001_SafeBodyguard", "Config.ini"), ConfigIni, true);
+            File.Copy(Path.Combine(Root, "SafeBodyguard", "Config.ini"), ConfigIni, true);
         }
 
         /// <summary>

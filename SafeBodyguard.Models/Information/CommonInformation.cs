@@ -11,7 +11,7 @@ namespace SafeBodyguard.Models.Information
         { }
 
         //Acces数据库连接
-        private static string s = System.Windows.Forms.Application.ExecutablePath.ToString();
+        private static string s = System.Windows.Forms.Application.ExecutablePath;
         private static string filePath = s.Substring(0, (s.Length - 12)) + "briviren.mdb";
         public static string DBString = "Provider=Microsoft.Jet.Oledb.4.0;data source=" + filePath;
     }

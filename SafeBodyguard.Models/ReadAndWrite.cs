@@ -40,8 +40,7 @@ namespace SafeBodyguard.Models
             catch (Exception)
             {
                 // On any read failure, returns one null entry rather than throwing.
-                string[] str = new string[1];
-                return str;
+                return new string[1];
             }
         }
 

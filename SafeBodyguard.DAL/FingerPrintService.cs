@@ -28,7 +28,7 @@ namespace SafeBodyguard.DAL
 
         public void GetFingerPrintByUid(DataTable dt,string id)
         {
-            // Unlike other services, uid is quoted here as text, so a non-numeric id is still sent
+            // uid is quoted here as text, so a non-numeric id is still sent
             // and just finds no rows.
             string strSql = "select * from T_FingerPrint where uid = '"+SqlText.Text(id)+"'";
             AutoFill(dt, strSql);

@@ -14,8 +14,7 @@ namespace SafeBodyguard.DAL
         /// <param name="dt"></param>
         public void SaveMjgz(DataTable dt)
         {
-            // Rows are written back according to their DataTable row state, so the table should
-            // come from GetAllMjgz or GetMjgzByNo.
+            // Rows are written back according to their DataTable row state.
             AutoUpdate(dt, "T_Mjgz");
         }
         /// <summary>

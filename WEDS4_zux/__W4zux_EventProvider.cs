@@ -48,8 +48,8 @@ namespace WEDS4_zux
                     155,
                     97,
                     175});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_ConnectionPointContainer)).FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

@@ -19,19 +19,16 @@ namespace AxWEDS4_CommSV {
 
 
     public virtual void InfoZd(string zdadd) {
-      __W4commsv_InfoZdEvent e = new __W4commsv_InfoZdEvent(zdadd);
       // The host control, not this object, is passed as the event sender.
-      parent.RaiseOnInfoZdEvent(parent, e);
+      parent.RaiseOnInfoZdEvent(parent, new __W4commsv_InfoZdEvent(zdadd));
     }
 
     public virtual void OnEvent() {
-      System.EventArgs e = new System.EventArgs();
-      parent.RaiseOnOnEvent(parent, e);
+      parent.RaiseOnOnEvent(parent, new System.EventArgs());
     }
 
     public virtual void LineZdEvent() {
-      System.EventArgs e = new System.EventArgs();
-      parent.RaiseOnLineZdEvent(parent, e);
+      parent.RaiseOnLineZdEvent(parent, new System.EventArgs());
     }
 
   }

@@ -6,14 +6,14 @@ using System.Windows.Forms;
 namespace AxWedsimgxProj1
 {
 	/// <summary>
-	///Wrapper for the JPEG viewer control (AlnonoClass), hosted like AxKQJControl; only the members and events the program uses.
+	///Wrapper for the JPEG viewer control (WedsimgxClass), hosted like AxKQJControl; only the members and events the program uses.
 	/// </summary>
 	[System.Windows.Forms.AxHost.ClsidAttribute("{ed5ff078-564f-4445-b524-4b7d2c1428d2}")]
 	[System.ComponentModel.DefaultEvent("OnLoad"), System.ComponentModel.DesignTimeVisible(true)]
 	public class AxWedsimgx : System.Windows.Forms.AxHost 
 	{
 
-		private BrariVik.IAlnono ocx = null;
+		private BrariVik.IWedsimgx ocx = null;
 		private AxWedsimgxEventMulticaster eventMulticaster = null;
 		private AxHost.ConnectionPointCookie cookie = null;
 
@@ -43,7 +43,7 @@ namespace AxWedsimgxProj1
 			try 
 			{
 				eventMulticaster = new AxWedsimgxEventMulticaster(this);
-				cookie = new AxHost.ConnectionPointCookie(ocx, eventMulticaster, typeof(BrariVik.IAlnonoEvents));
+				cookie = new AxHost.ConnectionPointCookie(ocx, eventMulticaster, typeof(BrariVik.IWedsimgxEvents));
 			}
 			catch(Exception) 
 			{
@@ -65,7 +65,7 @@ namespace AxWedsimgxProj1
 		{
 			try 
 			{
-				ocx = (BrariVik.IAlnono) GetOcx();
+				ocx = (BrariVik.IWedsimgx) GetOcx();
 			}
 			catch(Exception) 
 			{
@@ -98,7 +98,7 @@ namespace AxWedsimgxProj1
 	}
 
 	[ClassInterface(ClassInterfaceType.None)]
-	public class AxWedsimgxEventMulticaster : BrariVik.IAlnonoEvents {
+	public class AxWedsimgxEventMulticaster : BrariVik.IWedsimgxEvents {
 
 		private AxWedsimgx parent;
 
@@ -107,13 +107,11 @@ namespace AxWedsimgxProj1
 		}
 
 		public virtual void OnLoad(string filename) {
-			IWedsimgxEvents_OnLoadEvent e = new IWedsimgxEvents_OnLoadEvent(filename);
-			parent.RaiseOnOnLoad(parent, e);
+			parent.RaiseOnOnLoad(parent, new IWedsimgxEvents_OnLoadEvent(filename));
 		}
 
 		public virtual void OnPaint() {
-			EventArgs e = new EventArgs();
-			parent.RaiseOnOnPaint(parent, e);
+			parent.RaiseOnOnPaint(parent, new EventArgs());
 		}
 
 		// The wrapper exposes only the events the program handles; the control's others are not passed on.

@@ -34,7 +34,7 @@ namespace BrariVik
             // m_ConnectionPoint then stays null and the list is not created, so the next add tries
             // Init again.
             m_ConnectionPointContainer.FindConnectionPoint ( ref tempGUID , out tempConnectionPoint );
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint ;
+            m_ConnectionPoint = tempConnectionPoint ;
             // The list exists only while a connection point is held. The remove methods rely on a
             // null list meaning nothing is connected.
             m_aEventSinkHelpers = new ArrayList();
@@ -109,7 +109,7 @@ namespace BrariVik
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
                             // Setting this to null makes the next add call Init again and
                             // reconnect.
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             // A null list makes later removes return at once until something is
                             // added again.
                             m_aEventSinkHelpers = null;
@@ -165,7 +165,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -218,7 +218,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -272,7 +272,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -326,7 +326,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -380,7 +380,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -434,7 +434,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -487,7 +487,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;
@@ -540,7 +540,7 @@ namespace BrariVik
                         if ( lastElement == 1 )
                         {
                             Marshal.ReleaseComObject ( m_ConnectionPoint ) ;
-                            m_ConnectionPoint = (IConnectionPoint)null;
+                            m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                         }
                         break;

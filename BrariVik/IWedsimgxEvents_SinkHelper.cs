@@ -2,49 +2,12 @@ namespace BrariVik
 {
     using System.Runtime.InteropServices;
 
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnActivateEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnClickEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnCreateEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnDblClickEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnDestroyEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnDeactivateEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnKeyPressEventHandler([In, Out] ref short Key);
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnPaintEventHandler();
-
-    [ComVisible(false)]
-    public delegate void IWedsimgxEvents_OnLoadEventHandler([MarshalAs(UnmanagedType.BStr), In] string filename);
-
     /// <summary>
-    /// Event interface that IWedsimgxEvents_EventProvider serves for the control's IAlnonoEvents.
-    /// Nothing subscribes through it, so it declares no events; the provider keeps its add_/remove_
-    /// methods.
-    /// </summary>
-    [ComEventInterface(typeof(IAlnonoEvents), typeof(IWedsimgxEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
-    public interface IWedsimgxEvents_Event
-    {
-    }
-
-    /// <summary>
-    /// Sink the provider advises on the control's IAlnonoEvents connection point: each call goes to
-    /// the delegate of its event, and an event with no delegate is dropped.
+    /// Receives the control's IWedsimgxEvents calls and forwards each one to the matching delegate
+    /// field. With ClassInterface None, COM sees only the event interface.
     /// </summary>
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
-    public sealed class IWedsimgxEvents_SinkHelper : IAlnonoEvents
+    public sealed class IWedsimgxEvents_SinkHelper : IWedsimgxEvents
     {
         public IWedsimgxEvents_OnActivateEventHandler m_OnActivateDelegate;
         public IWedsimgxEvents_OnClickEventHandler m_OnClickDelegate;
@@ -55,13 +18,33 @@ namespace BrariVik
         public IWedsimgxEvents_OnKeyPressEventHandler m_OnKeyPressDelegate;
         public IWedsimgxEvents_OnPaintEventHandler m_OnPaintDelegate;
         public IWedsimgxEvents_OnLoadEventHandler m_OnLoadDelegate;
+        /// <summary>
+        /// Connection cookie for this sink. It stays 0 until a connection point advise fills it in.
+        /// </summary>
         public int m_dwCookie;
 
+        /// <summary>
+        /// Every delegate starts null, so an event that arrives before a handler is attached is
+        /// dropped without error.
+        /// </summary>
         internal IWedsimgxEvents_SinkHelper()
         {
             this.m_dwCookie = 0;
+            this.m_OnActivateDelegate = null;
+            this.m_OnClickDelegate = null;
+            this.m_OnCreateDelegate = null;
+            this.m_OnDblClickDelegate = null;
+            this.m_OnDestroyDelegate = null;
+            this.m_OnDeactivateDelegate = null;
+            this.m_OnKeyPressDelegate = null;
+            this.m_OnPaintDelegate = null;
+            this.m_OnLoadDelegate = null;
         }
 
+        /// <summary>
+        /// Each handler below checks its delegate for null first, so an unhandled event returns
+        /// without doing anything.
+        /// </summary>
         public void OnActivate()
         {
             if (this.m_OnActivateDelegate != null)
@@ -110,6 +93,10 @@ namespace BrariVik
             }
         }
 
+        /// <summary>
+        /// The key is passed by reference, so any change the delegate makes to it goes back to the
+        /// control.
+        /// </summary>
         public void OnKeyPress(ref short a)
         {
             if (this.m_OnKeyPressDelegate != null)
@@ -126,6 +113,10 @@ namespace BrariVik
             }
         }
 
+        /// <summary>
+        /// The name given by the control goes to the delegate unchanged, and a null value is passed
+        /// on as it is.
+        /// </summary>
         public void OnLoad(string a)
         {
             if (this.m_OnLoadDelegate != null)

@@ -5,38 +5,38 @@ namespace BrariVik
     using System.Runtime.InteropServices;
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnActivateEventHandler();
+    public delegate void IWedsimgxEvents_OnActivateEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnClickEventHandler();
+    public delegate void IWedsimgxEvents_OnClickEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnCreateEventHandler();
+    public delegate void IWedsimgxEvents_OnCreateEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnDblClickEventHandler();
+    public delegate void IWedsimgxEvents_OnDblClickEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnDeactivateEventHandler();
+    public delegate void IWedsimgxEvents_OnDeactivateEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnDestroyEventHandler();
+    public delegate void IWedsimgxEvents_OnDestroyEventHandler();
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnKeyPressEventHandler([In, Out] ref short Key);
+    public delegate void IWedsimgxEvents_OnKeyPressEventHandler([In, Out] ref short Key);
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnLoadEventHandler([MarshalAs(UnmanagedType.BStr), In] string filename);
+    public delegate void IWedsimgxEvents_OnLoadEventHandler([MarshalAs(UnmanagedType.BStr), In] string filename);
 
     [ComVisible(false)]
-    public delegate void IAlnonoEvents_OnPaintEventHandler();
+    public delegate void IWedsimgxEvents_OnPaintEventHandler();
 
     /// <summary>
     /// Dual interface. Calls can be bound through the vtable or through IDispatch, so the order of
     /// the members and their DispIds have to match the control's type library.
     /// </summary>
     [ComImport, Guid("B670A63E-008F-4C58-9567-B70CBF6F4CE3"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-    public interface IAlnono
+    public interface IWedsimgx
     {
         /// <summary>
         /// DispId -512 is the standard Font property. Here get, let and set all share it, and they
@@ -77,12 +77,12 @@ namespace BrariVik
     /// qualified and double-null-terminated. FControl marks this class as an ActiveX control for
     /// hosting.
     /// </summary>
-    [ComImport, ComSourceInterfaces("BrariVik.IAlnonoEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("ED5FF078-564F-4445-B524-4B7D2C1428D2"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
-    public class AlnonoClass : IAlnono, Alnono, IAlnonoEvents_Event
+    [ComImport, ComSourceInterfaces("BrariVik.IWedsimgxEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("ED5FF078-564F-4445-B524-4B7D2C1428D2"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
+    public class WedsimgxClass : IWedsimgx, Wedsimgx, IWedsimgxEvents_Event
     {
         /// <summary>
         /// Every member is extern InternalCall, so the runtime sends each call to the COM object.
-        /// The DispIds must stay the same as in IAlnono.
+        /// The DispIds must stay the same as in IWedsimgx.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), SpecialName, DispId(-512)]
         [return: MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IFontDisp")]
@@ -105,7 +105,7 @@ namespace BrariVik
     /// match the control's source interface even if the methods are reordered.
     /// </summary>
     [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("1A2ED670-EB79-4AB6-ACE0-CE82DD95BD63")]
-    public interface IAlnonoEvents
+    public interface IWedsimgxEvents
     {
         /// <summary>
         /// PreserveSig keeps the events from turning an HRESULT into an exception.

@@ -34,7 +34,7 @@ namespace FPLib {
                 System.Guid eventInterfaceId = new System.Guid(new byte[] { 80, 153, 86, 182, 182, 190, 38, 71, 171, 254, 131, 251, 80, 108, 145, 138 });
                 m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pLocalPoint);
             }
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pLocalPoint));
+            m_ConnectionPoint = pLocalPoint;
             // A fresh list is needed each time, because after a teardown the old list is null and
             // all its helpers have been unadvised.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -229,8 +229,7 @@ namespace AxFPLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CloseEngining", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.CloseEngining();
-            return retVal;
+            return this.ocx.CloseEngining();
         }
 
         /// <summary>
@@ -243,8 +242,7 @@ namespace AxFPLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("OpenEngining", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.OpenEngining();
-            return retVal;
+            return this.ocx.OpenEngining();
         }
 
         public virtual void AddDataing()
@@ -266,8 +264,7 @@ namespace AxFPLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadFileing", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.LoadFileing();
-            return retVal;
+            return this.ocx.LoadFileing();
         }
 
         public virtual void AboutBox()

@@ -37,116 +37,97 @@ namespace AxFPLib
         public virtual void IdentifySucc()
         {
             // The event carries no data, so an empty EventArgs is passed.
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnIdentifySucc(parent, e);
+            parent.RaiseOnIdentifySucc(parent, new System.EventArgs());
         }
 
         public virtual void EnrollSucc()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnEnrollSucc(parent, e);
+            parent.RaiseOnEnrollSucc(parent, new System.EventArgs());
         }
 
         public virtual void EnginOpenSucc()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnEnginOpenSucc(parent, e);
+            parent.RaiseOnEnginOpenSucc(parent, new System.EventArgs());
         }
 
         public virtual void EnginCloseSucc()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnEnginCloseSucc(parent, e);
+            parent.RaiseOnEnginCloseSucc(parent, new System.EventArgs());
         }
 
         public virtual void LoadFileSucc()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnLoadFileSucc(parent, e);
+            parent.RaiseOnLoadFileSucc(parent, new System.EventArgs());
         }
 
         public virtual void LoadFileFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnLoadFileFail(parent, e);
+            parent.RaiseOnLoadFileFail(parent, new System.EventArgs());
         }
 
         public virtual void EnginOpenFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnEnginOpenFail(parent, e);
+            parent.RaiseOnEnginOpenFail(parent, new System.EventArgs());
         }
 
         public virtual void GetImgFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnGetImgFail(parent, e);
+            parent.RaiseOnGetImgFail(parent, new System.EventArgs());
         }
 
         public virtual void PutFinger()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnPutFinger(parent, e);
+            parent.RaiseOnPutFinger(parent, new System.EventArgs());
         }
 
         public virtual void CaptureStop()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnCaptureStop(parent, e);
+            parent.RaiseOnCaptureStop(parent, new System.EventArgs());
         }
 
         public virtual void RemoveFinger()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnRemoveFinger(parent, e);
+            parent.RaiseOnRemoveFinger(parent, new System.EventArgs());
         }
 
         public virtual void DatabaseFull()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnDatabaseFull(parent, e);
+            parent.RaiseOnDatabaseFull(parent, new System.EventArgs());
         }
 
         public virtual void FileExist()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnFileExist(parent, e);
+            parent.RaiseOnFileExist(parent, new System.EventArgs());
         }
 
         public virtual void IdentifyFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnIdentifyFail(parent, e);
+            parent.RaiseOnIdentifyFail(parent, new System.EventArgs());
         }
 
         public virtual void FeatureFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnFeatureFail(parent, e);
+            parent.RaiseOnFeatureFail(parent, new System.EventArgs());
         }
 
         public virtual void FingerExist()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnFingerExist(parent, e);
+            parent.RaiseOnFingerExist(parent, new System.EventArgs());
         }
 
         public virtual void MergeFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnMergeFail(parent, e);
+            parent.RaiseOnMergeFail(parent, new System.EventArgs());
         }
 
         public virtual void MergeSucc()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnMergeSucc(parent, e);
+            parent.RaiseOnMergeSucc(parent, new System.EventArgs());
         }
 
         public virtual void EnrollFail()
         {
-            System.EventArgs e = new System.EventArgs();
-            parent.RaiseOnEnrollFail(parent, e);
+            parent.RaiseOnEnrollFail(parent, new System.EventArgs());
         }
     }
 }

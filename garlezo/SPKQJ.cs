@@ -16,17 +16,17 @@ namespace garlezo
     /// Event interfaces of the three controls. Nothing subscribes through them, so they declare no
     /// events; the providers keep their add_/remove_ methods.
     /// </summary>
-    [ComEventInterface(typeof(__SPKQJ), typeof(__SPKQJ_EventProvider)), ComVisible(false), TypeLibType((short)0x10)]
+    [ComEventInterface(typeof(__SPKQJ), typeof(__SPKQJ_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface __SPKQJ_Event
     {
     }
 
-    [ComEventInterface(typeof(__SPKQJ2), typeof(__SPKQJ2_EventProvider)), ComVisible(false), TypeLibType((short)0x10)]
+    [ComEventInterface(typeof(__SPKQJ2), typeof(__SPKQJ2_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface __SPKQJ2_Event
     {
     }
 
-    [ComEventInterface(typeof(__KQJControl), typeof(__KQJControl_EventProvider)), ComVisible(false), TypeLibType((short)0x10)]
+    [ComEventInterface(typeof(__KQJControl), typeof(__KQJControl_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface __KQJControl_Event
     {
     }

@@ -16,12 +16,8 @@ namespace garlezo
     public interface SPKQJ2___v0
     {
         
-        /// <summary>
-        /// TypeLibFunc 1024 is TypeLibFuncFlags.FNonBrowsable: the member still works but is hidden
-        /// from property browsers. Both accessors carry it, so keep them in step.
-        /// </summary>
         [DispId(1073938439)]
-        bool CancelWork { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] set; }
+        bool CancelWork { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] set; }
         
         /// <summary>
         /// A property appears in the vtable as separate get and set slots, in that order. Removing
@@ -54,7 +50,7 @@ namespace garlezo
         string RemoteHostIP { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
         
         [DispId(1745027075)]
-        bool PortOpen { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] set; }
+        bool PortOpen { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] set; }
         
         [DispId(1745027074)]
         short CommPort { [MethodImpl(MethodImplOptions.InternalCall)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] set; }
@@ -63,7 +59,7 @@ namespace garlezo
         string CommSettings { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [param: MarshalAs(UnmanagedType.BStr)] set; }
         
         [DispId(1745027072)]
-        bool OnlineKQ { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(((short)(1024)))] set; }
+        bool OnlineKQ { [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] get; [param: In()] [MethodImpl(MethodImplOptions.InternalCall)] [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)] set; }
         
         [DispId(1610809359)]
         bool MockKQ([In()] short MCID);

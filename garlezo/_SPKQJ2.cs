@@ -9,7 +9,7 @@ namespace garlezo
     /// Dispatch IDs fix the binding to the control, so changing a DispId or reordering members
     /// breaks calls at run time. The names have to stay as the type library spells them.
     /// </summary>
-    [ComImport, Guid("0F6BE0F9-560B-4B32-A4E7-C15FC786C227"), TypeLibType((short)0x10d0)]
+    [ComImport, Guid("0F6BE0F9-560B-4B32-A4E7-C15FC786C227"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface _SPKQJ2
     {
         [DispId(0x68030002)]
@@ -139,7 +139,7 @@ namespace garlezo
         string GetEEPROM([In] short MCID, [In] int nAddr, [In] short nCount, [In, Optional] bool bvAddr);
     }
 
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("CCACE15B-CC54-4455-9F3A-653503ED61FA"), TypeLibType((short)0x1090)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("CCACE15B-CC54-4455-9F3A-653503ED61FA"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface __KQJControl
     {
         
@@ -151,14 +151,14 @@ namespace garlezo
         void InputEvent([In, Out, MarshalAs(UnmanagedType.BStr)] ref string StrNote, [In, Out] ref short Respond);
     }
 
-    [ComImport, Guid("2BB90624-2B4E-4D26-9FFA-F38A4A36A9B4"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short)0x1090)]
+    [ComImport, Guid("2BB90624-2B4E-4D26-9FFA-F38A4A36A9B4"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface __SPKQJ
     {
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void InputEvent([In, Out, MarshalAs(UnmanagedType.BStr)] ref string StrNote, [In, Out] ref short Respond);
     }
 
-    [ComImport, TypeLibType((short)0x1090), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("4BD679D1-ACA9-494D-8F8D-02684E6789CC")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("4BD679D1-ACA9-494D-8F8D-02684E6789CC")]
     public interface __SPKQJ2
     {
         

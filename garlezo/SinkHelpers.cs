@@ -19,11 +19,11 @@ namespace garlezo {
         /// </summary>
         public int m_dwCookie;
         
-        public void InputEvent(ref string a, ref short b) {
-            // A callback that arrives with no handler attached is dropped. Because a and b are
+        public void InputEvent(ref string StrNote, ref short Respond) {
+            // A callback that arrives with no handler attached is dropped. Because StrNote and Respond are
             // passed by ref, whatever the handler writes back goes to the event source.
             if ((m_InputEventDelegate != null)) {
-                m_InputEventDelegate(ref a, ref b);
+                m_InputEventDelegate(ref StrNote, ref Respond);
             }
         }
         
@@ -44,9 +44,9 @@ namespace garlezo {
         
         public int m_dwCookie;
         
-        public void InputEvent(ref string a, ref short b) {
+        public void InputEvent(ref string StrNote, ref short Respond) {
             if ((m_InputEventDelegate != null)) {
-                m_InputEventDelegate(ref a, ref b);
+                m_InputEventDelegate(ref StrNote, ref Respond);
             }
         }
         
@@ -73,29 +73,29 @@ namespace garlezo {
         public int m_dwCookie;
         
         /// <summary>
-        /// Here a is passed by value, so only b can be handed back to the caller.
+        /// Here StrNote is passed by value, so only Respond can be handed back to the caller.
         /// </summary>
-        public void InputEvent(string a, ref short b) {
+        public void InputEvent(string StrNote, ref short Respond) {
             if ((m_InputEventDelegate != null)) {
-                m_InputEventDelegate(a, ref b);
+                m_InputEventDelegate(StrNote, ref Respond);
             }
         }
         
         /// <summary>
-        /// The handler can return values through b and c.
+        /// The handler can return values through Respond and sTxt.
         /// </summary>
-        public void InputEventRe(string a, ref short b, ref string c) {
+        public void InputEventRe(string StrNote, ref short Respond, ref string sTxt) {
             if ((m_InputEventReDelegate != null)) {
-                m_InputEventReDelegate(a, ref b, ref c);
+                m_InputEventReDelegate(StrNote, ref Respond, ref sTxt);
             }
         }
         
         /// <summary>
         /// Notification only: every argument is by value and nothing goes back to the source.
         /// </summary>
-        public void ProgressEvent(string a, int b, int c) {
+        public void ProgressEvent(string StrNote, int nCount, int AllCount) {
             if ((m_ProgressEventDelegate != null)) {
-                m_ProgressEventDelegate(a, b, c);
+                m_ProgressEventDelegate(StrNote, nCount, AllCount);
             }
         }
         

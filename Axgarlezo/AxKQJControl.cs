@@ -85,15 +85,13 @@ namespace Axgarlezo
 				if (ocx == null) {
 					throw new AxHost.InvalidActiveXStateException("Language", AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				// The interface returns the enum directly, so this cast leaves the value
-				// unchanged.
-				return (garlezo.LanguageType) ocx.Language;
+				return ocx.Language;
 			}
 			set {
 				if (ocx == null) {
 					throw new AxHost.InvalidActiveXStateException("Language", AxHost.ActiveXInvokeKind.PropertySet);
 				}
-				ocx.Language = (garlezo.LanguageType)value;
+				ocx.Language = value;
 			}
 		}
 
@@ -276,9 +274,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InceptAnnal", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 // The short form requests InceptType 0 with an amount of 1. The cast makes the enum
-			 // value 0 regardless of how the enum names its members.
-			 object result = ocx.InceptAnnal((garlezo.InceptType)0, 1);
+			 object result = ocx.InceptAnnal(garlezo.InceptType.Inc_Note, 1);
 			 return result;
 		}
 
@@ -364,9 +360,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InfoWrite", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 // The float casts are no-ops, since both arguments are already float. The hour values
-			 // are sent to the control unchanged.
-			 bool result = (bool) ocx.InfoWrite(kQJID, dNumber, (float)startHour, (float)endHour, state, dWeek, strInfo);
+			 bool result = (bool) ocx.InfoWrite(kQJID, dNumber, startHour, endHour, state, dWeek, strInfo);
 			 return result;
 		}
 
@@ -451,7 +445,7 @@ namespace Axgarlezo
 			}
 			// The parameterless form sends byte 0 and ReturnByte 1 through the typed interface, so
 			// no reflection is needed here.
-			ocx.SCK_OK((byte)0, (garlezo.ReturnByte)1);
+			ocx.SCK_OK((byte)0, garlezo.ReturnByte.OneByte);
 		}
 
 
@@ -650,8 +644,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("WriteDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 // As in InfoWrite, the float casts leave startHour and endHour as they are.
-			 bool result = (bool) ocx.WriteDoor(kQJID, dNumber, (float)startHour, (float)endHour, state, dWeek);
+			 bool result = (bool) ocx.WriteDoor(kQJID, dNumber, startHour, endHour, state, dWeek);
 			 return result;
 		}
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Axgarlezo
@@ -211,13 +210,10 @@ namespace Axgarlezo
 			// Reflection uses the interface type rather than the runtime type of ocx, so GetMethod
 			// resolves against the type library signature. If the interface ever gains a second
 			// overload with the same name, GetMethod throws an AmbiguousMatchException.
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("InceptData");
 			// Any exception thrown inside the control reaches the caller wrapped in a
 			// TargetInvocationException, not as the raw COM error that the typed overload below
 			// would surface.
-			string result = (string) mi.Invoke(ocx, args);
-			return result;
+			return (string) typeof(garlezo._KQJControl).GetMethod("InceptData").Invoke(ocx, args);
 		}
 
 
@@ -228,8 +224,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InceptData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			string result = (string) ocx.InceptData(kQJID, iCount, ref lastNote);
-			return result;
+			return ocx.InceptData(kQJID, iCount, ref lastNote);
 		}
 
 
@@ -248,10 +243,7 @@ namespace Axgarlezo
 			args[1] = 0;
 			args[2] = "";
 			args[3] = true;
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("InceptCmd");
-			bool result = (bool) mi.Invoke(ocx, args);
-			return result;
+			return (bool) typeof(garlezo._KQJControl).GetMethod("InceptCmd").Invoke(ocx, args);
 		}
 
 
@@ -262,8 +254,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InceptCmd", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			bool result = (bool) ocx.InceptCmd(kQJID, iCount, ref lastNote, bSynchro);
-			return result;
+			return ocx.InceptCmd(kQJID, iCount, ref lastNote, bSynchro);
 		}
 
 
@@ -274,8 +265,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InceptAnnal", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 object result = ocx.InceptAnnal(garlezo.InceptType.Inc_Note, 1);
-			 return result;
+			return ocx.InceptAnnal(garlezo.InceptType.Inc_Note, 1);
 		}
 
 
@@ -286,8 +276,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InceptAnnal", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 object result = ocx.InceptAnnal(incMode, amount);
-			 return result;
+			return ocx.InceptAnnal(incMode, amount);
 		}
 
 
@@ -298,8 +287,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InLineKQ", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.InLineKQ(kQJID);
-			 return result;
+			return ocx.InLineKQ(kQJID);
 		}
 
 
@@ -310,8 +298,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("QuLineKQ", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.QuLineKQ(kQJID);
-			 return result;
+			return ocx.QuLineKQ(kQJID);
 		}
 
 
@@ -322,8 +309,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("ClearData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.ClearData(kQJID);
-			 return result;
+			return ocx.ClearData(kQJID);
 		}
 
 
@@ -336,8 +322,7 @@ namespace Axgarlezo
 			}
 			 // The short form always starts at block 0. Use the two-argument overload to start
 			 // elsewhere.
-			 bool result = (bool) ocx.EraseAllData(kQJID, 0);
-			 return result;
+			return ocx.EraseAllData(kQJID, 0);
 		}
 
 
@@ -348,8 +333,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("EraseAllData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.EraseAllData(kQJID, startBlock);
-			 return result;
+			return ocx.EraseAllData(kQJID, startBlock);
 		}
 
 
@@ -360,8 +344,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InfoWrite", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.InfoWrite(kQJID, dNumber, startHour, endHour, state, dWeek, strInfo);
-			 return result;
+			return ocx.InfoWrite(kQJID, dNumber, startHour, endHour, state, dWeek, strInfo);
 		}
 
 
@@ -372,8 +355,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InfoRead", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.InfoRead(kQJID, dNumber, ref strInfo);
-			 return result;
+			return ocx.InfoRead(kQJID, dNumber, ref strInfo);
 		}
 
 
@@ -384,8 +366,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InitCard", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.InitCard(kQJID);
-			 return result;
+			return ocx.InitCard(kQJID);
 		}
 
 
@@ -405,10 +386,7 @@ namespace Axgarlezo
 			// because the matching parameters are declared short.
 			args[1] = (short)0;
 			args[2] = (short)0;
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("InitializeKQJ");
-			bool result = (bool) mi.Invoke(ocx, args);
-			return result;
+			return (bool) typeof(garlezo._KQJControl).GetMethod("InitializeKQJ").Invoke(ocx, args);
 		}
 
 
@@ -419,8 +397,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("InitializeKQJ", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.InitializeKQJ(kQJID, iStart, iCount);
-			 return result;
+			return ocx.InitializeKQJ(kQJID, iStart, iCount);
 		}
 
 
@@ -431,8 +408,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("S_RESET", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.S_RESET(kQJID);
-			 return result;
+			return ocx.S_RESET(kQJID);
 		}
 
 
@@ -469,8 +445,7 @@ namespace Axgarlezo
 			}
 			 // Both arguments go by reference. The control may replace the array and change the
 			 // count, so callers must read both back after the call returns.
-			 bool result = (bool) ocx.InputByte(ref bytes, ref count);
-			 return result;
+			return ocx.InputByte(ref bytes, ref count);
 		}
 
 
@@ -481,8 +456,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("SendUserCode", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.SendUserCode(codeStr);
-			 return result;
+			return ocx.SendUserCode(codeStr);
 		}
 
 
@@ -501,10 +475,7 @@ namespace Axgarlezo
 			args[1] = nAddr;
 			args[2] = nCount;
 			args[3] = false;
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("GetEEPROM");
-			string result = (string) mi.Invoke(ocx, args);
-			return result;
+			return (string) typeof(garlezo._KQJControl).GetMethod("GetEEPROM").Invoke(ocx, args);
 		}
 
 
@@ -515,8 +486,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("GetEEPROM", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.GetEEPROM(kQJID, nAddr, nCount, bvAddr);
-			 return result;
+			return ocx.GetEEPROM(kQJID, nAddr, nCount, bvAddr);
 		}
 
 
@@ -527,8 +497,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("MockKQ", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.MockKQ(kQJID);
-			 return result;
+			return ocx.MockKQ(kQJID);
 		}
 
 
@@ -539,8 +508,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("TestKQJ", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.TestKQJ(kQJID);
-			 return result;
+			return ocx.TestKQJ(kQJID);
 		}
 
 
@@ -556,10 +524,7 @@ namespace Axgarlezo
 			object[]  args = new object[2];
 			args[0] = mCID;
 			args[1] = "";
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("MCU_SN");
-			string result = (string) mi.Invoke(ocx, args);
-			return result;
+			return (string) typeof(garlezo._KQJControl).GetMethod("MCU_SN").Invoke(ocx, args);
 		}
 
 
@@ -570,8 +535,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("MCU_SN", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.MCU_SN(mCID, adminCode);
-			 return result;
+			return ocx.MCU_SN(mCID, adminCode);
 		}
 
 
@@ -584,8 +548,7 @@ namespace Axgarlezo
 			}
 			 // The parameter is passed by reference, so the control can write a value back into
 			 // the caller's variable as well as return success.
-			 bool result = (bool) ocx.IOReSet(kQJID, iOType, ref parameter);
-			 return result;
+			return ocx.IOReSet(kQJID, iOType, ref parameter);
 		}
 
 
@@ -596,8 +559,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("IoSet", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.IoSet(kQJID, iOType, parameter);
-			 return result;
+			return ocx.IoSet(kQJID, iOType, parameter);
 		}
 
 
@@ -608,8 +570,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("OpenDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.OpenDoor(kQJID, openTime);
-			 return result;
+			return ocx.OpenDoor(kQJID, openTime);
 		}
 
 
@@ -620,8 +581,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("WriteOpenDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.WriteOpenDoor(kQJID, openTime);
-			 return result;
+			return ocx.WriteOpenDoor(kQJID, openTime);
 		}
 
 
@@ -632,8 +592,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("ReadOpenDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 short result = (short) ocx.ReadOpenDoor(kQJID);
-			 return result;
+			return ocx.ReadOpenDoor(kQJID);
 		}
 
 
@@ -644,8 +603,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("WriteDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.WriteDoor(kQJID, dNumber, startHour, endHour, state, dWeek);
-			 return result;
+			return ocx.WriteDoor(kQJID, dNumber, startHour, endHour, state, dWeek);
 		}
 
 
@@ -656,8 +614,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("ReadDoor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.ReadDoor(kQJID, dNumber);
-			 return result;
+			return ocx.ReadDoor(kQJID, dNumber);
 		}
 
 
@@ -668,8 +625,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("WriteDiabolo", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.WriteDiabolo(kQJID, dNumber, dHour, dMinute, lTime, dWeek);
-			 return result;
+			return ocx.WriteDiabolo(kQJID, dNumber, dHour, dMinute, lTime, dWeek);
 		}
 
 
@@ -680,8 +636,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("ReadDiabolo", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 string result = (string) ocx.ReadDiabolo(kQJID, dNumber);
-			 return result;
+			return ocx.ReadDiabolo(kQJID, dNumber);
 		}
 
 
@@ -692,8 +647,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("TimeUp", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.TimeUp(kQJID, kQJTime);
-			 return result;
+			return ocx.TimeUp(kQJID, kQJTime);
 		}
 
 
@@ -704,8 +658,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("IDUp", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.IDUp(kQJID, newID);
-			 return result;
+			return ocx.IDUp(kQJID, newID);
 		}
 
 
@@ -716,8 +669,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("BaudUp", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.BaudUp(kQJID, kQJBaud);
-			 return result;
+			return ocx.BaudUp(kQJID, kQJBaud);
 		}
 
 
@@ -734,10 +686,7 @@ namespace Axgarlezo
 			args[0] = kQJID;
 			args[1] = cardID;
 			args[2] = "";
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("EnrolCard");
-			bool result = (bool) mi.Invoke(ocx, args);
-			return result;
+			return (bool) typeof(garlezo._KQJControl).GetMethod("EnrolCard").Invoke(ocx, args);
 		}
 
 
@@ -748,8 +697,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("EnrolCard", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.EnrolCard(kQJID, cardID, tName);
-			 return result;
+			return ocx.EnrolCard(kQJID, cardID, tName);
 		}
 
 
@@ -760,8 +708,7 @@ namespace Axgarlezo
 			if (ocx == null) {
 				throw new AxHost.InvalidActiveXStateException("EnrolCardDel", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			 bool result = (bool) ocx.EnrolCardDel(kQJID, cardID);
-			 return result;
+			return ocx.EnrolCardDel(kQJID, cardID);
 		}
 
 
@@ -778,10 +725,7 @@ namespace Axgarlezo
 			args[0] = kQJID;
 			args[1] = cardID;
 			args[2] = "";
-			System.Type tyOcx = typeof (garlezo._KQJControl);
-			MethodInfo mi = tyOcx.GetMethod("EnrolCardRead");
-			bool result = (bool) mi.Invoke(ocx, args);
-			return result;
+			return (bool) typeof(garlezo._KQJControl).GetMethod("EnrolCardRead").Invoke(ocx, args);
 		}
 
 
@@ -793,8 +737,7 @@ namespace Axgarlezo
 				throw new AxHost.InvalidActiveXStateException("EnrolCardRead", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			 // On return, tName holds whatever name the control wrote back for the card.
-			 bool result = (bool) ocx.EnrolCardRead(kQJID, cardID, ref tName);
-			 return result;
+			return ocx.EnrolCardRead(kQJID, cardID, ref tName);
 		}
 		/// <summary>
 		/// Create a connection point for client event notifications.

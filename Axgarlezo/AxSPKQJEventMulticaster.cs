@@ -25,7 +25,7 @@ namespace Axgarlezo
     }
 
     /// <summary>
-    /// Provides a managed implementation of the __SPKQJEvents interface
+    /// Provides a managed implementation of the __SPKQJ event interface
     /// in order to use events and delegates.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 namespace SafeBodyguard {
     public class Alarm {
         public void MakeAlert(object sender, Heater.BoiledEventArgs e) {
-            Heater heater = (Heater)sender;
             MessageBox.Show("11 ");
             MessageBox.Show("22");
         }
@@ -12,7 +11,6 @@ namespace SafeBodyguard {
 
     public class Display {
         public static void ShowMsg(object sender, Heater.BoiledEventArgs e) {
-            Heater heater = (Heater)sender;
             MessageBox.Show("33 ");
             MessageBox.Show("44");
         }

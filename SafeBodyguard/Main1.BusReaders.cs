@@ -17,7 +17,6 @@ namespace SafeBodyguard
             try
             {
                 string ipaddress = "";
-                string FacilitiesPort = "";
                 try
                 {
                     // This sets the form-level id field rather than a local, so the device number
@@ -242,8 +241,6 @@ namespace SafeBodyguard
                 T_CreditCardRecordsData records = new T_CreditCardRecordsData();
                 try
                 {
-                    int i = 0;
-                    int k = 0;
                     string DateRecord = "";
                     string[] records1=null;
                     string returns = axSPKQJ21.InceptData(Convert.ToInt16(id), 0, ref DateRecord);
@@ -380,7 +377,6 @@ namespace SafeBodyguard
             try
             {
                 string ipaddress = "";
-                string FacilitiesPort = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
@@ -499,24 +495,24 @@ namespace SafeBodyguard
                     this.Invoke(show, new object[] { name + "声音设置失败！" });
                 }
                 // These group strings are sent exactly as written. Their results are not checked.
-                string DoorGGroup = axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "01 01 01 01 01 01 01 01 02 02 02 02 02 02 02 02", false);
-                string DoorGGroup2 = axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "02 02 02 02 02 02 02 02 02 02 02 02 02 02 02 02", false);
+                axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "01 01 01 01 01 01 01 01 02 02 02 02 02 02 02 02", false);
+                axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "02 02 02 02 02 02 02 02 02 02 02 02 02 02 02 02", false);
                 
-                string DoorZoneGroup = axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "01 00 01 02 03", false);
-                string DoorZoneGroup2 = axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "02 00 01 02 03", false);
-                string DoorTimeGroup = axSPKQJ21.DoorTimeGroup(Convert.ToInt16(id), "00-00:00-11:60,01-12:00-17:60,02-18:00-22:60,03-23:00-23:60,04-00:00-00:00,05-00:00-00:00,06-00:00-00:00,07-00:00-00:00,08-00:00-00:00,09-00:00-00:00,10-00:00-00:00,11-00:00-00:00,12-00:00-00:00,13-00:00-00:00,14-00:00-00:00,15-00:00-00:00,16-00:00-00:00,17-00:00-00:00,18-00:00-00:00,19-00:00-00:00,20-00:00-00:00,21-00:00-00:00,22-00:00-00:00,23-00:00-00:00,24-00:00-00:00,25-00:00-00:00,26-00:00-00:00,27-00:00-00:00,28-00:00-00:00,29-00:00-00:00,30-00:00-00:00,31-00:00-00:00", false);
+                axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "01 00 01 02 03", false);
+                axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "02 00 01 02 03", false);
+                axSPKQJ21.DoorTimeGroup(Convert.ToInt16(id), "00-00:00-11:60,01-12:00-17:60,02-18:00-22:60,03-23:00-23:60,04-00:00-00:00,05-00:00-00:00,06-00:00-00:00,07-00:00-00:00,08-00:00-00:00,09-00:00-00:00,10-00:00-00:00,11-00:00-00:00,12-00:00-00:00,13-00:00-00:00,14-00:00-00:00,15-00:00-00:00,16-00:00-00:00,17-00:00-00:00,18-00:00-00:00,19-00:00-00:00,20-00:00-00:00,21-00:00-00:00,22-00:00-00:00,23-00:00-00:00,24-00:00-00:00,25-00:00-00:00,26-00:00-00:00,27-00:00-00:00,28-00:00-00:00,29-00:00-00:00,30-00:00-00:00,31-00:00-00:00", false);
 
                 short intEnrolModeSel = 1;
                 // intEnrolModeSel is passed by ref to both calls. WriteOpenDoor receives whatever
                 // value is left after the second call, not necessarily 1.
-                bool EnrolModeSel = axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, false);
-                bool EnrolModeSel3 = axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, true);
-                bool WriteOpenDoor = axSPKQJ21.WriteOpenDoor(Convert.ToInt16(id), intEnrolModeSel);
+                axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, false);
+                axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, true);
+                axSPKQJ21.WriteOpenDoor(Convert.ToInt16(id), intEnrolModeSel);
                 short inputport = 2;
-                bool IoSet = axSPKQJ21.IoSet(Convert.ToInt16(id), inputport, inputport);
+                axSPKQJ21.IoSet(Convert.ToInt16(id), inputport, inputport);
                 // inputport is passed by ref here after being used as both arguments above, so its
                 // value may change at this point.
-                bool IOReSet = axSPKQJ21.IOReSet(Convert.ToInt16(id), inputport, ref inputport);
+                axSPKQJ21.IOReSet(Convert.ToInt16(id), inputport, ref inputport);
                 // The reset is sent last so that it follows every setting above.
                 axSPKQJ21.S_RESET(Convert.ToInt16(id));
                 // Only type "2" devices, the bus terminals, are listed in this grid.

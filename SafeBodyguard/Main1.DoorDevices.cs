@@ -460,7 +460,7 @@ namespace SafeBodyguard
             // the upload as being in progress.
             w4commsv.UploadFile(UploadPath, "\\\\updata\\wdjl.wds");
             m = 5;
-            string s = w4commsv.RunEvent;
+            _ = w4commsv.RunEvent;
         }
 
         private void timer6_Tick(object sender, EventArgs e)

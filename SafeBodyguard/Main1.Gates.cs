@@ -109,12 +109,6 @@ namespace SafeBodyguard
 
                 addtdcard = 0;
 
-                long indata1 = 0;
-                long card = 0;
-                string TestCommand1 = "";
-                long time = 1;
-                long mjsj = 0;
-
                 // The connection is checked again after the write thread ends, so the success
                 // message and the database update only follow when the reader still answers.
                 TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
@@ -127,7 +121,6 @@ namespace SafeBodyguard
                 else
                 {
                     this.Invoke(showDelegate, facilitiesName + "信息导入成功，共导入" + countConsum + "条信息！");
-                    indata1 += 1;
                     // The cardholder records are updated only on this success path; a failed
                     // second check returns before this call.
                     new FamilyMembersManager().UpdateFamilyMembers();
@@ -168,7 +161,6 @@ namespace SafeBodyguard
                 long card = 0;
                 string TestCommand1 = "";
                 long time = 1;
-                long mjsj = 0;
                 // Command 9310 clears the cards stored on the reader before the new list is written,
                 // so the reader ends up holding only the current cardholders.
                 string TestCommand = wpo.CreateBstrCommand(ip, "9310");//清除设备积存卡数据
@@ -237,7 +229,6 @@ namespace SafeBodyguard
                     plus = 0;
                     card = 0;
                     TestCommand1 = "";
-                    mjsj = 0;
                     addtdcard = 0;
                     foreach (FamilyMembersData.FamilyMembersRow allInfo in allConsum.FamilyMembers.Rows)
                     {
@@ -612,12 +603,12 @@ namespace SafeBodyguard
                 // 8F10 with 0103 is always sent, and 0203 is also sent when rbSM is checked, to go
                 // with the second card pass written in WriteTD.
                 string TestCommand2 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesIP1), "8F100103");
-                string indata4 = wpo.udp_comm(TestCommand2, indata2, 60000);
+                wpo.udp_comm(TestCommand2, indata2, 60000);
                 if (rbSM.Checked == true)
                 {
 
                     string TestCommand3 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesIP1), "8F100203");
-                    string indata5 = wpo.udp_comm(TestCommand3, indata3, 60000);
+                    wpo.udp_comm(TestCommand3, indata3, 60000);
                 }
                 // Success is judged only by the clock reply; the replies to the 8F10 commands are
                 // not checked.

@@ -658,13 +658,13 @@ namespace SafeBodyguard
                             //先设置时间数据
 
                             string data = wpo.CreateBstrCommandOfAdjustClockByPCTime(Convert.ToInt64(id));
-                            string s = wpo.udp_comm(data, result, 60000);
+                            wpo.udp_comm(data, result, 60000);
 
                             string d1 = "";
                             string data1 = wpo.CreateBstrCommand(Convert.ToInt64(id), "8F100103");
-                            string rs1 = wpo.udp_comm(data1, result, 60000);
+                            wpo.udp_comm(data1, result, 60000);
                             string data2 = wpo.CreateBstrCommand(Convert.ToInt64(id), "8F100203");
-                            string rs2 = wpo.udp_comm(data2, d1, 60000);
+                            wpo.udp_comm(data2, d1, 60000);
                         }
                         catch (Exception ex)
                         { }
@@ -722,7 +722,7 @@ namespace SafeBodyguard
                             else
                             {
                                 string s = wpo.CreateBstrCommand(n_dzid, "9310");
-                                string s_rs = wpo.udp_comm(s, result, 60000);
+                                wpo.udp_comm(s, result, 60000);
                                 data = wpo.CreateBstrCommandOfAdjustClockByPCTime(n_dzid);
                                 rs = wpo.udp_comm(data, result, 60000);
 
@@ -875,7 +875,6 @@ namespace SafeBodyguard
                         // #WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj
                         ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj-1");
                         //循环向文件中1写入卡的信息
-                        int tdcardok = 0;
 
 
                         // Each guardian is looked up in the fingerprint table by id, so this loop
@@ -996,7 +995,6 @@ namespace SafeBodyguard
                                 ReadAndWrite.WriteByPath(writepath, xxName2);
                             }
 
-                            tdcardok++;
                         }
 
 

@@ -247,7 +247,6 @@ namespace SafeBodyguard
                             tcpclnt = new TcpClient();
                             tcpclnt.Connect(ip, 8888);
                             stm = tcpclnt.GetStream();
-                            ASCIIEncoding asen = new ASCIIEncoding();
                             stm.Write(Encoding.UTF8.GetBytes(cc.username), 0, Encoding.UTF8.GetBytes(cc.username).Length);
                             // One connection a name: it is closed once the name is sent.
                             tcpclnt.Close();
@@ -275,7 +274,6 @@ namespace SafeBodyguard
         private void btnFindAllTeacher_Click(object sender, EventArgs e)
         {
             string teachername = tbAllTeacherName.Text;
-            string month=cbMonth.Text;
 
             if (isreadall == "0" || readtime != System.DateTime.Now.ToString("yyyy-MM-dd"))
             {

@@ -227,7 +227,7 @@ namespace SafeBodyguard
             {
                 w4commsv.LineMd = 0;
                 w4commsv.NetPort = 3350;
-                string aa = w4commsv.InfoZd;
+                _ = w4commsv.InfoZd;
 
             }
             catch (Exception ex)
@@ -267,7 +267,6 @@ namespace SafeBodyguard
                     try
                     {
                         int i = 0;
-                        int xc = 0;
                         string tempDataCZ = "";
                         string[] tempFCZ = null;
                         tempDataCZ = axSPKQJ21.InceptData(Convert.ToInt16(rowFac.n_FacilitiesID), 0, ref tempDataCZ);
@@ -889,7 +888,6 @@ namespace SafeBodyguard
                 new FacilitiesManager().UpdateFacilitiesNote(1, id, "未连接");
                 ShowMJTextDelegate showTaskDelegate1 = new ShowMJTextDelegate(ShowMJText);
                 this.Invoke(showTaskDelegate1, "正在检测门禁考勤机连接状态请稍等。。");
-                T_FacilitiesData result = new FacilitiesManager().GetFacilitiesByType("1");
                 ConnectMJDelegate device = new ConnectMJDelegate(ConnectMJ);
                 // m is cleared before connecting. ReadCardRecords sets it to 1.
                 m = 0;

@@ -264,8 +264,6 @@ namespace SafeBodyguard
             r2["n_ClassName"] = "全部";
             r2["n_ID"] = "全部";
             t2.Rows.Add(r2);
-            T_ClassData classdata1 = new ClassManager().GetAllClass();
-            // The rows come from classdata, not classdata1, so t2 holds the same classes as t1.
             foreach (T_ClassData.T_ClassRow rowd in classdata.T_Class.Rows)
             {
                 DataRow row = t2.NewRow();
@@ -328,12 +326,10 @@ namespace SafeBodyguard
                     {
 
                         int ctype;
-                        int maxnum;
                         string Datastr;
                         Datastr = "";
                         string[] formtop10;
                         ctype = 0;
-                        maxnum = 0;
                         // The reader's port is stored as text with a three-character prefix before
                         // the number, so Substring(3) leaves only the digits; a value shorter than
                         // three characters throws and that reader is skipped for this pass.
@@ -449,7 +445,7 @@ namespace SafeBodyguard
                     }
 
                 }
-                string infotext = w4commsv.InfoZd;
+                _ = w4commsv.InfoZd;
 
                 // The readers are polled every two seconds until isstop becomes non-zero.
                 Thread.Sleep(2000);

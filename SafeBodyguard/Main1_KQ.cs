@@ -409,9 +409,6 @@ namespace SafeBodyguard
                 MessageBox.Show("卡号必须为数字！", "提示");
                 return;
             }
-            // The typed card number is run through the decrypt conversion here, but the lookup
-            // below uses the encryption conversion instead.
-            long s1 = s == "" ? 0 : CardPassWord.GetLbbDecryptCard(Convert.ToInt64(s));
             if (s == "")
             {
                 MessageBox.Show("请刷卡以后再签到！", "提示");

@@ -487,7 +487,7 @@ namespace SafeBodyguard
 
                     for (int i = 0; i < iniTem.Length; i++)
                     {
-                        string strtem = iniTem[i].ToString();
+                        string strtem = iniTem[i];
                         if (strtem != "")
                         {
                             string iniSub = w4commsv.OptStr(strtem);
@@ -538,19 +538,19 @@ namespace SafeBodyguard
                                     }
                                     else
                                     {
-                                        rowTemp.n_UserID = Convert.ToInt32(strSub[0].Substring(0, strSub[0].ToString().Length - 2));
+                                        rowTemp.n_UserID = Convert.ToInt32(strSub[0].Substring(0, strSub[0].Length - 2));
                                     }
 
                                     // The first two characters of the photo field are dropped,
                                     // e.g. "ab123" becomes "123"; shorter values are kept as they
                                     // are.
-                                    if (strSub[6].ToString().Length >= 2)
+                                    if (strSub[6].Length >= 2)
                                     {
-                                        rowTemp.n_PhotoID = strSub[6].ToString().Substring(2);
+                                        rowTemp.n_PhotoID = strSub[6].Substring(2);
                                     }
                                     else
                                     {
-                                        rowTemp.n_PhotoID = strSub[6].ToString();
+                                        rowTemp.n_PhotoID = strSub[6];
                                     }
                                     // The "1-" prefix matches the key used by btnDQZP_Click when
                                     // it looks up records without photos ("1-" plus the device

@@ -175,7 +175,7 @@ namespace SafeBodyguard
                             // The card number is kept in its GetObtanixEncryptionCard form. Every
                             // writer to a device turns it back with GetObtanixDecryptCard before
                             // sending it.
-                            tr.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(row["CardID"])));
+                            tr.CardID = CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(row["CardID"]));
                             tr.Mobile = row["Mobile"].ToString();
                             tr.LastTime = Convert.ToDateTime(row["lasttime"]);
                             fmd.FamilyMembers.Rows.Add(tr);
@@ -560,10 +560,10 @@ namespace SafeBodyguard
                         // addtdcard.
                         if (tempfm.CardID != 0)
                         {
-                            Enter_cardid = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(tempfm.CardID));
+                            Enter_cardid = CardPassWord.GetObtanixDecryptCard(tempfm.CardID);
                             // The decrypted number is converted by GetWG34CardID before it is
                             // encoded, so what the device receives differs from what is stored.
-                            Enter_cardid = Convert.ToInt64(CardPassWord.GetWG34CardID(Enter_cardid));
+                            Enter_cardid = CardPassWord.GetWG34CardID(Enter_cardid);
                             Card_SN = "";
                             Card_SN = wpo.CardToStrHex(Enter_cardid);
                             // Card_Name is declared inside the device loop and is still 0 here, so
@@ -671,7 +671,7 @@ namespace SafeBodyguard
                         for (int i = 0; i < filestr.Length; i++)//写入datatable
                         {
 
-                            string tempstr = filestr[i].ToString();
+                            string tempstr = filestr[i];
                             // A line that cannot be read is logged and skipped, so the lines
                             // after it are still read and the file is cleared.
                             try
@@ -728,18 +728,18 @@ namespace SafeBodyguard
                                                 }
                                                 else
                                                 {
-                                                    tempt.n_UserID = Convert.ToInt32(strs[0].Substring(0, strs[0].ToString().Length - 2));
+                                                    tempt.n_UserID = Convert.ToInt32(strs[0].Substring(0, strs[0].Length - 2));
                                                 }
-                                                if (strs[6].ToString().Length >= 2)
+                                                if (strs[6].Length >= 2)
                                                 {
                                                     // The first two characters of field 6 are dropped,
                                                     // so "ab789" becomes "789". Shorter values are kept
                                                     // whole.
-                                                    tempt.n_PhotoID = strs[6].ToString().Substring(2);
+                                                    tempt.n_PhotoID = strs[6].Substring(2);
                                                 }
                                                 else
                                                 {
-                                                    tempt.n_PhotoID = strs[6].ToString();
+                                                    tempt.n_PhotoID = strs[6];
                                                 }
                                                 tempt.n_CardType = "1-" + strs[5];
                                                 // s_Update and s_Speak start at "0" so that the new

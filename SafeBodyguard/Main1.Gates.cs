@@ -182,8 +182,8 @@ namespace SafeBodyguard
 
                         // The stored CardID is first turned back into a card number and then into WG34
                         // form, which is the form the reader matches at swipe time.
-                        card = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(allInfo.CardID));
-                        card = Convert.ToInt64(CardPassWord.GetWG34CardID(card));
+                        card = CardPassWord.GetObtanixDecryptCard(allInfo.CardID);
+                        card = CardPassWord.GetWG34CardID(card);
                         TestCommand1 = "";
 
                         TestCommand1 = wpo.CardToStrHex(card);
@@ -234,8 +234,8 @@ namespace SafeBodyguard
                     {
                         if (allInfo.CardID != 0 && allInfo.CardID != 0)
                         {
-                            card = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(allInfo.CardID));
-                            card = Convert.ToInt64(CardPassWord.GetWG34CardID(card));
+                            card = CardPassWord.GetObtanixDecryptCard(allInfo.CardID);
+                            card = CardPassWord.GetWG34CardID(card);
                             TestCommand1 = "";
 
                             TestCommand1 = wpo.CardToStrHex(card);

@@ -341,7 +341,7 @@ namespace SafeBodyguard
                         xxs.Pname = dr["Pname"].ToString();
                         // The card number is stored in encrypted form. Every device writer below
                         // calls GetObtanixDecryptCard to get the readable number back.
-                        xxs.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(dr["CardID"])));
+                        xxs.CardID = CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(dr["CardID"]));
                         
                         xxs.Mobile = dr["Mobile"].ToString();
                         xxs.LastTime = Convert.ToDateTime(dr["lasttime"]);
@@ -737,9 +737,9 @@ namespace SafeBodyguard
                                     {
 
                                         //获取卡号的倒序
-                                        JLHID = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(row1.CardID));
+                                        JLHID = CardPassWord.GetObtanixDecryptCard(row1.CardID);
                                         //String信息是要导入的车辆，按固定长度43个字符拼接，左对齐，固定长度不足用空格补充，左对齐
-                                        JLHID = Convert.ToInt64(CardPassWord.GetWG34CardID(JLHID));
+                                        JLHID = CardPassWord.GetWG34CardID(JLHID);
                                         sz = "";
                                         sz = wpo.CardToStrHex(JLHID);//卡号
                                         // With tdsbid at 0, this byte is 1 on the first door. The
@@ -795,9 +795,9 @@ namespace SafeBodyguard
                                         if (row2.CardID != 0)
                                         {
                                             //获取卡号的倒序
-                                            JLHID = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(row2.CardID));
+                                            JLHID = CardPassWord.GetObtanixDecryptCard(row2.CardID);
                                             //String信息是要导入的车辆，按固定长度43个字符拼接，左对齐，固定长度不足用空格补充，左对齐
-                                            JLHID = Convert.ToInt64(CardPassWord.GetWG34CardID(JLHID));
+                                            JLHID = CardPassWord.GetWG34CardID(JLHID);
                                             sz = "";
                                             sz = wpo.CardToStrHex(JLHID);//卡号
                                             sz = sz + wpo.NumToStrHex(tdsbid + 2, 1);//卡的权限1天2周3月4年

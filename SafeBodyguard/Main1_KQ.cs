@@ -96,7 +96,7 @@ namespace SafeBodyguard
                         {
                             ShowUser.T_ShowUserRow tablerow = this.su.T_ShowUser.NewT_ShowUserRow();
                             tablerow.username = row.username;
-                            tablerow.userclass = row.classname.ToString();
+                            tablerow.userclass = row.classname;
                             tablerow.usertime = r.n_Time;
                             tablerow.userstate = "已刷卡";
                             tablerow.photourl = r.n_PhotoID;
@@ -131,7 +131,7 @@ namespace SafeBodyguard
                         // and photourl is empty.
                         ShowUser.T_ShowUserRow tablerow = this.su.T_ShowUser.NewT_ShowUserRow();
                         tablerow.username = row.username;
-                        tablerow.userclass = row.classname.ToString();
+                        tablerow.userclass = row.classname;
                         tablerow.userstate = "未刷卡";
                         tablerow.usertype = "无刷卡记录";
                         tablerow.photourl = "";
@@ -210,7 +210,7 @@ namespace SafeBodyguard
                         {
                             ShowUser.T_ShowUserRow tablerow = this.su.T_ShowUser.NewT_ShowUserRow();
                             tablerow.username = row.username;
-                            tablerow.userclass = row.classname.ToString();
+                            tablerow.userclass = row.classname;
                             tablerow.usertime = r.n_Time;
                             tablerow.userstate = "已刷卡";
                             tablerow.photourl = r.n_PhotoID;
@@ -240,7 +240,7 @@ namespace SafeBodyguard
                     {
                         ShowUser.T_ShowUserRow tablerow = this.su.T_ShowUser.NewT_ShowUserRow();
                         tablerow.username = row.username;
-                        tablerow.userclass = row.classname.ToString();
+                        tablerow.userclass = row.classname;
                         tablerow.userstate = "未刷卡";
                         tablerow.usertype = "无刷卡记录";
                         tablerow.photourl = "";
@@ -287,7 +287,7 @@ namespace SafeBodyguard
                 #region  集合所有的sheet
 
                 Microsoft.Office.Interop.Excel.Sheets sheets = workbook.Worksheets;
-                Microsoft.Office.Interop.Excel._Worksheet worksheet = (Microsoft.Office.Interop.Excel._Worksheet)sheets.get_Item((object)(1));
+                Microsoft.Office.Interop.Excel._Worksheet worksheet = (Microsoft.Office.Interop.Excel._Worksheet)sheets.get_Item(1);
 
                 #endregion
 
@@ -551,7 +551,7 @@ namespace SafeBodyguard
                         T_MjgzData mj = new T_MjgzData();
                         T_MjgzData.T_MjgzRow row = mj.T_Mjgz.NewT_MjgzRow();
                         row.bh = Convert.ToInt32(n);
-                        row.mc = (string)s;
+                        row.mc = s;
                         row.gz1 = gz1;
                         row.gz2 = gz2;
                         row.gz3 = gz3;

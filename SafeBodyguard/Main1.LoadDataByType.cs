@@ -515,7 +515,7 @@ namespace SafeBodyguard
                         // only the cards sent now.
                         if (isall == 1)
                         {
-                            axSPKQJ21.InitMachine(Convert.ToInt16(id), (garlezo.InitializeSort)1, 1);
+                            axSPKQJ21.InitMachine(Convert.ToInt16(id), garlezo.InitializeSort.InitAll, 1);
 
                         }
                         try

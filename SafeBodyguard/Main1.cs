@@ -500,7 +500,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -530,7 +530,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -590,7 +590,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -655,7 +655,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -721,7 +721,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -768,7 +768,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -796,7 +796,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -823,7 +823,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -849,7 +849,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -882,7 +882,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -899,7 +899,7 @@ namespace SafeBodyguard
             {
                 if (Main1.islogin == "1")
                 {
-                    this.tabControl1.SelectedIndex = 10;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.QSSC1;
                     this.rbQSZP.Checked = true;
                     ClearRbColor();
                     this.rbQSZP.ForeColor = System.Drawing.Color.Red;
@@ -909,7 +909,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -937,7 +937,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -1003,7 +1003,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();

@@ -16,13 +16,13 @@ namespace SafeBodyguard
         {
             try
             {
-                string ipaddress = "";
+                string port = "";
                 try
                 {
                     // This sets the form-level id field rather than a local, so the device number
                     // stays on the form after the check.
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString(); 
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -34,7 +34,7 @@ namespace SafeBodyguard
                 // The port cell drops its first three characters and parses the rest as the port
                 // number, so a value such as COM3 gives 3. A value shorter than three characters,
                 // or one with a non-numeric tail, throws and ends up in the error log.
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     // A null serial number is the only sign that the terminal did not answer. The
@@ -80,12 +80,12 @@ namespace SafeBodyguard
         
         private void btnCZXR_Click(object sender, EventArgs e)
         {
-            string ipaddress = "";
+            string port = "";
             string id = "";
             try
             {
                 id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
             }
             catch (Exception ex)
             {
@@ -96,7 +96,7 @@ namespace SafeBodyguard
             this.Invoke(show, new object[] { "正在检测车载考勤机连接状态请稍等。。" });
             try
             {
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 // The terminal is fully initialised before the serial number check and before any
                 // card is enrolled. This runs even when the check that follows fails.
                 axSPKQJ21.InitMachine(Convert.ToInt16(id), InitializeSort.InitAll, 1);
@@ -208,12 +208,12 @@ namespace SafeBodyguard
         {
             try
             {
-                string ipaddress = "";
+                string port = "";
                 string id = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -221,7 +221,7 @@ namespace SafeBodyguard
                     return;
                 }
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     string sn = axSPKQJ21.MCU_SN(Convert.ToInt16(id));
@@ -376,11 +376,11 @@ namespace SafeBodyguard
             #region 连接设备
             try
             {
-                string ipaddress = "";
+                string port = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -389,7 +389,7 @@ namespace SafeBodyguard
                 }
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
                 this.Invoke(show, new object[] { "正在检测车载考勤机连接状态请稍等。。" });
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     string sn = axSPKQJ21.MCU_SN(Convert.ToInt16(id));
@@ -430,13 +430,13 @@ namespace SafeBodyguard
             try
             {
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
-                string ipaddress = "";
+                string port = "";
                 string id = "";
                 string name = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                     name = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesName"].Value.ToString();
                 }
                 catch (Exception ex)
@@ -444,7 +444,7 @@ namespace SafeBodyguard
                     MessageBox.Show("请选择要操作的设备！", "提示");
                     return;
                 }
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     // Settings are applied only after the serial number check passes. A null

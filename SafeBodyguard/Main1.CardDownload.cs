@@ -295,7 +295,7 @@ namespace SafeBodyguard
             int tempusercount = 0;
             int tempcompanycount = 0;
             int tempcardcount = 0;
-            int tempfamilycount = 0;
+            int waitcount = 0;
             int i = 0;
             ShowKJCZProgressDelegate showProgress = new ShowKJCZProgressDelegate(ShowKJCZProgress);
             ShowTxtDelegate showtempresult = new ShowTxtDelegate(ShowTxt);
@@ -325,21 +325,21 @@ namespace SafeBodyguard
                 {
                     if (babycount == 0)
                     {
-                        if (tempfamilycount == 0)
+                        if (waitcount == 0)
                         {
                             this.Invoke(showtempresult, new object[] { "正在下载宝宝信息，请稍等。。。" });
                         }
                         // A single wait counter is shared by all stages. It is reset to 0 whenever
                         // a stage ends, which makes the next stage print its waiting message once.
-                        tempfamilycount++;
+                        waitcount++;
                         // The wait counter rises once per 100 ms pass, so 3000 passes is about 300
                         // seconds. After that the stage is reported as failed and the next stage
                         // starts, even if its count arrives later.
-                        if (tempfamilycount > 3000)
+                        if (waitcount > 3000)
                         {
                             this.Invoke(showtempresult, new object[] { "宝宝信息下载失败！" });
                             tempbabycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
 
                     }
@@ -351,13 +351,13 @@ namespace SafeBodyguard
                         {
                             this.Invoke(showtempresult, new object[] { "宝宝信息下载成功，共下载0条数据。" });
                             tempbabycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                         else
                         {
                             this.Invoke(showtempresult, new object[] { "宝宝信息下载成功，共下载" + babycount + "条数据。" });
                             tempbabycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                     }
                 }
@@ -367,16 +367,16 @@ namespace SafeBodyguard
                 {
                     if (teachercount == 0)
                     {
-                        if (tempfamilycount == 0)
+                        if (waitcount == 0)
                         {
                             this.Invoke(showtempresult, new object[] { "正在下载教师信息，请稍等。。。" });
                         }
-                        tempfamilycount++;
-                        if (tempfamilycount > 3000)
+                        waitcount++;
+                        if (waitcount > 3000)
                         {
                             this.Invoke(showtempresult, new object[] { "教师信息下载失败！" });
                             tempteachercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
 
                     }
@@ -386,13 +386,13 @@ namespace SafeBodyguard
                         {
                             this.Invoke(showtempresult, new object[] { "教师信息下载成功，共下载0条数据。" });
                             tempteachercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                         else
                         {
                             this.Invoke(showtempresult, new object[] { "教师信息下载成功，共下载" + teachercount + "条数据。" });
                             tempteachercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                     }
                 }
@@ -400,16 +400,16 @@ namespace SafeBodyguard
                 {
                     if (userclasscount == 0)
                     {
-                        if (tempfamilycount == 0)
+                        if (waitcount == 0)
                         {
                             this.Invoke(showtempresult, new object[] { "正在下载班级信息，请稍等。。。" });
                         }
-                        tempfamilycount++;
-                        if (tempfamilycount > 3000)
+                        waitcount++;
+                        if (waitcount > 3000)
                         {
                             this.Invoke(showtempresult, new object[] { "班级信息下载失败！" });
                             tempusercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
 
                     }
@@ -419,13 +419,13 @@ namespace SafeBodyguard
                         {
                             this.Invoke(showtempresult, new object[] { "班级信息下载成功，共下载0条数据。" });
                             tempusercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                         else
                         {
                             this.Invoke(showtempresult, new object[] { "班级信息下载成功，共下载" + userclasscount + "条数据。" });
                             tempusercount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                     }
                 }
@@ -433,16 +433,16 @@ namespace SafeBodyguard
                 {
                     if (companycount == 0)
                     {
-                        if (tempfamilycount == 0)
+                        if (waitcount == 0)
                         {
                             this.Invoke(showtempresult, new object[] { "正在下载校园信息，请稍等。。。" });
                         }
-                        tempfamilycount++;
-                        if (tempfamilycount > 3000)
+                        waitcount++;
+                        if (waitcount > 3000)
                         {
                             this.Invoke(showtempresult, new object[] { "校园信息下载失败！" });
                             tempcompanycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
 
                     }
@@ -452,13 +452,13 @@ namespace SafeBodyguard
                         {
                             this.Invoke(showtempresult, new object[] { "校园信息下载成功，共下载0条数据。" });
                             tempcompanycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                         else
                         {
                             this.Invoke(showtempresult, new object[] { "校园信息下载成功，共下载" + companycount + "条数据。" });
                             tempcompanycount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                     }
                 }
@@ -467,16 +467,16 @@ namespace SafeBodyguard
                     // The card stage waits on familycount, not on a card-specific counter.
                     if (familycount == 0)
                     {
-                        if (tempfamilycount == 0)
+                        if (waitcount == 0)
                         {
                             this.Invoke(showtempresult, new object[] { "正在下载考勤卡信息，请稍等。。。" });
                         }
-                        tempfamilycount++;
-                        if (tempfamilycount > 3000)
+                        waitcount++;
+                        if (waitcount > 3000)
                         {
                             this.Invoke(showtempresult, new object[] { "考勤卡信息下载失败！" });
                             tempcardcount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
 
                     }
@@ -486,13 +486,13 @@ namespace SafeBodyguard
                         {
                             this.Invoke(showtempresult, new object[] { "考勤卡下载成功，共下载0条数据。" });
                             tempcardcount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                         else
                         {
                             this.Invoke(showtempresult, new object[] { "考勤卡下载成功，共下载" + familycount + "条数据。" });
                             tempcardcount = 1;
-                            tempfamilycount = 0;
+                            waitcount = 0;
                         }
                     }
                 }

@@ -347,8 +347,7 @@ namespace SafeBodyguard
 
                 // Records are tagged "1-" plus the device number; this must match the n_CardType
                 // that timer6_Tick stores.
-                string ip = "1" + "-" + ss;
-                ccd = new SafeBodyguard.BLL.CreditCardManager().GetCardRecordsNoPhoto(ip);
+                ccd = new SafeBodyguard.BLL.CreditCardManager().GetCardRecordsNoPhoto("1-" + ss);
 
                 w4commsv.LineMd = 0;
                 w4commsv.NetPort = 3350;

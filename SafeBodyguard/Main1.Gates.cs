@@ -26,10 +26,10 @@ namespace SafeBodyguard
             try
             {
                 string facilitiesName = "";
-                string facilitiesIP = "";
+                string facilitiesID = "";
                 try
                 {
-                    facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
                 catch (Exception ex) { MessageBox.Show("请选择要连接的设备！", "提示"); return; }
@@ -37,17 +37,17 @@ namespace SafeBodyguard
                 ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
                 this.Invoke(showDelegate, "正在检测通道设备连接状态请稍等。。");
                 string indata = "";
-                long ip = Convert.ToInt64(facilitiesIP);
-                string TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));
+                long deviceNo = Convert.ToInt64(facilitiesID);
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
-                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesIP, "未连接");
+                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesID, "未连接");
                     this.Invoke(showDelegate, facilitiesName + "设备连接失败！");
                 }
                 else
                 {
-                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesIP, "已连接");
+                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesID, "已连接");
                     this.Invoke(showDelegate, facilitiesName + "设备连接成功！");
                 }
                 this.Invoke(showDelegate, "检测完毕！");
@@ -73,10 +73,10 @@ namespace SafeBodyguard
             try
             {
                 string facilitiesName = "";
-                string facilitiesIP = "";
+                string facilitiesID = "";
                 try
                 {
-                    facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
                 catch (Exception ex) { MessageBox.Show("请选择要写入的设备！", "提示"); return; }
@@ -88,8 +88,8 @@ namespace SafeBodyguard
                 #region 写入数据
                 string indata = "";
 
-                long ip = Convert.ToInt64(facilitiesIP);
-                string TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
+                long deviceNo = Convert.ToInt64(facilitiesID);
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
@@ -111,7 +111,7 @@ namespace SafeBodyguard
 
                 // The connection is checked again after the write thread ends, so the success
                 // message and the database update only follow when the reader still answers.
-                TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
+                TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
                 out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
@@ -142,10 +142,10 @@ namespace SafeBodyguard
             try
             {
                 string facilitiesName = "";
-                string facilitiesIP = "";
+                string facilitiesID = "";
                 try
                 {
-                    facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
                 catch (Exception ex) { return; }
@@ -154,7 +154,7 @@ namespace SafeBodyguard
                 #region 定义设置
                 string indata = "";
 
-                long ip = Convert.ToInt64(facilitiesIP);
+                long deviceNo = Convert.ToInt64(facilitiesID);
                 FamilyMembersData allConsum = new FamilyMembersManager().GetAllFamilyMembers();
                 addtdcard = 0;
                 long plus = 0;
@@ -163,12 +163,12 @@ namespace SafeBodyguard
                 long time = 1;
                 // Command 9310 clears the cards stored on the reader before the new list is written,
                 // so the reader ends up holding only the current cardholders.
-                string TestCommand = wpo.CreateBstrCommand(ip, "9310");//清除设备积存卡数据
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "9310");//清除设备积存卡数据
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 #region 设置设备时间
                 // The reader clock is set from this PC's time before the cards go in, so time rules
                 // and swipe records line up with local time.
-                TestCommand = wpo.CreateBstrCommandOfAdjustClockByPCTime(ip);
+                TestCommand = wpo.CreateBstrCommandOfAdjustClockByPCTime(deviceNo);
                 out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 #endregion
 
@@ -192,7 +192,7 @@ namespace SafeBodyguard
                         TestCommand1 += wpo.NumToStrHex(plus + 1, 1);
                         TestCommand1 += wpo.MSDateYmdToWCDateYmd("2007-8-14");
                         TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-12-31");
-                        T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesIP);
+                        T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesID);
                         if (consumByID1.T_Mj.Rows.Count != 0)
                         {
                             TestCommand1 += wpo.NumToStrHex(Convert.ToInt64(consumByID1.T_Mj[0].mjid), 1);
@@ -205,7 +205,7 @@ namespace SafeBodyguard
                         // time is the slot number on the reader and starts at 1. It goes up by one for
                         // each card written and carries on into the scan pass. For example, 300 cards
                         // fill slots 1 to 300 here and 301 to 600 in the scan pass.
-                        TestCommand = wpo.CreateBstrCommand(ip, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
+                        TestCommand = wpo.CreateBstrCommand(deviceNo, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
                         out_hex = wpo.udp_comm(TestCommand, indata, 60000);
 
                         #region 写入部分用户
@@ -242,7 +242,7 @@ namespace SafeBodyguard
                             TestCommand1 += wpo.NumToStrHex(plus + 2, 1);
                             TestCommand1 += wpo.MSDateYmdToWCDateYmd("2007-8-14");
                             TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-12-31");
-                            T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesIP);
+                            T_MjData consumByID1 = new MjManager().GetMjByUid(allInfo.id.ToString(), facilitiesID);
                             if (consumByID1.T_Mj.Rows.Count != 0)
                             {
                                 TestCommand1 += wpo.NumToStrHex(Convert.ToInt64(consumByID1.T_Mj[0].mjid), 1);
@@ -251,7 +251,7 @@ namespace SafeBodyguard
                             { TestCommand1 += wpo.NumToStrHex(88, 1); }
                             TestCommand1 += wpo.NumToStrHex(123456, 3);
                             TestCommand1 += wpo.NumToStrHex(0, 4);
-                            TestCommand = wpo.CreateBstrCommand(ip, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
+                            TestCommand = wpo.CreateBstrCommand(deviceNo, "9B10" + wpo.NumToStrHex(time, 2) + TestCommand1);//写入一条卡数据
                             out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                             #region 写入部分用户
 
@@ -283,16 +283,16 @@ namespace SafeBodyguard
         private void btnTDMJGZ_Click(object sender, EventArgs e)
         {
             string facilitiesName = "";
-            string facilitiesIP = "";
+            string facilitiesID = "";
             try
             {
-                facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
             }
             catch (Exception ex) { MessageBox.Show("请选择要写入的设备！", "提示"); return; }
             ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
             this.Invoke(showDelegate, "正在查找考勤卡数据数据请稍等。。");
             #region 写入数据
-            long ip = Convert.ToInt64(facilitiesIP);
+            long deviceNo = Convert.ToInt64(facilitiesID);
             string TestCommand1 = "";
             TestCommand1 = "";
             // 7F sets all seven weekday bits. Rule 88 is written first as a fallback with short
@@ -309,7 +309,7 @@ namespace SafeBodyguard
             TestCommand1 += wpo.MSDateYmdToWCDateYmd("2012-3-1");
             TestCommand1 += wpo.MSDateYmdToWCDateYmd("2020-10-10");
             TestCommand1 += wpo.NumToStrHex(0, 4);
-            string TestCommand = wpo.CreateBstrCommand(ip, "9710" + wpo.NumToStrHex(Convert.ToInt64(88), 2) + TestCommand1);
+            string TestCommand = wpo.CreateBstrCommand(deviceNo, "9710" + wpo.NumToStrHex(Convert.ToInt64(88), 2) + TestCommand1);
             string out_hex = wpo.udp_comm(TestCommand, facilitiesName, 60000);
             // An empty reply to the rule 88 write is taken as a failed connection, and none of the
             // saved rules are sent.
@@ -383,7 +383,7 @@ namespace SafeBodyguard
                     TestCommand1 += wpo.NumToStrHex(0, 4);
                     // bh is the rule number on the reader and is the number that mjid points to
                     // when cards are written.
-                    TestCommand = wpo.CreateBstrCommand(ip, "9710" + wpo.NumToStrHex(Convert.ToInt64(allInfo.bh), 2) + TestCommand1);
+                    TestCommand = wpo.CreateBstrCommand(deviceNo, "9710" + wpo.NumToStrHex(Convert.ToInt64(allInfo.bh), 2) + TestCommand1);
                     out_hex = wpo.udp_comm(TestCommand, facilitiesName, 60000);
                 }
                 this.Invoke(showDelegate, "数据写入完毕，门禁信息写入成功！");
@@ -416,10 +416,10 @@ namespace SafeBodyguard
             try
             {
                 string facilitiesName = "";
-                string facilitiesIP = "";
+                string facilitiesID = "";
                 try
                 {
-                    facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
                 catch (Exception ex) { MessageBox.Show("请选择要读取的设备！", "提示"); return; }
@@ -428,8 +428,8 @@ namespace SafeBodyguard
                 #region 读取通道数据
                 string indata = "";
 
-                long ip = Convert.ToInt64(facilitiesIP);
-                string TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
+                long deviceNo = Convert.ToInt64(facilitiesID);
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
@@ -446,13 +446,13 @@ namespace SafeBodyguard
                 // empty reply, or at a reply without a card number or swipe time.
                 for (surplus = 1; ; surplus++)
                 {
-                    TestCommand1 = wpo.CreateBstrCommand(ip, "8D10" + wpo.NumToStrHex(surplus, 4));//发送IC卡考勤
+                    TestCommand1 = wpo.CreateBstrCommand(deviceNo, "8D10" + wpo.NumToStrHex(surplus, 4));//发送IC卡考勤
                     indata1 = wpo.udp_comm(TestCommand1, indata, 60000);
                     if (indata1 == "")
                     { break; }
                     long cardID = 0;
                     long ti = 0;
-                    string nickname = "";
+                    string oldcard = "";
                     string swipeTime = wpo.GetSwipeDateFromRunInfo(indata1, ref cardID, ref ti);
                     if (cardID != 0 && swipeTime != "")
                     {
@@ -464,18 +464,18 @@ namespace SafeBodyguard
                         catch (Exception ex)
                         {
                         }
-                        // nickname is declared again inside the loop, so it is always empty at
+                        // oldcard is declared again inside the loop, so it is always empty at
                         // this point; any record whose WG34 text is not empty is counted and
                         // looked up.
-                        if (CardPassWord.GetStringByWG34(cardID) != nickname)
+                        if (CardPassWord.GetStringByWG34(cardID) != oldcard)
                         {
                             timecount++;
 
-                            nickname = CardPassWord.GetStringByWG34(cardID);
+                            oldcard = CardPassWord.GetStringByWG34(cardID);
                             // The WG34 card text is turned back into the stored CardID form so it
                             // can match the cardholder table; swipes from unknown cards are
                             // counted but not saved.
-                            FamilyMembersData consumByCardID = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(nickname)).ToString());
+                            FamilyMembersData consumByCardID = new FamilyMembersManager().GetFamilyMembersByCardID(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(oldcard)).ToString());
                             if (consumByCardID.FamilyMembers.Rows.Count != 0)
                             {
                                 T_CreditCardRecordsData.T_CreditCardRecordsRow newRow = allConsum.T_CreditCardRecords.NewT_CreditCardRecordsRow();
@@ -498,7 +498,7 @@ namespace SafeBodyguard
                 // surplus - 1 is the index of the last record read, or of the last full record
                 // before the loop stopped; 8E10 is sent with that index after reading. For
                 // example, records 1 to 5 read and index 6 empty gives 5.
-                TestCommand1 = wpo.CreateBstrCommand(ip, "8E10" + wpo.NumToStrHex(surplus - 1, 4));//发送IC卡考勤
+                TestCommand1 = wpo.CreateBstrCommand(deviceNo, "8E10" + wpo.NumToStrHex(surplus - 1, 4));//发送IC卡考勤
                 indata1 = wpo.udp_comm(TestCommand1, indata, 60000);
                 if (allConsum.T_CreditCardRecords.Rows.Count != 0)
                 {
@@ -528,10 +528,10 @@ namespace SafeBodyguard
         private void btnTDZY_Click(object sender, EventArgs e)
         {
             string facilitiesName = "";
-            string facilitiesIP = "";
+            string facilitiesID = "";
             try
             {
-                facilitiesIP = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                facilitiesID = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                 facilitiesName = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
             }
             catch (Exception ex) { MessageBox.Show("请选择要连接的设备！", "提示"); return; }
@@ -542,17 +542,17 @@ namespace SafeBodyguard
                 ShowTDTextDelegate showDelegate = new ShowTDTextDelegate(ShowTDText);
                 this.Invoke(showDelegate, "正在检测通道设备连接状态请稍等。。");
                 string indata = "";
-                long ip = Convert.ToInt64(facilitiesIP);
-                string TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));
+                long deviceNo = Convert.ToInt64(facilitiesID);
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
-                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesIP, "未连接");
+                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesID, "未连接");
                     this.Invoke(showDelegate, facilitiesName + "设备连接失败！");
                 }
                 else
                 {
-                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesIP, "已连接");
+                    new FacilitiesManager().UpdateFacilitiesNote(1, facilitiesID, "已连接");
                     this.Invoke(showDelegate, facilitiesName + "设备连接成功！");
                 }
                 this.Invoke(showDelegate, "检测完毕！");
@@ -575,10 +575,10 @@ namespace SafeBodyguard
             try
             {
                 string facilitiesName1 = "";
-                string facilitiesIP1 = "";
+                string facilitiesID1 = "";
                 try
                 {
-                    facilitiesIP1 = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
+                    facilitiesID1 = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesID1"].Value.ToString();
                     facilitiesName1 = dgvTDSB.SelectedRows[0].Cells["n_FacilitiesName1"].Value.ToString();
                 }
                 catch (Exception ex) { MessageBox.Show("请选择要逐一操作的设备！", "提示"); return; }
@@ -586,8 +586,8 @@ namespace SafeBodyguard
                 this.Invoke(showDelegate, "正在校正通道设备时间请稍等。。");
                 string indata = "";
 
-                long ip = Convert.ToInt64(facilitiesIP1);
-                string TestCommand = wpo.CreateBstrCommand(ip, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
+                long deviceNo = Convert.ToInt64(facilitiesID1);
+                string TestCommand = wpo.CreateBstrCommand(deviceNo, "8110" + wpo.NumToStrHex(0, 3));//发送IC卡考勤
                 string out_hex = wpo.udp_comm(TestCommand, indata, 60000);
                 if (out_hex == "")
                 {
@@ -595,19 +595,19 @@ namespace SafeBodyguard
                     return;
                 }
 
-                string TestCommand1 = wpo.CreateBstrCommandOfAdjustClockByPCTime(Convert.ToInt64(facilitiesIP1));
+                string TestCommand1 = wpo.CreateBstrCommandOfAdjustClockByPCTime(Convert.ToInt64(facilitiesID1));
                 string indata1 = wpo.udp_comm(TestCommand1, indata, 60000);
 
                 string indata2 = "";
                 string indata3 = "";
                 // 8F10 with 0103 is always sent, and 0203 is also sent when rbSM is checked, to go
                 // with the second card pass written in WriteTD.
-                string TestCommand2 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesIP1), "8F100103");
+                string TestCommand2 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesID1), "8F100103");
                 wpo.udp_comm(TestCommand2, indata2, 60000);
                 if (rbSM.Checked == true)
                 {
 
-                    string TestCommand3 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesIP1), "8F100203");
+                    string TestCommand3 = wpo.CreateBstrCommand(Convert.ToInt64(facilitiesID1), "8F100203");
                     wpo.udp_comm(TestCommand3, indata3, 60000);
                 }
                 // Success is judged only by the clock reply; the replies to the 8F10 commands are

@@ -382,8 +382,7 @@ namespace SafeBodyguard
 
 
 
-                    PassWordManager lsiki = new PassWordManager();//初始化
-                    lsiki.AddPassWord(passwordsj);//调用函数将数据存入数据库表中
+                    new PassWordManager().AddPassWord(passwordsj);//调用函数将数据存入数据库表中
 
                     // strs is used by the bus-device writer to strip every character it contains
                     // from guardian names.
@@ -467,10 +466,10 @@ namespace SafeBodyguard
                         w4commsv.LineMd = 0;//http模式
                         w4commsv.NetPort = 3350;
 
-                        string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
+                        string mj_data = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
                         // The file at writepath is rebuilt before this call, so each door device
                         // receives the full guardian list, not just the changes.
-                        w4commsv.LineZd(ip, nuirh);
+                        w4commsv.LineZd(ip, mj_data);
 
                         m = 2;//进度条等待
 
@@ -1002,8 +1001,8 @@ namespace SafeBodyguard
                         w4commsv.LineMd = 0;//http模式
                         w4commsv.NetPort = 3350;
 
-                        string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
-                        w4commsv.LineZd(ip, nuirh);
+                        string mj_data = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
+                        w4commsv.LineZd(ip, mj_data);
 
                         m = 2;//进度条等待
 

@@ -844,8 +844,8 @@ namespace SafeBodyguard
                     rbSSJK.ForeColor = Color.Red;
                     tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
-                    Login m = new Login();
-                    m.ShowDialog();
+                    Login frm_Login = new Login();
+                    frm_Login.ShowDialog();
                 }
             }
         }

@@ -173,15 +173,15 @@ namespace SafeBodyguard
                 {
                     timer12.Interval = 2000;
 
-                    SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                    id = ccd.T_Facilities[ljnum].n_FacilitiesID.ToString();
+                    SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                    id = fd.T_Facilities[ljnum].n_FacilitiesID.ToString();
                     new SafeBodyguard.BLL.FacilitiesManager().UpdateFacilitiesNote(1,id, "未连接");
                     ConnectMJDelegate connectmj = new ConnectMJDelegate(ConnectMJ);
                     m = 888;
                     try
                     {
                         this.Invoke(connectmj, new object[]{
-                           ccd.T_Facilities[ljnum].n_FacilitiesIP
+                           fd.T_Facilities[ljnum].n_FacilitiesIP
                         });
                     }
                     catch (Exception ex)
@@ -196,8 +196,8 @@ namespace SafeBodyguard
                     ljtype = 0;
                     ljcount = 0;
                     ljnum = 0;
-                    SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                    dgvFacilities.DataSource = ccd.T_Facilities;
+                    SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                    dgvFacilities.DataSource = fd.T_Facilities;
                     try
                     {
                         dgvFacilities.Rows[mjxzid].Selected = true;
@@ -215,8 +215,8 @@ namespace SafeBodyguard
                 ljtype = 0;
                 ljcount = 0;
                 ljnum = 0;
-                SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                dgvFacilities.DataSource = ccd.T_Facilities;
+                SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                dgvFacilities.DataSource = fd.T_Facilities;
                 try
                 {
                     dgvFacilities.Rows[mjxzid].Selected = true;

@@ -11,7 +11,7 @@ using Microsoft.Office.Interop.Excel;
 
 namespace SafeBodyguard
 {
-    public partial class Main1 : Form //门禁考勤退钱客户端交易
+    public partial class Main1 : Form
     {
          
         #region //提示框显示

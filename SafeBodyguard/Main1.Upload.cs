@@ -651,8 +651,7 @@ namespace SafeBodyguard
 
 
                     //向T_Facilities保存这些数据
-                    FacilitiesManager bllFacilities = new FacilitiesManager();
-                    bllFacilities.SaveFacilities(T_FacilitiesData);
+                    new FacilitiesManager().SaveFacilities(T_FacilitiesData);
                     //把门禁列表信息更新
                     T_FacilitiesData result = new FacilitiesManager().GetFacilitiesByType("1");
                     dgvFacilities.DataSource = result.T_Facilities;
@@ -766,8 +765,7 @@ namespace SafeBodyguard
 
 
                     //向T_Facilities保存这些数据
-                    FacilitiesManager bllFacilities = new FacilitiesManager();
-                    bllFacilities.SaveFacilities(T_FacilitiesData);
+                    new FacilitiesManager().SaveFacilities(T_FacilitiesData);
                     //把门禁列表信息更新
                     T_FacilitiesData result = new FacilitiesManager().GetFacilitiesByType("1");
                     dgvFacilities.DataSource = result.T_Facilities;

@@ -264,8 +264,6 @@ namespace SafeBodyguard
             r2["n_ClassName"] = "全部";
             r2["n_ID"] = "全部";
             t2.Rows.Add(r2);
-            T_ClassData classdata1 = new ClassManager().GetAllClass();
-            // The rows come from classdata, not classdata1, so t2 holds the same classes as t1.
             foreach (T_ClassData.T_ClassRow rowd in classdata.T_Class.Rows)
             {
                 DataRow row = t2.NewRow();
@@ -328,12 +326,10 @@ namespace SafeBodyguard
                     {
 
                         int ctype;
-                        int maxnum;
                         string Datastr;
                         Datastr = "";
                         string[] formtop10;
                         ctype = 0;
-                        maxnum = 0;
                         // The reader's port is stored as text with a three-character prefix before
                         // the number, so Substring(3) leaves only the digits; a value shorter than
                         // three characters throws and that reader is skipped for this pass.
@@ -449,7 +445,7 @@ namespace SafeBodyguard
                     }
 
                 }
-                string infotext = w4commsv.InfoZd;
+                _ = w4commsv.InfoZd;
 
                 // The readers are polled every two seconds until isstop becomes non-zero.
                 Thread.Sleep(2000);
@@ -504,7 +500,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -534,7 +530,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -594,7 +590,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -659,7 +655,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -725,7 +721,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -772,7 +768,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -800,7 +796,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -827,7 +823,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -853,7 +849,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -886,7 +882,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -903,7 +899,7 @@ namespace SafeBodyguard
             {
                 if (Main1.islogin == "1")
                 {
-                    this.tabControl1.SelectedIndex = 10;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.QSSC1;
                     this.rbQSZP.Checked = true;
                     ClearRbColor();
                     this.rbQSZP.ForeColor = System.Drawing.Color.Red;
@@ -913,7 +909,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -941,7 +937,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();
@@ -1007,7 +1003,7 @@ namespace SafeBodyguard
                     this.ClearRbColor();
                     this.rbSSJK.Checked = true;
                     this.rbSSJK.ForeColor = System.Drawing.Color.Red;
-                    this.tabControl1.SelectedIndex = 12;
+                    this.tabControl1.SelectedIndex = (int)SecondPage.SSJK1;
                     MessageBox.Show("您还没登陆，无权操作次模块，请先登录！", "提示");
                     Login frm_Login = new Login();
                     frm_Login.ShowDialog();

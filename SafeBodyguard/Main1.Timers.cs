@@ -173,15 +173,15 @@ namespace SafeBodyguard
                 {
                     timer12.Interval = 2000;
 
-                    SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                    id = ccd.T_Facilities[ljnum].n_FacilitiesID.ToString();
+                    SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                    id = fd.T_Facilities[ljnum].n_FacilitiesID.ToString();
                     new SafeBodyguard.BLL.FacilitiesManager().UpdateFacilitiesNote(1,id, "未连接");
                     ConnectMJDelegate connectmj = new ConnectMJDelegate(ConnectMJ);
                     m = 888;
                     try
                     {
                         this.Invoke(connectmj, new object[]{
-                           ccd.T_Facilities[ljnum].n_FacilitiesIP
+                           fd.T_Facilities[ljnum].n_FacilitiesIP
                         });
                     }
                     catch (Exception ex)
@@ -196,8 +196,8 @@ namespace SafeBodyguard
                     ljtype = 0;
                     ljcount = 0;
                     ljnum = 0;
-                    SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                    dgvFacilities.DataSource = ccd.T_Facilities;
+                    SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                    dgvFacilities.DataSource = fd.T_Facilities;
                     try
                     {
                         dgvFacilities.Rows[mjxzid].Selected = true;
@@ -215,8 +215,8 @@ namespace SafeBodyguard
                 ljtype = 0;
                 ljcount = 0;
                 ljnum = 0;
-                SafeBodyguard.Models.Data.T_FacilitiesData ccd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
-                dgvFacilities.DataSource = ccd.T_Facilities;
+                SafeBodyguard.Models.Data.T_FacilitiesData fd = new SafeBodyguard.BLL.FacilitiesManager().GetFacilitiesByType("1");
+                dgvFacilities.DataSource = fd.T_Facilities;
                 try
                 {
                     dgvFacilities.Rows[mjxzid].Selected = true;
@@ -247,7 +247,6 @@ namespace SafeBodyguard
                             tcpclnt = new TcpClient();
                             tcpclnt.Connect(ip, 8888);
                             stm = tcpclnt.GetStream();
-                            ASCIIEncoding asen = new ASCIIEncoding();
                             stm.Write(Encoding.UTF8.GetBytes(cc.username), 0, Encoding.UTF8.GetBytes(cc.username).Length);
                             // One connection a name: it is closed once the name is sent.
                             tcpclnt.Close();
@@ -275,7 +274,6 @@ namespace SafeBodyguard
         private void btnFindAllTeacher_Click(object sender, EventArgs e)
         {
             string teachername = tbAllTeacherName.Text;
-            string month=cbMonth.Text;
 
             if (isreadall == "0" || readtime != System.DateTime.Now.ToString("yyyy-MM-dd"))
             {

@@ -341,7 +341,7 @@ namespace SafeBodyguard
                         xxs.Pname = dr["Pname"].ToString();
                         // The card number is stored in encrypted form. Every device writer below
                         // calls GetObtanixDecryptCard to get the readable number back.
-                        xxs.CardID = Convert.ToInt32(CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(dr["CardID"])));
+                        xxs.CardID = CardPassWord.GetObtanixEncryptionCard(Convert.ToInt64(dr["CardID"]));
                         
                         xxs.Mobile = dr["Mobile"].ToString();
                         xxs.LastTime = Convert.ToDateTime(dr["lasttime"]);
@@ -382,8 +382,7 @@ namespace SafeBodyguard
 
 
 
-                    PassWordManager lsiki = new PassWordManager();//初始化
-                    lsiki.AddPassWord(passwordsj);//调用函数将数据存入数据库表中
+                    new PassWordManager().AddPassWord(passwordsj);//调用函数将数据存入数据库表中
 
                     // strs is used by the bus-device writer to strip every character it contains
                     // from guardian names.
@@ -467,10 +466,10 @@ namespace SafeBodyguard
                         w4commsv.LineMd = 0;//http模式
                         w4commsv.NetPort = 3350;
 
-                        string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
+                        string mj_data = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
                         // The file at writepath is rebuilt before this call, so each door device
                         // receives the full guardian list, not just the changes.
-                        w4commsv.LineZd(ip, nuirh);
+                        w4commsv.LineZd(ip, mj_data);
 
                         m = 2;//进度条等待
 
@@ -515,7 +514,7 @@ namespace SafeBodyguard
                         // only the cards sent now.
                         if (isall == 1)
                         {
-                            axSPKQJ21.InitMachine(Convert.ToInt16(id), (garlezo.InitializeSort)1, 1);
+                            axSPKQJ21.InitMachine(Convert.ToInt16(id), garlezo.InitializeSort.InitAll, 1);
 
                         }
                         try
@@ -658,13 +657,13 @@ namespace SafeBodyguard
                             //先设置时间数据
 
                             string data = wpo.CreateBstrCommandOfAdjustClockByPCTime(Convert.ToInt64(id));
-                            string s = wpo.udp_comm(data, result, 60000);
+                            wpo.udp_comm(data, result, 60000);
 
                             string d1 = "";
                             string data1 = wpo.CreateBstrCommand(Convert.ToInt64(id), "8F100103");
-                            string rs1 = wpo.udp_comm(data1, result, 60000);
+                            wpo.udp_comm(data1, result, 60000);
                             string data2 = wpo.CreateBstrCommand(Convert.ToInt64(id), "8F100203");
-                            string rs2 = wpo.udp_comm(data2, d1, 60000);
+                            wpo.udp_comm(data2, d1, 60000);
                         }
                         catch (Exception ex)
                         { }
@@ -722,7 +721,7 @@ namespace SafeBodyguard
                             else
                             {
                                 string s = wpo.CreateBstrCommand(n_dzid, "9310");
-                                string s_rs = wpo.udp_comm(s, result, 60000);
+                                wpo.udp_comm(s, result, 60000);
                                 data = wpo.CreateBstrCommandOfAdjustClockByPCTime(n_dzid);
                                 rs = wpo.udp_comm(data, result, 60000);
 
@@ -737,9 +736,9 @@ namespace SafeBodyguard
                                     {
 
                                         //获取卡号的倒序
-                                        JLHID = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(row1.CardID));
+                                        JLHID = CardPassWord.GetObtanixDecryptCard(row1.CardID);
                                         //String信息是要导入的车辆，按固定长度43个字符拼接，左对齐，固定长度不足用空格补充，左对齐
-                                        JLHID = Convert.ToInt64(CardPassWord.GetWG34CardID(JLHID));
+                                        JLHID = CardPassWord.GetWG34CardID(JLHID);
                                         sz = "";
                                         sz = wpo.CardToStrHex(JLHID);//卡号
                                         // With tdsbid at 0, this byte is 1 on the first door. The
@@ -795,9 +794,9 @@ namespace SafeBodyguard
                                         if (row2.CardID != 0)
                                         {
                                             //获取卡号的倒序
-                                            JLHID = Convert.ToInt64(CardPassWord.GetObtanixDecryptCard(row2.CardID));
+                                            JLHID = CardPassWord.GetObtanixDecryptCard(row2.CardID);
                                             //String信息是要导入的车辆，按固定长度43个字符拼接，左对齐，固定长度不足用空格补充，左对齐
-                                            JLHID = Convert.ToInt64(CardPassWord.GetWG34CardID(JLHID));
+                                            JLHID = CardPassWord.GetWG34CardID(JLHID);
                                             sz = "";
                                             sz = wpo.CardToStrHex(JLHID);//卡号
                                             sz = sz + wpo.NumToStrHex(tdsbid + 2, 1);//卡的权限1天2周3月4年
@@ -875,7 +874,6 @@ namespace SafeBodyguard
                         // #WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj
                         ReadAndWrite.WriteByPath(writepath, "#WDDA$,xh,bh-编号,xm-姓名,kh,mm,gl,sr,zw,zp,mj-1");
                         //循环向文件中1写入卡的信息
-                        int tdcardok = 0;
 
 
                         // Each guardian is looked up in the fingerprint table by id, so this loop
@@ -996,7 +994,6 @@ namespace SafeBodyguard
                                 ReadAndWrite.WriteByPath(writepath, xxName2);
                             }
 
-                            tdcardok++;
                         }
 
 
@@ -1004,8 +1001,8 @@ namespace SafeBodyguard
                         w4commsv.LineMd = 0;//http模式
                         w4commsv.NetPort = 3350;
 
-                        string nuirh = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
-                        w4commsv.LineZd(ip, nuirh);
+                        string mj_data = "id=\r\ncard=\r\npassword=\r\nline=12345\r\n";
+                        w4commsv.LineZd(ip, mj_data);
 
                         m = 2;//进度条等待
 

@@ -16,14 +16,13 @@ namespace SafeBodyguard
         {
             try
             {
-                string ipaddress = "";
-                string FacilitiesPort = "";
+                string port = "";
                 try
                 {
                     // This sets the form-level id field rather than a local, so the device number
                     // stays on the form after the check.
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString(); 
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -35,7 +34,7 @@ namespace SafeBodyguard
                 // The port cell drops its first three characters and parses the rest as the port
                 // number, so a value such as COM3 gives 3. A value shorter than three characters,
                 // or one with a non-numeric tail, throws and ends up in the error log.
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     // A null serial number is the only sign that the terminal did not answer. The
@@ -81,12 +80,12 @@ namespace SafeBodyguard
         
         private void btnCZXR_Click(object sender, EventArgs e)
         {
-            string ipaddress = "";
+            string port = "";
             string id = "";
             try
             {
                 id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
             }
             catch (Exception ex)
             {
@@ -97,7 +96,7 @@ namespace SafeBodyguard
             this.Invoke(show, new object[] { "正在检测车载考勤机连接状态请稍等。。" });
             try
             {
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 // The terminal is fully initialised before the serial number check and before any
                 // card is enrolled. This runs even when the check that follows fails.
                 axSPKQJ21.InitMachine(Convert.ToInt16(id), InitializeSort.InitAll, 1);
@@ -209,12 +208,12 @@ namespace SafeBodyguard
         {
             try
             {
-                string ipaddress = "";
+                string port = "";
                 string id = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -222,7 +221,7 @@ namespace SafeBodyguard
                     return;
                 }
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     string sn = axSPKQJ21.MCU_SN(Convert.ToInt16(id));
@@ -242,8 +241,6 @@ namespace SafeBodyguard
                 T_CreditCardRecordsData records = new T_CreditCardRecordsData();
                 try
                 {
-                    int i = 0;
-                    int k = 0;
                     string DateRecord = "";
                     string[] records1=null;
                     string returns = axSPKQJ21.InceptData(Convert.ToInt16(id), 0, ref DateRecord);
@@ -379,12 +376,11 @@ namespace SafeBodyguard
             #region 连接设备
             try
             {
-                string ipaddress = "";
-                string FacilitiesPort = "";
+                string port = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -393,7 +389,7 @@ namespace SafeBodyguard
                 }
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
                 this.Invoke(show, new object[] { "正在检测车载考勤机连接状态请稍等。。" });
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     string sn = axSPKQJ21.MCU_SN(Convert.ToInt16(id));
@@ -434,13 +430,13 @@ namespace SafeBodyguard
             try
             {
                 ShowCZTextDelegate show = new ShowCZTextDelegate(ShowCZText);
-                string ipaddress = "";
+                string port = "";
                 string id = "";
                 string name = "";
                 try
                 {
                     id = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesID"].Value.ToString();
-                    ipaddress = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
+                    port = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesPort"].Value.ToString();
                     name = dgvCZKQJ.SelectedRows[0].Cells["FacilitiesName"].Value.ToString();
                 }
                 catch (Exception ex)
@@ -448,7 +444,7 @@ namespace SafeBodyguard
                     MessageBox.Show("请选择要操作的设备！", "提示");
                     return;
                 }
-                axSPKQJ21.CommPort = Convert.ToInt16(ipaddress.Substring(3));
+                axSPKQJ21.CommPort = Convert.ToInt16(port.Substring(3));
                 try
                 {
                     // Settings are applied only after the serial number check passes. A null
@@ -499,24 +495,24 @@ namespace SafeBodyguard
                     this.Invoke(show, new object[] { name + "声音设置失败！" });
                 }
                 // These group strings are sent exactly as written. Their results are not checked.
-                string DoorGGroup = axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "01 01 01 01 01 01 01 01 02 02 02 02 02 02 02 02", false);
-                string DoorGGroup2 = axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "02 02 02 02 02 02 02 02 02 02 02 02 02 02 02 02", false);
+                axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "01 01 01 01 01 01 01 01 02 02 02 02 02 02 02 02", false);
+                axSPKQJ21.DoorGGroup(Convert.ToInt16(id), "02 02 02 02 02 02 02 02 02 02 02 02 02 02 02 02", false);
                 
-                string DoorZoneGroup = axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "01 00 01 02 03", false);
-                string DoorZoneGroup2 = axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "02 00 01 02 03", false);
-                string DoorTimeGroup = axSPKQJ21.DoorTimeGroup(Convert.ToInt16(id), "00-00:00-11:60,01-12:00-17:60,02-18:00-22:60,03-23:00-23:60,04-00:00-00:00,05-00:00-00:00,06-00:00-00:00,07-00:00-00:00,08-00:00-00:00,09-00:00-00:00,10-00:00-00:00,11-00:00-00:00,12-00:00-00:00,13-00:00-00:00,14-00:00-00:00,15-00:00-00:00,16-00:00-00:00,17-00:00-00:00,18-00:00-00:00,19-00:00-00:00,20-00:00-00:00,21-00:00-00:00,22-00:00-00:00,23-00:00-00:00,24-00:00-00:00,25-00:00-00:00,26-00:00-00:00,27-00:00-00:00,28-00:00-00:00,29-00:00-00:00,30-00:00-00:00,31-00:00-00:00", false);
+                axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "01 00 01 02 03", false);
+                axSPKQJ21.DoorZoneGroup(Convert.ToInt16(id), "02 00 01 02 03", false);
+                axSPKQJ21.DoorTimeGroup(Convert.ToInt16(id), "00-00:00-11:60,01-12:00-17:60,02-18:00-22:60,03-23:00-23:60,04-00:00-00:00,05-00:00-00:00,06-00:00-00:00,07-00:00-00:00,08-00:00-00:00,09-00:00-00:00,10-00:00-00:00,11-00:00-00:00,12-00:00-00:00,13-00:00-00:00,14-00:00-00:00,15-00:00-00:00,16-00:00-00:00,17-00:00-00:00,18-00:00-00:00,19-00:00-00:00,20-00:00-00:00,21-00:00-00:00,22-00:00-00:00,23-00:00-00:00,24-00:00-00:00,25-00:00-00:00,26-00:00-00:00,27-00:00-00:00,28-00:00-00:00,29-00:00-00:00,30-00:00-00:00,31-00:00-00:00", false);
 
                 short intEnrolModeSel = 1;
                 // intEnrolModeSel is passed by ref to both calls. WriteOpenDoor receives whatever
                 // value is left after the second call, not necessarily 1.
-                bool EnrolModeSel = axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, false);
-                bool EnrolModeSel3 = axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, true);
-                bool WriteOpenDoor = axSPKQJ21.WriteOpenDoor(Convert.ToInt16(id), intEnrolModeSel);
+                axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, false);
+                axSPKQJ21.EnrolModeSel(Convert.ToInt16(id), ref intEnrolModeSel, true);
+                axSPKQJ21.WriteOpenDoor(Convert.ToInt16(id), intEnrolModeSel);
                 short inputport = 2;
-                bool IoSet = axSPKQJ21.IoSet(Convert.ToInt16(id), inputport, inputport);
+                axSPKQJ21.IoSet(Convert.ToInt16(id), inputport, inputport);
                 // inputport is passed by ref here after being used as both arguments above, so its
                 // value may change at this point.
-                bool IOReSet = axSPKQJ21.IOReSet(Convert.ToInt16(id), inputport, ref inputport);
+                axSPKQJ21.IOReSet(Convert.ToInt16(id), inputport, ref inputport);
                 // The reset is sent last so that it follows every setting above.
                 axSPKQJ21.S_RESET(Convert.ToInt16(id));
                 // Only type "2" devices, the bus terminals, are listed in this grid.

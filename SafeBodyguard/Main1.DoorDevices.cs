@@ -11,7 +11,7 @@ using Microsoft.Office.Interop.Excel;
 
 namespace SafeBodyguard
 {
-    public partial class Main1 : Form //门禁考勤退钱客户端交易
+    public partial class Main1 : Form
     {
          
         #region //提示框显示
@@ -347,8 +347,7 @@ namespace SafeBodyguard
 
                 // Records are tagged "1-" plus the device number; this must match the n_CardType
                 // that timer6_Tick stores.
-                string ip = "1" + "-" + ss;
-                ccd = new SafeBodyguard.BLL.CreditCardManager().GetCardRecordsNoPhoto(ip);
+                ccd = new SafeBodyguard.BLL.CreditCardManager().GetCardRecordsNoPhoto("1-" + ss);
 
                 w4commsv.LineMd = 0;
                 w4commsv.NetPort = 3350;
@@ -460,7 +459,7 @@ namespace SafeBodyguard
             // the upload as being in progress.
             w4commsv.UploadFile(UploadPath, "\\\\updata\\wdjl.wds");
             m = 5;
-            string s = w4commsv.RunEvent;
+            _ = w4commsv.RunEvent;
         }
 
         private void timer6_Tick(object sender, EventArgs e)
@@ -487,7 +486,7 @@ namespace SafeBodyguard
 
                     for (int i = 0; i < iniTem.Length; i++)
                     {
-                        string strtem = iniTem[i].ToString();
+                        string strtem = iniTem[i];
                         if (strtem != "")
                         {
                             string iniSub = w4commsv.OptStr(strtem);
@@ -538,19 +537,19 @@ namespace SafeBodyguard
                                     }
                                     else
                                     {
-                                        rowTemp.n_UserID = Convert.ToInt32(strSub[0].Substring(0, strSub[0].ToString().Length - 2));
+                                        rowTemp.n_UserID = Convert.ToInt32(strSub[0].Substring(0, strSub[0].Length - 2));
                                     }
 
                                     // The first two characters of the photo field are dropped,
                                     // e.g. "ab123" becomes "123"; shorter values are kept as they
                                     // are.
-                                    if (strSub[6].ToString().Length >= 2)
+                                    if (strSub[6].Length >= 2)
                                     {
-                                        rowTemp.n_PhotoID = strSub[6].ToString().Substring(2);
+                                        rowTemp.n_PhotoID = strSub[6].Substring(2);
                                     }
                                     else
                                     {
-                                        rowTemp.n_PhotoID = strSub[6].ToString();
+                                        rowTemp.n_PhotoID = strSub[6];
                                     }
                                     // The "1-" prefix matches the key used by btnDQZP_Click when
                                     // it looks up records without photos ("1-" plus the device
